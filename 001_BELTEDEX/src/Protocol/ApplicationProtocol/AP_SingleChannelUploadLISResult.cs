@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using BELTEDEX.Common;
+using BELTEDEX.Protocol.NetworkProtocol;
+
+namespace BELTEDEX.Protocol.ApplicationProtocol
+{
+    /// <summary>
+    /// 单通道上传给LIS数据的计数结果协议
+    /// </summary>
+    public class AP_SingleChannelUploadLISResult : AbstractPacket
+    {
+        #region 构造
+        public AP_SingleChannelUploadLISResult(NetworkProtocolType np = NetworkProtocolType.AP_SingleChannelUploadLISProtocol)
+            : base(np)
+        {
+            _Name = "单通道上传LIS协议一条测试结果";
+        }
+
+        public AP_SingleChannelUploadLISResult(byte[] data, NetworkProtocolType np = NetworkProtocolType.AP_SingleChannelUploadLISProtocol)
+            : base(data, np)
+        {
+            _Name = "单通道上传LIS协议一条测试结果";
+        }
+        #endregion
+
+        #region 成员方法
+        public override bool PacketInitialize()
+        {
+            // The whole payload is decoded as UTF-8 first, and the markers are then searched for
+            // in the text.
+            WholeString = BitConverterHL.GetString(_Data, 0, false, EncodingFormat);
+            int indexStart = WholeString.IndexOf(StartIdentification);
+            int indexEnd = WholeString.IndexOf(EndIdentification);
+            if ((-1 != indexStart) && (-1 != indexEnd) && (indexEnd > indexStart))
+            {
+                // The substring keeps the leading marker and drops the ending one, so after Split
+                // the first field must be "FF".
+                OneTestResultString = WholeString.Substring(indexStart, indexEnd - indexStart);
+                string[] array = OneTestResultString.Split(SplitString);
+                // Nine fields are needed because nine are read below; a record with fewer fields
+                // leaves every property at its default.
+                if ((array.Count() >= SerialNemberLength) && (array[0] == StartIdentification))
+                {
+                    int index = 0;
+                    this.LBH = array[index++];	//检测方法项目数据标识
+                    this.NO = array[index++];	//编号
+                    this.RESULT = array[index++];	//结果数 
+                    // DateTime.Parse uses the current culture and throws on bad text; nothing here
+                    // catches it.
+                    this.TIME = DateTime.Parse(array[index++]);	//检测时间
+
+                    this.RPNAME = array[index++];    //试剂名称
+                    this.ITEMNAME = array[index++];	//项目名称
+                    this.NAME = array[index++];	//病人姓名
+                    this.AGE = array[index++];  //年龄
+                    this.GENDER = array[index++];    //性别
+                }
+            }
+            // Returns true even when no markers or fields were found, so success does not mean the
+            // fields were filled.
+            return true;
+        }
+        #region 成员校验
+        /// <summary>
+        /// 数据包校验
+        /// </summary>
+        /// <returns></returns>
+        public override bool PacketVerify()
+        {
+            bool result = true;
+            try
+            {
+                bool bSyncNum = PacketVerifySyncNum();
+                // The length is checked only after the sync check passes; that check always passes
+                // now.
+                bool bLenth = bSyncNum && PacketVerifyLenth();
+                result = (bSyncNum) && (bLenth) && true;
+            }
+            catch (Exception ex)
+            {
+                _VerifyMsg.AppendLine(String.Format("{0}校验异常：{1}", Name, ex.Message));
+                result = false;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 同步位 1 校验
+        /// </summary>
+        /// <returns></returns>
+        public bool PacketVerifySyncNum()
+        {
+            bool result = true;
+            return result;
+        }
+
+        /// <summary>
+        /// 数据长度检验
+        /// </summary>
+        /// <returns></returns>
+        public override bool PacketVerifyLenth()
+        {
+            int protocolDataLenth = GetActualLength();
+            // Needs more than two bytes of payload.
+            bool result = (protocolDataLenth > 2);
+            return result;
+        }
+
+        /// <summary>
+        /// 说明:获得预期校验码,由派生类重写
+        /// </summary>
+        /// <args> 
+        /// </args> 
+        /// <returns> 
+        /// </returns> 
+        /// <remarks></remarks>
+        public override object GetVerifyExpectedCode()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 说明:获得实际校验码,由派生类重写
+        /// </summary>
+        /// <args> 
+        /// </args> 
+        /// <returns> 
+        /// </returns> 
+        /// <remarks></remarks>
+        public override object GetVerifyActualCode()
+        {
+            return null;
+        }
+        #endregion
+
+
+
+
+
+
+
+
+        /// <summary>
+        /// 序列化测试结果数据
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] Serialize()
+        {
+            List<byte> listData = new List<byte>();
+            try
+            {
+                listData.AddRange(BitConverterHL.GetBytes(this.LBH, false));	//检测方法项目数据标识
+                // The separator is written as a 16-bit value, not as one UTF-8 character, so its
+                // byte form depends on BitConverterHL.
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                // The number is left-padded to eight characters, so a short number keeps fixed
+                // field positions.
+                listData.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(this.NO, 8, ' '), false));	//编号
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.RESULT, false));	//结果数 
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+
+                // This format must be one that DateTime.Parse in PacketInitialize can read back.
+                listData.AddRange(BitConverterHL.GetBytes(this.TIME.ToString("yyyy-MM-dd HH:mm:ss"), false));	//检测时间
+
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.RPNAME, false));	//试剂名称
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.ITEMNAME, false));	//项目名称
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.NAME, false));	//病人姓名
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.AGE, false));	//年龄
+
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.GENDER, false));	//性别
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.TYPE, false));	//样本类型(0:血浆,1:全血)
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.LBE, false));	//备用
+                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+            }
+            catch
+            {
+            }
+            return listData.ToArray();
+        }
+
+        public override string ToString()
+        {
+            return WholeString.ToString();
+        }
+        #endregion
+        #region 成员属性
+
+        public const byte SerialNemberLength = 9;	   //检测流水号的长度
+
+
+        public string SerialNember	//样本编号
+        {
+            get
+            {
+                string result = string.Empty;
+                // Eight characters of barcode come first, then a nine-character serial; for
+                // example a 17-character number yields characters 8 to 16.
+                if ((!string.IsNullOrEmpty(NO)) && (NO.Length >= BarcodeNemberLength))
+                {
+                    if ((NO.Length - BarcodeNemberLength) >= SerialNemberLength)
+                        result = NO.Substring(8, 9);
+                }
+                return result;
+            }
+        }
+
+        public string SampleNember
+        {
+            get
+            {
+                return SerialNember;
+            }
+        }
+        public const byte BarcodeNemberLength = 8;   //条码长度
+        public string BarcodeNember	//条码编号
+        {
+            get
+            {
+                // Always empty; the barcode part of NO is never taken out.
+                string result = string.Empty;
+
+                return result;
+            }
+        }
+
+        public const string StartIdentification = "FF"; //数据包起始标识
+        public const string EndIdentification = "EE";   //数据包结束标识
+        public const char SplitString = '&';         //数据分割符
+        public const char HandSplitString = '#';    //手动测数据分割符
+        public const string EncodingFormat = "UTF-8";	//字符串编码格式
+
+        public string LBH;	//检测方法项目数据标识
+        /// <summary>
+        /// Eight spaces by default, to match the fixed-width number field.
+        /// </summary>
+        public string NO = (string.Empty).PadLeft(8, ' ');	//编号
+        public string RPNAME;	//试剂名称
+        public string ITEMNAME;	//项目名称
+        public string NAME;	//病人姓名
+        public string AGE;	//年龄
+        public string GENDER;	//性别
+        public string TYPE;	//样本类型(0:血浆,1:全血)
+        public string LBE;	//备用
+        public string RESULT = string.Empty;	//单项浓度
+        public DateTime TIME = DateTime.Now;
+
+        public string WholeString = string.Empty;	//整个数据包的字符
+        public string OneTestResultString = string.Empty;	//一条测试结果的字符
+        #endregion
+    }
+}
