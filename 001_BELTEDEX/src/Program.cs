@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using BELTEDEX.Model;
 using BELTEDEX.Common;
-using BELTEDEX.Model.Enum;
-using BELTEDEX.Model.Template;
 using System.Threading;
 
 namespace BELTEDEX
