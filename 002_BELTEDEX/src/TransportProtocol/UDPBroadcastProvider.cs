@@ -27,6 +27,11 @@ namespace BELTEDEX.TransportProtocol
         /// </summary>
         public event OnDataSendCompleted _OnDataSendCompleted;
 
+        /// <summary>
+        /// 数据接收完成的触发事件
+        /// </summary>
+        public event OnDataRecvCompleted _OnDataRecvCompleted;
+
         public event OnGetFrameData _onGetFrameData;
 
         public event OnGetFrameDataAndRemoteEP _OnGetFrameDataAndRemoteEP;
@@ -345,6 +350,7 @@ namespace BELTEDEX.TransportProtocol
                     // The frame event fires for every packet, including this host's own broadcast.
                     // Only _OnGetFrameDataAndRemoteEP filters out the local address.
                     if (_onGetFrameData != null) _onGetFrameData(data);
+                    if (_OnDataRecvCompleted != null) _OnDataRecvCompleted(data);
                     // The addresses are compared as strings, so the same address written in two
                     // different forms would not match.
                     if (this.localIPAddr.ToString() != endpointReceive.Address.ToString())

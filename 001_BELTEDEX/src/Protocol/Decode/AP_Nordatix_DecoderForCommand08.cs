@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using BELTEDEX.Algorithm;
 using BELTEDEX.Common;
 using BELTEDEX.Protocol.MonitoringApplicationProtocol;
 using BELTEDEX.Protocol;

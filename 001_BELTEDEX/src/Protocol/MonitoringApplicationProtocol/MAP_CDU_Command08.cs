@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BELTEDEX.Protocol.NetworkProtocol;
-using BELTEDEX.Commons;
 
 namespace BELTEDEX.Protocol.MonitoringApplicationProtocol
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BELTEDEX.Protocol.NetworkProtocol;
-using BELTEDEX.Algorithm;
 namespace BELTEDEX.Protocol.MonitoringApplicationProtocol
 {
     /// <summary>

@@ -87,7 +87,7 @@ namespace BELTEDEX.Protocol.MonitoringApplicationProtocol
                 // NumberOfPeaks is written as given, not taken from PeakLocation.Count, so callers
                 // must keep the two equal. If encoding fails, the bytes added so far are returned,
                 // such as only the count byte.
-                lst.AddRange(BELTEDEX.Algorithm.BitConverterHL.GetBytes(this.PeakLocation, false));
+                lst.AddRange(BitConverterHL.GetBytes(this.PeakLocation, false));
             }
             catch
             {
