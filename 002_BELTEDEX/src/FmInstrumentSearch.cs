@@ -573,6 +573,7 @@ namespace BELTEDEX
             localIP = MonitorConfiguration.LocalIP;
             localPort = MonitorConfiguration.LocalPort;
             UDPRecvTimeout = MonitorConfiguration.UDPRecvTimeout;
+            broadcastIP = MonitorConfiguration.BroadcastIP;
         }
 
         void Initialize(object obj)

@@ -43,6 +43,16 @@ namespace BELTEDEX.SystemConfiguration
             get { return localPort; }
             set { localPort = value; }
         }
+
+        protected string broadcastIP = "255.255.255.255";
+        /// <summary>
+        /// 查找仪器的广播地址
+        /// </summary>
+        public string BroadcastIP
+        {
+            get { return broadcastIP; }
+            set { broadcastIP = value; }
+        }
    
     }
 }

@@ -32,6 +32,8 @@ namespace BELTEDEX.SystemConfiguration
             monitorConfiguration.LocalIP = strRead.ToString();
             CSIniFile.GetPrivateProfileString("Configuration", "LocalPort", "6601", strRead, 256, strFile);
             monitorConfiguration.LocalPort = UInt16.Parse(strRead.ToString());
+            CSIniFile.GetPrivateProfileString("Configuration", "BroadcastIP", "255.255.255.255", strRead, 256, strFile);
+            monitorConfiguration.BroadcastIP = strRead.ToString();
             return monitorConfiguration;
         }
         public bool SaveConfiguration(MonitorConfiguration mo)
@@ -55,6 +57,7 @@ namespace BELTEDEX.SystemConfiguration
                 WritePrivateProfileString("Configuration", "UDPRecvTimeout", mo.UDPRecvTimeout.ToString(), strFile);
                 WritePrivateProfileString("Configuration", "LocalIP", mo.LocalIP, strFile);
                 WritePrivateProfileString("Configuration", "LocalPort", mo.LocalPort.ToString(), strFile);
+                WritePrivateProfileString("Configuration", "BroadcastIP", mo.BroadcastIP, strFile);
             }
             catch
             {

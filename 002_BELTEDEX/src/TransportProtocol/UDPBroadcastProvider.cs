@@ -148,7 +148,9 @@ namespace BELTEDEX.TransportProtocol
             try
             {
                 clientSend = new UdpClient(new IPEndPoint(IPAddress.Any, 0));
-                endpointSned = new IPEndPoint(IPAddress.Parse("255.255.255.255"), port);
+                // 广播地址来自配置(MonitorConfiguration.BroadcastIP)，子网广播也要允许广播
+                clientSend.EnableBroadcast = true;
+                endpointSned = new IPEndPoint(IPAddress.Parse(ipAddr), port);
 
                 // Receiving binds the same port number that broadcasts go to, so this host also
                 // hears its own broadcasts. ReceiveHandle filters them out by comparing against
