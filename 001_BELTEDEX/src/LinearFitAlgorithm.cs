@@ -53,9 +53,7 @@ namespace BELTEDEX
             foreach (double X in lstX)
             {
                 double x=(double)X;
-                DataPoint point = new DataPoint();
-                point.X = x;
-                point.Y = value_a + value_b * x;
+                DataPoint point = new DataPoint(x, value_a + value_b * x);
                 ListCalculatePoints.Add(point);
             }
 

@@ -59,11 +59,9 @@ namespace BELTEDEX
             foreach (var item in listX)
             {
                 double x = (double)item;
-                var value = new DataPoint();
-                value.X = x;
                 // log10 of zero or a negative X gives an invalid or infinite Y, so X values must
                 // stay above zero.
-                value.Y = m * Math.Log10(x) + b;
+                var value = new DataPoint(x, m * Math.Log10(x) + b);
                 dataPoint.Add(value);
             }
 

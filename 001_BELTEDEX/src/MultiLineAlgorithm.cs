@@ -55,8 +55,6 @@ namespace BELTEDEX
             foreach (double X in lstX)
             {
                 double x = (double)X;
-                DataPoint point = new DataPoint();
-                point.X = x;//该企标物质量分数/浓度值
                 double Y = 0;
                 for (int i = 0; i < listNumCount; i++)
                 {
@@ -64,7 +62,7 @@ namespace BELTEDEX
                     // [1,2,3] at x=2 gives 1+4+12=17.
                     Y += listNum[i] * Math.Pow(x, i);
                 }
-                point.Y = Y;
+                DataPoint point = new DataPoint(x, Y);//该企标物质量分数/浓度值
                 ListCalculatePoints.Add(point);
             }
             lstStandPointDiff = new List<StandPointDiff>();

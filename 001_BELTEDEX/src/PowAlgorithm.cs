@@ -8,7 +8,8 @@ using OxyPlot;
 namespace BELTEDEX
 {
     /// <summary>
-    /// Fits y = a·x^b to the given points with LOGEST and samples the fitted curve.
+    /// Fits y = a·x^b to the given points with LOGEST on log10 y (log10 y = log10 a + b·log10 x)
+    /// and samples the fitted curve.
     /// </summary>
     public class PowAlgorithm : AlgorithmInterface
     {
@@ -49,7 +50,7 @@ namespace BELTEDEX
             for (int i = 0; i < lenX; i++)
             {
                 GivenX[i] = OrgPoints[i].X;
-                GivenY[i] = OrgPoints[i].Y;
+                GivenY[i] = Math.Log10(OrgPoints[i].Y);
             }
 
             double[] results = BELTEDEX.Algorithm.FittingFunct.LOGEST(GivenY, GivenX);
@@ -58,16 +59,14 @@ namespace BELTEDEX
             if (results.Length < 2)
                 return lstRetList;
 
-            double a = results[0];
+            double a = Math.Pow(10, results[0]);
             double b = results[1];
             foreach (double xx in lstXValue)
             {
                 x = xx;
-                DataPoint item = new DataPoint();
-                item.X = x;
                 // Math.Pow gives NaN for negative x with a fractional b, and infinity for x = 0
                 // with negative b.
-                item.Y = a * Math.Pow(x, b);
+                DataPoint item = new DataPoint(x, a * Math.Pow(x, b));
 
 
                 lstRetList.Add(item);

@@ -59,6 +59,14 @@ namespace BELTEDEX
             double fisrtKk = (OrgPoints[0].Y - OrgPoints[1].Y) / (OrgPoints[0].X - OrgPoints[1].X);
             double lastKk = (OrgPoints[n - 1].Y - OrgPoints[n - 2].Y) / (OrgPoints[n - 1].X - OrgPoints[n - 2].X);
 
+            // The end slopes are set by hand. At the start it is 1.5 times the first chord slope.
+            // At the end it is the plain last chord slope, which is lastKk. They are known terms of
+            // the first and last interior equations.
+            down[0] = 3 * m[0] / 2;
+            down[n - 1] = lastKk;
+            Rt[1] -= a[1] * down[0];
+            Rt[n - 2] -= b[n - 2] * down[n - 1];
+
             // Forward sweep of the tridiagonal solve for the slopes at the interior knots, with 2
             // on the diagonal.
             g[1] = b[1] / 2;
@@ -78,11 +86,6 @@ namespace BELTEDEX
             {
                 down[i] = up[i] - g[i] * down[i + 1];
             }
-
-            // The end slopes are set by hand. At the start it is 1.5 times the first chord slope.
-            // At the end it is the plain last chord slope, which is lastKk.
-            down[0] = 3 * m[0] / 2;
-            down[n - 1] = lastKk;
 
             int xCount = lstXPoints.Count;
             double[] fResultY = new double[xCount];
@@ -139,11 +142,9 @@ namespace BELTEDEX
             List<DataPoint> lstResult = new List<DataPoint>();
             for (int j = 0; j < xCount; j++)
             {
-                DataPoint dp = new DataPoint();
                 if (!double.IsNaN(fResultY[j]))
                 {
-                    dp.X = lstXPoints[j];
-                    dp.Y = fResultY[j];
+                    DataPoint dp = new DataPoint(lstXPoints[j], fResultY[j]);
                     lstResult.Add(dp);
                 }
             }
