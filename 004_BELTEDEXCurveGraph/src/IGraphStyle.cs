@@ -12,6 +12,19 @@ namespace BELTEDEX.CurveGraph
     public class IGraphStyle
     {
         /// <summary>
+        /// 是否垂直等比显示，由ParamsGraphControl.ReloadCurve设置
+        /// </summary>
+        public bool IsGDVertical = true;
+        /// <summary>
+        /// 是否水平等比显示，由ParamsGraphControl.ReloadCurve设置
+        /// </summary>
+        public bool IsGDHorizontal = false;
+        /// <summary>
+        /// 当通过鼠标改变曲线数值时发生
+        /// </summary>
+        public event ParamsGraphControl.PlotChangePointHandle PlotChangePoint;
+
+        /// <summary>
         /// 基本函数(带参数原配置）
         /// </summary>
         /// <param name="lstParamGraphData">需要画图的数据集合</param>
@@ -24,6 +37,48 @@ namespace BELTEDEX.CurveGraph
             ref List<OxyPlot.Series.Series> lstSeries, double strokeThicknessValue, bool isGridline, double plotWaveHeight,List<ParamGraphInfo> lstOrgParams=null)
         {
             return null;
+        }
+
+        /// <summary>
+        /// 生成参数的纵坐标轴（颜色、标题、键与参数一致，位置由调用者设定）
+        /// </summary>
+        /// <param name="paramInfo">参数配置</param>
+        /// <param name="isGridline">是否包含网格线</param>
+        protected LinearAxis CreateParamAxis(ParamGraphInfo paramInfo, bool isGridline)
+        {
+            LinearAxis newAxis = new LinearAxis
+            {
+                AxislineColor = paramInfo.ViewColor,
+                TitleColor = paramInfo.ViewColor,
+                TicklineColor = paramInfo.ViewColor,
+                TextColor = paramInfo.ViewColor,
+                Position = AxisPosition.Left,
+                Title = paramInfo.Name,
+                TitleFontSize = 10.0,
+                Key = paramInfo.Name,
+                MaximumPadding = 0.1,
+                MinimumPadding = 0.1,
+                AxislineStyle = LineStyle.Solid,
+            };
+
+            if (isGridline)
+            {
+                newAxis.MajorGridlineStyle = LineStyle.Solid;
+                newAxis.MinorGridlineStyle = LineStyle.Dot;
+            }
+
+            // double.MinValue / double.MaxValue mean the range follows the data.
+            if (paramInfo.Minimum != double.MinValue)
+            {
+                newAxis.Minimum = paramInfo.Minimum;
+            }
+
+            if (paramInfo.Maximum != double.MaxValue)
+            {
+                newAxis.Maximum = paramInfo.Maximum;
+            }
+
+            return newAxis;
         }
         /// <summary>
         /// 绘折线数据
@@ -45,7 +100,7 @@ namespace BELTEDEX.CurveGraph
                         YAxisKey = paramInfo.Name,
                         XAxisKey = "xAxis",
                         StrokeThickness = 1.0,      //线条粗细
-                        Smooth = false,
+                        InterpolationAlgorithm = null,
                         LineStyle = LineStyle.Solid,
                         MarkerType = MarkerType.None,   //点类型
                     };
@@ -97,7 +152,7 @@ namespace BELTEDEX.CurveGraph
                                 YAxisKey = paramInfo.Name,
                                 XAxisKey = "xAxis",
                                 StrokeThickness = 2.0,
-                                Smooth = false,
+                                InterpolationAlgorithm = null,
                                 LineStyle = LineStyle.Solid,
                             };
 

@@ -325,7 +325,7 @@ namespace BELTEDEX.CurveGraph
             //曲线区域初始化
             PlotModel plotModel = new PlotModel()
             {
-                LegendSymbolLength = 40,
+                Legends = { new OxyPlot.Legends.Legend { LegendSymbolLength = 40 } },
                 PlotAreaBackground = OxyColors.White,
                 PlotAreaBorderThickness = new OxyThickness(0, 0, 0, 1)
             };
@@ -334,6 +334,7 @@ namespace BELTEDEX.CurveGraph
             LinearAxis xLinearAxis = new LinearAxis
             {
                 Position = AxisPosition.Bottom,
+                Key = "xAxis",
                 IsZoomEnabled = true,
                 MajorGridlineStyle = LineStyle.Solid,
                 MinorGridlineStyle = LineStyle.Dot
@@ -460,9 +461,9 @@ namespace BELTEDEX.CurveGraph
                     LineSeries ls = series as LineSeries;
                     if (ls.IsVisible)
                     {
-                        // TrackerKey is the lookup name; when nothing matches, the value is shown
-                        // as a plain number.
-                        ParamGraphInfo paramGraphInfo = GetIndexByParamName(ls.TrackerKey);
+                        // YAxisKey (the parameter name) is the lookup name; when nothing matches,
+                        // the value is shown as a plain number.
+                        ParamGraphInfo paramGraphInfo = GetIndexByParamName(ls.YAxisKey);
 
                         // The returned index is then applied to this series' own Points, so it is
                         // checked against Points.Count below.
@@ -602,9 +603,9 @@ namespace BELTEDEX.CurveGraph
                         return mid;
                     }
 
-                    if (index > lstDataPoint[mid].X)
+                    if (index >= lstDataPoint[mid + 1].X)
                     {
-                        low = mid;
+                        low = mid + 1;
                     }
                     else
                     {
@@ -863,7 +864,8 @@ namespace BELTEDEX.CurveGraph
         {
             foreach (OxyPlot.Axes.Axis axis in plotWave.Model.Axes)
             {
-                axis.IsLayout = isLayout;
+                // OxyPlot 2.2 has no IsLayout; an axis that is not visible takes no room in the layout.
+                axis.IsAxisVisible = isLayout;
             }
         }
 
