@@ -38,6 +38,7 @@ namespace BELTEDEX
             this.tsslCommMode = new System.Windows.Forms.ToolStripStatusLabel();
             this.tsslVersion = new System.Windows.Forms.ToolStripStatusLabel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.paramsGraphControl1 = new BELTEDEX.CurveGraph.ParamsGraphControl();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tpTestResult = new System.Windows.Forms.TabPage();
             this.dgvTestResult = new System.Windows.Forms.DataGridView();
@@ -54,6 +55,7 @@ namespace BELTEDEX
             this.toolStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
+            this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
             this.tabControl1.SuspendLayout();
@@ -134,9 +136,15 @@ namespace BELTEDEX
             this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.splitContainer1.Panel1.Controls.Add(this.paramsGraphControl1);
             this.splitContainer1.Panel2.Controls.Add(this.tabControl1);
             this.splitContainer1.Size = new System.Drawing.Size(780, 600);
             this.splitContainer1.SplitterDistance = 300;
+            // 
+            // paramsGraphControl1
+            // 
+            this.paramsGraphControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.paramsGraphControl1.Name = "paramsGraphControl1";
             // 
             // tabControl1
             // 
@@ -169,6 +177,7 @@ namespace BELTEDEX
             this.dgvTestResult.ReadOnly = true;
             this.dgvTestResult.RowHeadersVisible = false;
             this.dgvTestResult.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvTestResult.SelectionChanged += new System.EventHandler(this.dgvTestResult_SelectionChanged);
             // 
             // colID
             // 
@@ -251,6 +260,7 @@ namespace BELTEDEX
             this.toolStrip1.PerformLayout();
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
+            this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
             this.splitContainer1.ResumeLayout(false);
@@ -276,6 +286,7 @@ namespace BELTEDEX
         private System.Windows.Forms.ToolStripStatusLabel tsslCommMode;
         private System.Windows.Forms.ToolStripStatusLabel tsslVersion;
         private System.Windows.Forms.SplitContainer splitContainer1;
+        private BELTEDEX.CurveGraph.ParamsGraphControl paramsGraphControl1;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tpTestResult;
         private System.Windows.Forms.DataGridView dgvTestResult;

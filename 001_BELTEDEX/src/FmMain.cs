@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BELTEDEX.BLL;
 using BELTEDEX.Common;
+using BELTEDEX.CurveGraph;
 using BELTEDEX.DAL;
 using BELTEDEX.Model;
 using BELTEDEX.Protocol;
@@ -13,6 +14,7 @@ using BELTEDEX.Protocol.Decode;
 using BELTEDEX.Protocol.Encode;
 using BELTEDEX.Protocol.NetworkProtocol;
 using BELTEDEX.TransportProtocol;
+using OxyPlot;
 
 namespace BELTEDEX
 {
@@ -71,6 +73,7 @@ namespace BELTEDEX
                 EnumFunctionProtocolType.仪器编号, EnumFunctionProtocolType.条码扫描, EnumFunctionProtocolType.读取ID卡数据,
                 EnumFunctionProtocolType.检测ID卡, EnumFunctionProtocolType.A4打印数据上传 });
             cbCommand.SelectedIndex = 0;
+            paramsGraphControl1.Init(System.Drawing.Color.White, System.Drawing.Color.White, false, 1, 3);
 
             _OmcLogBussiness._OnUpDateLog += new OnUpDateLog(ShowLog);
             _DecoderFactory._OnUpDateParams += new OnUpDateParams(_DecoderFactory__OnUpDateParams);
@@ -269,6 +272,15 @@ namespace BELTEDEX
         private void _DecoderFactory__OnGetFLUORESCENCETestPacket(AP_Nordatix_DecoderForCommand01 decoder)
         {
             ShowDecodeText("荧光测试数据：" + string.Join(", ", decoder.DecodeResult));
+            ShowCurve(decoder.DecodeResult.Select((value, index) => new DataPoint(index, value)).ToList());
+        }
+
+        /// <summary>
+        /// 在曲线控件中显示当前结果的曲线
+        /// </summary>
+        private void ShowCurve(List<DataPoint> points)
+        {
+            paramsGraphControl1.ReloadCurve(new List<ParamGraphData> { new ParamGraphData(new ParamGraphInfo("荧光值", "", OxyColors.Red), points) });
         }
         #endregion
 
@@ -357,6 +369,15 @@ namespace BELTEDEX
             AP_Nordatix_DecoderForCommand0D decoder = new AP_Nordatix_DecoderForCommand0D();
             decoder.Decode(packet.AP_PDU.NP_PDU.MAP_CDU.Data);
             return new TestResultEx(history, decoder.PrintDataStruct, null);
+        }
+
+        private void dgvTestResult_SelectionChanged(object sender, EventArgs e)
+        {
+            TestResultEx result = SelectedTestResult;
+            if (result != null && result.AP_Nordatix_A4PrintDataStruct != null)
+            {
+                ShowCurve(result.AP_Nordatix_A4PrintDataStruct.DataPoints);
+            }
         }
 
         /// <summary>
