@@ -22,7 +22,7 @@ namespace BELTEDEX.Protocol
 
         /// <summary>
         /// Default for every GetBytes overload. With false, the bytes that BitConverter produces
-        /// are reversed.
+        /// are reversed; text keeps its reading order.
         /// </summary>
         public const bool IsBigEndModeForSend = false;
         public const bool IsNeedReverseForReceive = false;
@@ -206,12 +206,12 @@ namespace BELTEDEX.Protocol
         /// </summary>
         public static string GetString(Byte[] srcCode, int startIndex = 0, bool HeighToLow = false, string encodingFormat = "GBK")
         {
-            // When HeighToLow is true, the whole array is reversed before decoding, not each
-            // character.
-            byte[] realData = srcCode;
+            // Decodes from startIndex to the end. When HeighToLow is true, those bytes are
+            // reversed before decoding, not each character.
+            byte[] realData = srcCode.Skip(startIndex).ToArray();
             if (HeighToLow)
             {
-                realData = srcCode.Reverse().ToArray();
+                realData = realData.Reverse().ToArray();
             }
             string strValue = string.Empty;
             if (realData.Length > 0)
@@ -247,9 +247,9 @@ namespace BELTEDEX.Protocol
                 }
                 else
                 {
-                    // With the default false flag, the encoded byte sequence is sent in reverse:
-                    // "AB" becomes 42 41.
-                    realData = bitSetter.GetBytes(strValue).Reverse().ToArray();
+                    // Text is sent in reading order with either flag, as GetString reads it:
+                    // "AB" becomes 41 42.
+                    realData = bitSetter.GetBytes(strValue);
                 }
                 bytes.AddRange(realData);
             }

@@ -295,10 +295,10 @@ namespace BELTEDEX.Protocol
                 source.Add(MasterNameLength);
                 source.AddRange(BitConverterHL.GetBytes(MasterName, false));
 
-                // The count goes out as two bytes, not the single byte PacketInitialize reads, and
-                // ResultDataLength and ResultContent are written though PacketInitialize never
-                // reads them, so this output does not decode back with this class.
-                source.AddRange(BitConverterHL.GetBytes((short)NumberOfOriginalCurveData, false));
+                // The count goes out as the single byte PacketInitialize reads. ResultDataLength
+                // and ResultContent are written after the curve though PacketInitialize stops
+                // before them.
+                source.Add(NumberOfOriginalCurveData);
                 foreach (var item in this.OriginalCurveData)
                 {
                     source.AddRange(BitConverterHL.GetBytes(item, false));

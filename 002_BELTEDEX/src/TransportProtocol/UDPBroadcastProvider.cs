@@ -147,8 +147,11 @@ namespace BELTEDEX.TransportProtocol
         {
             try
             {
+                // Sends to the given host address (a broadcast address or a single host), so
+                // broadcasting is switched on for the send client.
                 clientSend = new UdpClient(new IPEndPoint(IPAddress.Any, 0));
-                endpointSned = new IPEndPoint(IPAddress.Parse("255.255.255.255"), port);
+                clientSend.EnableBroadcast = true;
+                endpointSned = new IPEndPoint(IPAddress.Parse(ipAddr), port);
 
                 // Receiving binds the same port number that broadcasts go to, so this host also
                 // hears its own broadcasts. ReceiveHandle filters them out by comparing against

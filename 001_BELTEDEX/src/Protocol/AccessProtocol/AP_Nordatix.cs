@@ -51,7 +51,7 @@ namespace BELTEDEX.Protocol.AccessProtocol
             }
 
             StartIdentification = BitConverterHL.ToByte(_Data, 0, false);
-            FrameDataLength = BitConverterHL.ToUInt16(_Data, 1, false);
+            FrameDataLength = BitConverterHL.ToUInt16(_Data, 1, true);
             FunctionProtocolType = BitConverterHL.ToByte(_Data, 3, false);
             InstrumentProtocolType = BitConverterHL.ToByte(_Data, 4, false);
             CompanyProtocolType = BitConverterHL.ToByte(_Data, 5, false);
@@ -60,8 +60,9 @@ namespace BELTEDEX.Protocol.AccessProtocol
             // length field's value. For example, a 20-byte frame gives an 11-byte PDU.
             AP_PDU = new NetworkProtocol.NP_A(_Data.Skip(6).Take(_Data.Length - 9).ToArray());
 
-            // The checksum sits at Length-3 and Length-2, and the end byte is last.
-            CheckingUnit = BitConverterHL.ToUInt16(_Data, _Data.Length - 3, false);
+            // The checksum sits at Length-3 and Length-2, and the end byte is last. Length and
+            // checksum are read high byte first, as Serialize writes them.
+            CheckingUnit = BitConverterHL.ToUInt16(_Data, _Data.Length - 3, true);
             EndIdentification = BitConverterHL.ToByte(_Data, _Data.Length - 1, false);
 
             return true;

@@ -47,9 +47,8 @@ namespace BELTEDEX.Protocol.Decode
                 decodeResult = new List<float>();
                 if (enumBarCodescanningResultType == EnumBarCodescanningResultType.读到条码)
                 {
-                    // The barcode is decoded from offset 0 as GBK text, so the status byte is read
-                    // as part of the string.
-                    BarCodeString = BitConverterHL.GetString(dataIn,0, false, "GBK");
+                    // The barcode is decoded as GBK text from offset 1, after the status byte.
+                    BarCodeString = BitConverterHL.GetString(dataIn,1, false, "GBK");
                 }
             }
             catch

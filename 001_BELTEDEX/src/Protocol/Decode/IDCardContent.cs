@@ -448,7 +448,8 @@ namespace BELTEDEX.Protocol.Decode
 
         /// <summary>
         /// Writes the fields back in parse order. Null list items, coefficients and dates are
-        /// skipped, so the result is shorter than the parsed layout, not padded. If a list is null,
+        /// skipped, so that part is shorter than the parsed layout; zeros fill up to offset 254,
+        /// where the curve part starts. If a list is null,
         /// the exception is swallowed and the bytes gathered so far are returned.
         /// </summary>
         public override byte[] Serialize()
@@ -459,10 +460,10 @@ namespace BELTEDEX.Protocol.Decode
                 list.Add(BarCodeLength);
 
                 // Barcode and batch number are left-padded with '0' to 5 and 10 characters and
-                // converted as hex strings, not GBK-encoded as in PacketInitialize.
-                list.AddRange(BitConverterHL.GetBytesByHexString(BarCode.PadLeft(5, '0')));
+                // GBK-encoded, as PacketInitialize reads them.
+                list.AddRange(BitConverterHL.GetBytes(BarCode.PadLeft(5, '0')));
 
-                list.AddRange(BitConverterHL.GetBytesByHexString(ProductBatchNumber.PadLeft(10, '0')));
+                list.AddRange(BitConverterHL.GetBytes(ProductBatchNumber.PadLeft(10, '0')));
 
                 list.Add(PeakNumber);
 
@@ -583,6 +584,10 @@ namespace BELTEDEX.Protocol.Decode
                 #region  ID码 1字节
                 list.Add(IDCard_ProductCode);
                 #endregion
+
+                // Bytes 163 to 253 are not read into fields; they are written as zeros so
+                // curve mode lands at offset 254, where PacketInitialize reads it.
+                list.AddRange(new byte[254 - list.Count]);
 
                 #region 定量曲线模式  0 = 线  126=点 1字节
                 list.Add(IDCard_CurveMode);

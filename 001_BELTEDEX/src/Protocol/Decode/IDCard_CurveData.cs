@@ -10,7 +10,7 @@ namespace BELTEDEX.Protocol.Decode
     /// <summary>
     /// Calibration-curve record read from an ID card, laid out as 1 segment-count byte, five 3-byte
     /// segments, 1 point-count byte, then 16 concentration and 16 reaction values of 8 bytes each,
-    /// 274 bytes in all.
+    /// 273 bytes in all.
     /// </summary>
     public class IDCard_CurveData : AbstractPacket
     {
@@ -71,12 +71,13 @@ namespace BELTEDEX.Protocol.Decode
                 IDCard_Curve_SegmentationData4 = new IDCard_Curve_SegmentationData(_Data.Skip(StartIndex + 9).Take(3).ToArray(), NetworkProtocolType.AP_Nordatix);
                 IDCard_Curve_SegmentationData5 = new IDCard_Curve_SegmentationData(_Data.Skip(StartIndex + 12).Take(3).ToArray(), NetworkProtocolType.AP_Nordatix);
                 StartIndex += 3 * 5;
-                // IDs 1 to 5 record the position of each segment in the record.
-                IDCard_Curve_SegmentationData1.SegmentationID = 1;
-                IDCard_Curve_SegmentationData2.SegmentationID = 2;
-                IDCard_Curve_SegmentationData3.SegmentationID = 3;
-                IDCard_Curve_SegmentationData4.SegmentationID = 4;
-                IDCard_Curve_SegmentationData5.SegmentationID = 5;
+                // IDs 1 to 5 record the position of each segment in the record; the parsed
+                // SegmentationID bytes are kept.
+                IDCard_Curve_SegmentationData1.ID = 1;
+                IDCard_Curve_SegmentationData2.ID = 2;
+                IDCard_Curve_SegmentationData3.ID = 3;
+                IDCard_Curve_SegmentationData4.ID = 4;
+                IDCard_Curve_SegmentationData5.ID = 5;
                 IDCard_Curve_SegmentationDatas = new List<IDCard_Curve_SegmentationData>();
                 IDCard_Curve_SegmentationDatas.Add(IDCard_Curve_SegmentationData1);
                 IDCard_Curve_SegmentationDatas.Add(IDCard_Curve_SegmentationData2);
@@ -107,7 +108,7 @@ namespace BELTEDEX.Protocol.Decode
                     IDCard_Curve_Reactions.Add(iDCard_Coefficient);
                     StartIndex += (64 / 8);
                 }
-                // StartIndex is now 274, so the stored data is trimmed to that length and trailing
+                // StartIndex is now 273, so the stored data is trimmed to that length and trailing
                 // bytes are dropped.
                 _Length = StartIndex;
                 _Data = _Data.Skip(0).Take(_Length).ToArray();

@@ -80,21 +80,19 @@ namespace BELTEDEX.Protocol.AccessProtocol
                 {
                     if (buffIn[i] == ETX)
                     {
-                        // BitConverter writes in machine byte order, which is little-endian on
-                        // Windows, so 0x1BE8 is sent as E8 1B. The receive side looks for 1B then
-                        // E8, so the two sides only match if the byte order is reversed somewhere.
-                        OutList.AddRange(BitConverter.GetBytes(AP_TransferredMeaningForETX));
+                        // Each pair is written high byte first, so 0x1BE8 is sent as 1B E8, the
+                        // order the receive side looks for.
+                        OutList.AddRange(BitConverterHL.GetBytes(AP_TransferredMeaningForETX));
                     }
 
                     else if (buffIn[i] == STX)
                     {
-                        OutList.AddRange(BitConverter.GetBytes(AP_TransferredMeaningForSTX));
+                        OutList.AddRange(BitConverterHL.GetBytes(AP_TransferredMeaningForSTX));
                     }
                     else if (buffIn[i] == ESC)
                     {
-                        // On a little-endian machine 0x1B00 is written as 00 1B, so an ESC in the
-                        // payload is sent with the ESC byte second.
-                        OutList.AddRange(BitConverter.GetBytes(AP_TransferredMeaningForESC));
+                        // An ESC in the payload is sent as 1B 00.
+                        OutList.AddRange(BitConverterHL.GetBytes(AP_TransferredMeaningForESC));
                     }
                     else
                     {
