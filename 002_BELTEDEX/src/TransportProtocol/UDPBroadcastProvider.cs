@@ -147,8 +147,9 @@ namespace BELTEDEX.TransportProtocol
         {
             try
             {
+                // Sends to the given host address (a broadcast address or a single host), so
+                // broadcasting is switched on for the send client.
                 clientSend = new UdpClient(new IPEndPoint(IPAddress.Any, 0));
-                // 广播地址来自配置(MonitorConfiguration.BroadcastIP)，子网广播也要允许广播
                 clientSend.EnableBroadcast = true;
                 endpointSned = new IPEndPoint(IPAddress.Parse(ipAddr), port);
 
