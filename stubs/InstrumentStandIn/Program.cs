@@ -30,7 +30,16 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
             }
             int port = args.Length > 1 ? int.Parse(args[1]) : 6601;
             IPAddress bindIP = args.Length > 2 ? IPAddress.Parse(args[2]) : IPAddress.Any;
-            Analyzer analyzer = new Analyzer(args[0]);
+            Analyzer analyzer;
+            try
+            {
+                analyzer = new Analyzer(args[0]);
+            }
+            catch (ArgumentException ex)
+            {
+                Console.Error.WriteLine(ex.Message);
+                return 2;
+            }
 
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             // The program's UdpProvider binds the device's port number on 0.0.0.0 with ReuseAddress; so does this.
