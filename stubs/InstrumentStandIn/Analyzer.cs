@@ -111,7 +111,7 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
             card.BarCodeLength = 5;
             card.BarCode = "C2406";
             card.ProductBatchNumber = "2406150001";
-            card.ReportTitle = "犬炎症双联检测";
+            card.ReportTitle = "CRP+SAA Canine  ";
             card.PeakNumber = 3;
             byte[][] peaks = { new byte[] { 1, 20, 34, 1 }, new byte[] { 2, 42, 56, 1 }, new byte[] { 3, 80, 99, 1 } };
             card.IDCard_PeakPositionDatas = Enumerable.Range(0, 6).Select(i => new IDCard_PeakPositionData(i < peaks.Length ? peaks[i] : new byte[4]) { ID = i }).ToList();
@@ -150,45 +150,10 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
             return curve;
         }
 
-        /// <summary>
-        /// 卡数据，按 IDCardContent.PacketInitialize 读的位置写出。IDCardContent.Serialize 写的不同：条码和批号按十六进制
-        /// 文本转换（5、10个字符成2、5字节）、标题字节倒序、ID码后不留到254的空位，解码器读不回来。
-        /// </summary>
+        /// <summary>卡数据（IDCardContent.Serialize）</summary>
         public byte[] CardImage()
         {
-            IDCardContent card = Card;
-            List<byte> data = new List<byte>() { card.BarCodeLength };
-            data.AddRange(Text(card.BarCode, 5));
-            data.AddRange(Text(card.ProductBatchNumber, 10));
-            data.Add(card.PeakNumber);
-            foreach (IDCard_PeakPositionData peak in card.IDCard_PeakPositionDatas) data.AddRange(peak.Serialize());
-            data.AddRange(new[] { card.ZoneMatchFlag, card.TemperatureCompensationStatus, card.PeakExtractionAlgorithm });
-            foreach (IDCard_Coefficient k in new[] { card.IDCard_Coefficient1, card.IDCard_Coefficient2, card.IDCard_Coefficient3, card.IDCard_Coefficient4,
-                card.IDCard_Coefficient5, card.IDCard_Coefficient6, card.IDCard_Coefficient7, card.a, card.b })
-                data.AddRange(k.Serialize());
-            data.AddRange(Text(card.ReportTitle, 16));
-            data.AddRange(new[] { card.CountdownByMinutes, card.TestTimeByMinutes, card.LOGARITHMICProcess, card.TLineJudge });
-            data.AddRange(BitConverterHL.GetBytes(card.TlineDashData, false));
-            data.Add(card.CLineJudge);
-            data.AddRange(BitConverterHL.GetBytes(card.CLinePlusSampleBasevalue, false));
-            data.Add(card.ProductLifeByMonth);
-            data.AddRange(card.StartEffectiveDate.Serialize());
-            data.AddRange(card.EndEffectiveDate.Serialize());
-            foreach (IDCard_SpeciesClass s in card.IDCard_SpeciesClasses) data.AddRange(s.Serialize());
-            data.Add(card.IDCard_ProductCode);
-            while (data.Count < 254) data.Add(0); // card bytes the decoder skips
-            data.AddRange(new[] { card.IDCard_CurveMode, card.IDCard_CurveCount });
-            foreach (IDCard_CurveData curve in card.IDCard_CurveDatas) data.AddRange(curve.Serialize());
-            data.Add(card.ResultDataCount);
-            foreach (IDCard_ResultData result in card.IDCard_ResultDatas) data.AddRange(result.Serialize());
-            return data.ToArray();
-        }
-
-        /// <summary>定长GBK文本，不足补0</summary>
-        private static byte[] Text(string text, int width)
-        {
-            byte[] bytes = Gbk.GetBytes(text);
-            return bytes.Concat(new byte[Math.Max(0, width - bytes.Length)]).Take(width).ToArray();
+            return Card.Serialize();
         }
         #endregion
 
@@ -256,31 +221,10 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
             return Math.Max(0, y[i - 1] + (tc - x[i - 1]) * (y[i] - y[i - 1]) / (x[i] - x[i - 1]));
         }
 
-        /// <summary>
-        /// A4打印数据，按 AP_Nordatix_A4PrintDataStruct.PacketInitialize 读的顺序写出（文本为长度 + GBK 字节）。
-        /// 它的 Serialize 写的不同：文本字节倒序、曲线点数写成两个字节，解码器读不回来。
-        /// </summary>
+        /// <summary>A4打印数据（AP_Nordatix_A4PrintDataStruct.Serialize）</summary>
         public static byte[] PrintData(AP_Nordatix_A4PrintDataStruct print)
         {
-            List<byte> data = new List<byte>();
-            Action<string> text = s => { byte[] b = Gbk.GetBytes(s); data.Add((byte)b.Length); data.AddRange(b); };
-            text(print.SerialNember); text(print.SampleNember); text(print.BarcodeNember);
-            data.Add(print.SubItemCountOfTestResult);
-            foreach (AP_Nordatix_SubItemInfomationDescription item in print.SubItemInfomationDescriptionList)
-            {
-                text(item.SubItemName); text(item.TestResult); text(item.Unit);
-                text(item.ReferenceRangeLowerLimitString); text(item.ReferenceRangeUpperLimitString); text(item.TCValue);
-            }
-            data.Add(print.EnumSampleType);
-            data.AddRange(print.DateTime.Serialize());
-            text(print.PetName);
-            data.Add(print.PetSexType);
-            data.AddRange(BitConverterHL.GetBytes(print.AgeByMonth, false));
-            data.Add(print.AnimalClassType);
-            text(print.MasterName);
-            data.Add(print.NumberOfOriginalCurveData);
-            foreach (int value in print.OriginalCurveData) data.AddRange(BitConverterHL.GetBytes(value, false));
-            return data.ToArray();
+            return print.Serialize();
         }
         #endregion
     }

@@ -58,7 +58,7 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
                 // A reply of its own that comes back (e.g. bound to 0.0.0.0 next to nobody) is not a command.
                 if (lastReply != null && received.SequenceEqual(lastReply)) continue;
 
-                AP_Nordatix command = new AP_Nordatix(FromSendForm(received));
+                AP_Nordatix command = new AP_Nordatix(AP_Nordatix_TransferredMeaning.TransferredForReceive(received));
                 if (command.AP_PDU == null)
                 {
                     Console.WriteLine("{0:HH:mm:ss} 忽略 {1} 字节 (不是命令帧) 来自 {2}", DateTime.Now, count, from);
@@ -89,49 +89,7 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
             MAP_A map = new MAP_A(NetworkProtocolType.AP_Nordatix) { MAP_CDU = new PayloadCDU(payload) };
             NP_A np = new NP_A() { NP_PDU = map };
             AP_Nordatix frame = new AP_Nordatix(NetworkProtocolType.AP_Nordatix) { FunctionProtocolType = function, AP_PDU = np };
-            return ToReceiveForm(frame.Serialize());
-        }
-
-        /// <summary>
-        /// Escapes a frame the way AP_Nordatix_TransferredMeaning.TransferredForReceive undoes it: 0xAA → 1B E8,
-        /// 0x55 → 1B E7, 0x1B → 1B 00 (first and last byte kept). TransferredForSend writes these pairs
-        /// byte-swapped (E8 1B, E7 1B, 00 1B), which the receive side does not read back.
-        /// </summary>
-        public static byte[] ToReceiveForm(byte[] frame)
-        {
-            List<byte> output = new List<byte>() { frame[0] };
-            for (int i = 1; i < frame.Length - 1; i++)
-            {
-                if (frame[i] == AP_Nordatix_TransferredMeaning.ETX) output.AddRange(new byte[] { 0x1B, 0xE8 });
-                else if (frame[i] == AP_Nordatix_TransferredMeaning.STX) output.AddRange(new byte[] { 0x1B, 0xE7 });
-                else if (frame[i] == AP_Nordatix_TransferredMeaning.ESC) output.AddRange(new byte[] { 0x1B, 0x00 });
-                else output.Add(frame[i]);
-            }
-            output.Add(frame[frame.Length - 1]);
-            return output.ToArray();
-        }
-
-        /// <summary>
-        /// Undoes AP_Nordatix_TransferredMeaning.TransferredForSend as the program writes it (pairs E8 1B, E7 1B,
-        /// 00 1B), so a command's length, checksum and data bytes come back as sent.
-        /// </summary>
-        public static byte[] FromSendForm(byte[] data)
-        {
-            if (data.Length < 2) return data;
-            List<byte> output = new List<byte>() { data[0] };
-            for (int i = 1; i < data.Length - 1; i++)
-            {
-                byte value = data[i];
-                if (i + 1 < data.Length - 1 && data[i + 1] == AP_Nordatix_TransferredMeaning.ESC)
-                {
-                    if (value == 0xE8) { value = AP_Nordatix_TransferredMeaning.ETX; i++; }
-                    else if (value == 0xE7) { value = AP_Nordatix_TransferredMeaning.STX; i++; }
-                    else if (value == 0x00) { value = AP_Nordatix_TransferredMeaning.ESC; i++; }
-                }
-                output.Add(value);
-            }
-            output.Add(data[data.Length - 1]);
-            return output.ToArray();
+            return AP_Nordatix_TransferredMeaning.TransferredForSend(frame.Serialize());
         }
     }
 
