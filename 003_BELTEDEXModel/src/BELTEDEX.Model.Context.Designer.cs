@@ -7,7 +7,7 @@ namespace BELTEDEX.Model
 {
     #region Contexts
     
-    public class BELTEDEXEntities : ObjectContext
+    public partial class BELTEDEXEntities : ObjectContext
     {
         #region Constructors
     

@@ -42,6 +42,10 @@ namespace BELTEDEX.Common
             setting.ConnectionString = entityBuilder.ConnectionString;
             config.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection("connectionStrings");
+            //Mono的RefreshSection不重读已加载的配置，此时直接改内存中的连接字符串
+            ConnectionStringSettings current = ConfigurationManager.ConnectionStrings["BELTEDEXEntities"];
+            if (current != null && current.ConnectionString != setting.ConnectionString)
+                current.ConnectionString = setting.ConnectionString;
         }
     }
 }
