@@ -31,7 +31,10 @@ namespace BELTEDEX.Tests
                         }
                         else if (handle != null && handled.Add(f))
                         {
-                            handle(f);
+                            // Outside the tick: Mono does not tick a timer again while its handler runs,
+                            // and the handler's own message boxes must still be answered.
+                            Form form = f;
+                            form.BeginInvoke(new Action(() => handle(form)));
                         }
                     }
                 };
@@ -58,6 +61,12 @@ namespace BELTEDEX.Tests
         {
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>A form's private field (its designer controls).</summary>
+        public static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
     }
 }
