@@ -38,9 +38,9 @@ namespace BELTEDEX.DAL
         // 根据区县编码查询区县
         public County SelectByCode(string code)
         {
-            // The code must parse to 0–255; other text throws FormatException or
+            // The code must parse to a short; other text throws FormatException or
             // OverflowException.
-            byte b = System.Convert.ToByte(code);
+            short b = System.Convert.ToInt16(code);
             return Entitys.County.SingleOrDefault(p => p.CountyCode.Equals((Int16)b));
         }
 

@@ -37,7 +37,7 @@ namespace BELTEDEX.DAL
 			if (info == null) return;
 			// Single throws when no row or more than one row matches, so the null check below
 			// never skips the delete.
-			var del = Entitys.EquipParam.Single(t => t.EquipParamCode == info.EquipParamCode);
+			var del = Entitys.EquipParam.Single(t => t.EquipParamCode == info.EquipParamCode && t.MonitorProtocolCode == info.MonitorProtocolCode);
 			if (del != null) Entitys.EquipParam.DeleteObject(del);
 			Commit();
 		}
@@ -63,7 +63,7 @@ namespace BELTEDEX.DAL
 			if (info == null) return;
 			// Single throws when no row matches, so a missing code raises an exception instead of
 			// being ignored.
-			var modify = Entitys.EquipParam.Single(t => t.EquipParamCode == info.EquipParamCode);
+			var modify = Entitys.EquipParam.Single(t => t.EquipParamCode == info.EquipParamCode && t.MonitorProtocolCode == info.MonitorProtocolCode);
 			if (modify != null)
 			{
                 // Only TransRate is copied, and only when it has a value; every other field of the

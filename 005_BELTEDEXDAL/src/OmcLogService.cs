@@ -66,12 +66,13 @@ namespace BELTEDEX.DAL
         }
 
         /// <summary>
-        /// The argument is compared by Equals with the stored LID, so a string that does not match
-        /// the LID type finds nothing.
+        /// The text is converted to the Int64 LID before the lookup; text that is not a number
+        /// throws.
         /// </summary>
         public OmcLog GetByOmcLogLID(string OmcLogLID)
         {
-            OmcLog info = Entitys.OmcLog.Where(p => p.LID.Equals(OmcLogLID)).FirstOrDefault();
+            long lid = Convert.ToInt64(OmcLogLID);
+            OmcLog info = Entitys.OmcLog.Where(p => p.LID.Equals(lid)).FirstOrDefault();
             return info;
         }
 

@@ -41,9 +41,8 @@ namespace BELTEDEX.DAL
 
 		public BELTEDEX.Model.Province SelectByCode(string code)
 		{
-			// The code is converted to a byte, so only 0 to 255 is accepted; text outside that
-			// range, or that is not a number, throws.
-			Byte id = Convert.ToByte(code);
+			// Text outside the short range, or that is not a number, throws.
+			Int16 id = Convert.ToInt16(code);
 			var v = this.Entitys.Province.SingleOrDefault(p => p.ProvinceCode.Equals(id));
 
 			return v;

@@ -42,9 +42,7 @@ namespace BELTEDEX.DAL
         public void Delete(RepeaterParam info)
         {
             if (info == null) return;
-            // Matches on RepeaterCode alone, so only the first row of that repeater is removed per
-            // call, whatever its EquipParamCode.
-            RepeaterParam model = Entitys.RepeaterParam.FirstOrDefault(t => t.RepeaterCode == info.RepeaterCode);
+            RepeaterParam model = Entitys.RepeaterParam.FirstOrDefault(t => t.RepeaterCode == info.RepeaterCode && t.EquipParamCode == info.EquipParamCode);
             if (model != null)
                 Entitys.RepeaterParam.DeleteObject(model);
             Commit();

@@ -57,6 +57,7 @@ namespace BELTEDEX.DAL
             if (user != null)
             {
                 Entitys.User.DeleteObject(user);
+                Commit();
             }
         }
 
