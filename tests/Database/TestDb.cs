@@ -20,19 +20,19 @@ namespace BELTEDEX.Tests
     /// </summary>
     public class TestDb : IDisposable
     {
-        public readonly string Path;
+        private readonly string _path;
 
         public TestDb()
         {
-            string shipped = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase", "BELTEDEX.db");
-            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "BELTEDEX-test-" + Guid.NewGuid().ToString("N") + ".db");
-            File.Copy(shipped, Path);
-            AppConfig.Instance.UpdateSqliteDbDataSource(Path);
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase", "BELTEDEX.db");
+            _path = Path.Combine(Path.GetTempPath(), "BELTEDEX-test-" + Guid.NewGuid().ToString("N") + ".db");
+            File.Copy(shipped, _path);
+            AppConfig.Instance.UpdateSqliteDbDataSource(_path);
         }
 
         public void Dispose()
         {
-            File.Delete(Path);
+            File.Delete(_path);
         }
     }
 }

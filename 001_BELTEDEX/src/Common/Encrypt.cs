@@ -17,7 +17,7 @@ namespace BELTEDEX.Common
         {
             using (SHA256 sha = SHA256.Create())
             {
-                byte[] hash = sha.ComputeHash(Encoding.UTF8.GetBytes(text ?? string.Empty));
+                byte[] hash = sha.ComputeHash(Encoding.UTF8.GetBytes(text));
                 StringBuilder sb = new StringBuilder(hash.Length * 2);
                 foreach (byte b in hash)
                     sb.Append(b.ToString("X2"));
