@@ -7,6 +7,7 @@ using Xunit;
 
 namespace BELTEDEX.Tests
 {
+    [Collection("file dialogs")]
     public class BatchTestDataFileTests
     {
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -8,11 +9,13 @@ namespace BELTEDEX.Tests
     /// Answers the modal dialogs that the code under test opens on this thread, from a Windows
     /// Forms timer that ticks inside their modal loop: a file dialog gets the given path typed into
     /// its file-name box and is confirmed; any other dialog (a message box) is closed and counted.
+    /// Each dialog is answered once; dialogs of other threads (tests running alongside) are left.
     /// </summary>
     internal sealed class DialogDriver : IDisposable
     {
         private readonly Timer timer = new Timer { Interval = 100 };
         private readonly string path;
+        private readonly HashSet<Form> answered = new HashSet<Form>();
         public int FileDialogs;
         public int MessageBoxes;
 
@@ -25,8 +28,9 @@ namespace BELTEDEX.Tests
 
         private void OnTick(object sender, EventArgs e)
         {
-            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired && !answered.Contains(f));
             if (form == null) return;
+            answered.Add(form);
             ComboBox fileName = form.Controls.OfType<ComboBox>()
                 .FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
             if (fileName != null)

@@ -380,13 +380,13 @@ namespace BELTEDEX.BatchData
                         {
                             int p1 = l[j].LstTCPostion[k].P1;
                             int p2 = l[j].LstTCPostion[k].P2;
-                            dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount + k + 1][8 + j] = (l[j].LstPData[p1] / l[j].LstPData[p2]).ToString("f0");
+                            dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount + k + 1][8 + j] = (l[j].LstPData[p1] / l[j].LstPData[p2]).ToString("f5");
 
                         }
                         for (int k = 0; k < defpeakcount; k++)
                         {
-                            // Positions are written raw, without the "f0" formatting used for the
-                            // rows above.
+                            // Positions are written raw, without the formatting used for the rows
+                            // above.
                             dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount * 2 + k][8 + j] = l[j].LstPeakDataInfo[k].PeakXIndex;
 
                         }
