@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Xunit;
+using A = DocumentFormat.OpenXml.Drawing;
+
+namespace BELTEDEX.Tests
+{
+    public class ReportTests
+    {
+        private static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void WordExportFillsBookmarksAndImages()
+        {
+            string dir = TempDir();
+            string curve = Path.Combine(dir, "curve.png");
+            using (Bitmap bmp = new Bitmap(120, 60))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.DrawLine(Pens.Black, 0, 59, 119, 0);
+                bmp.Save(curve, ImageFormat.Png);
+            }
+            string curve2 = Path.Combine(dir, "curve2.png");
+            new TestResultImage().CreateImage(new List<TestResultRcetangle> { new TestResultRcetangle { x1 = 0, x2 = 10, x3 = 20, x4 = 40, TestResultValue = 12 } })
+                .Save(curve2, ImageFormat.Png);
+            CExportWord.imagePath = curve;
+            CExportWord.imagePath2 = curve2;
+            // the test host is not in the program's folder: the report goes to a folder of the test's own
+            CExportWord.saveDirectoryPath = Path.Combine(dir, "ReportDoc");
+
+            Dictionary<string, string> dict = new Dictionary<string, string> { { "PetsName", "旺财" }, { "SampleNo", "S001" }, { "TestResult", "CRP 12 mg/L" } };
+            string file = new CExportWord().ExportReportInfo(dict, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "荧光免疫检测报告单.doc"));
+            Assert.StartsWith(CExportWord.saveDirectoryPath + "\\荧光免疫检测报告单", file);
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(file, false))
+            {
+                MainDocumentPart main = doc.MainDocumentPart;
+                Dictionary<string, OpenXmlElement> marks = main.Document.Body.Descendants<BookmarkStart>().ToDictionary(b => b.Name.Value, b => b.NextSibling());
+                Assert.Equal("旺财", marks["PetsName"].InnerText);
+                Assert.Equal("S001", marks["SampleNo"].InnerText);
+                Assert.Equal("CRP 12 mg/L", marks["TestResult"].InnerText);
+                Assert.IsType<BookmarkEnd>(marks["PetsOwnerName"]);
+                foreach (var pair in new[] { new { mark = "picture", png = curve }, new { mark = "检测结果提示", png = curve2 } })
+                {
+                    string id = marks[pair.mark].Descendants<A.Blip>().Single().Embed;
+                    using (Stream s = main.GetPartById(id).GetStream())
+                    using (MemoryStream ms = new MemoryStream())
+                    {
+                        s.CopyTo(ms);
+                        Assert.Equal(File.ReadAllBytes(pair.png), ms.ToArray());
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ResultImagePlacesMarkersInTheirRanges()
+        {
+            TestResultRcetangle clamped = new TestResultRcetangle { x1 = 0, x2 = 10, x3 = 20, x4 = 40, TestResultValue = 50 };
+            List<TestResultRcetangle> rows = new List<TestResultRcetangle>
+            {
+                new TestResultRcetangle { x1 = 0, x2 = 10, x3 = 20, x4 = 40, TestResultValue = 30 },
+                new TestResultRcetangle { x1 = 0, x2 = 0, x3 = 10, x4 = 10, TestResultValue = 5 },
+                clamped,
+            };
+            using (Bitmap map = new TestResultImage().CreateImage(rows))
+            {
+                Assert.Equal(new Size(270, 51), map.Size);
+                // row 0: third box, 180 + 45 - 3 = 222 .. 228
+                Assert.Equal(255, map.GetPixel(225, 6).A);
+                Assert.Equal(0, map.GetPixel(135, 6).A);
+                // row 1: only the middle range, 90 + 45 - 3 = 132 .. 138
+                Assert.Equal(255, map.GetPixel(135, 17 + 6).A);
+                Assert.Equal(0, map.GetPixel(225, 17 + 6).A);
+                // row 2: 50 clamped to x4, 180 + 90 - 3 = 267
+                Assert.Equal(40, clamped.TestResultValue);
+                Assert.Equal(255, map.GetPixel(268, 34 + 6).A);
+                Assert.Equal(0, map.GetPixel(225, 34 + 6).A);
+            }
+        }
+
+        [Fact]
+        public void ReportSettingKeepsOneValuePerKey()
+        {
+            string saved = ReportSetting.settingXmlPath;
+            ReportSetting.settingXmlPath = Path.Combine(TempDir(), "ReportSetting.xml");
+            try
+            {
+                Assert.Equal("", ReportSetting.GetSettingByKey(ReportSetting.ReportName));
+                Assert.True(ReportSetting.SetSetting(ReportSetting.ReportName, "动物研究所"));
+                Assert.True(ReportSetting.SetSetting(ReportSetting.PaperType, "A4"));
+                Assert.True(ReportSetting.SetSetting(ReportSetting.ReportName, "宠物医院"));
+                Assert.Equal("宠物医院", ReportSetting.GetSettingByKey(ReportSetting.ReportName));
+                Assert.Equal("A4", ReportSetting.GetSettingByKey(ReportSetting.PaperType));
+                Assert.Equal(2, System.Xml.Linq.XDocument.Load(ReportSetting.settingXmlPath).Root.Elements("Setting").Count());
+            }
+            finally
+            {
+                ReportSetting.settingXmlPath = saved;
+            }
+        }
+    }
+}
