@@ -111,6 +111,7 @@ namespace Microsoft.Reporting.WinForms
             txtReport.ScrollBars = ScrollBars.Both;
             txtReport.WordWrap = false;
             txtReport.Dock = DockStyle.Fill;
+            txtReport.TabStop = false;
             Controls.Add(txtReport);
         }
 

@@ -38,10 +38,20 @@ namespace BELTEDEX
         /// reportParamClass must not be null, because BindReport reads its members as soon as the
         /// form loads.
         /// </summary>
-        public FmReport(ReportParamClass reportParamClass)
+        /// <param name="subItems">检测结果的子项，每个子项一行报表数据</param>
+        public FmReport(ReportParamClass reportParamClass, List<BELTEDEX.Protocol.AP_Nordatix_SubItemInfomationDescription> subItems)
         {
             InitializeComponent();
             _ReportParamClass = reportParamClass;
+            foreach (var item in subItems)
+            {
+                ReportData data = new ReportData();
+                data.SetValue(0, "项目名称", item.SubItemName);
+                data.SetValue(1, "检测结果", item.TestResult);
+                data.SetValue(2, "单位", item.Unit);
+                data.SetValue(3, "参考范围", item.ReferenceRangeLowerLimitString + "-" + item.ReferenceRangeUpperLimitString);
+                _lstReportData.Add(data);
+            }
         }
 
         /// <summary>

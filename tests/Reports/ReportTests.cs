@@ -5,10 +5,13 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Control = System.Windows.Forms.Control;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
+using BELTEDEX.Protocol;
+using Microsoft.Reporting.WinForms;
 using A = DocumentFormat.OpenXml.Drawing;
 
 namespace BELTEDEX.Tests
@@ -20,6 +23,53 @@ namespace BELTEDEX.Tests
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        [Fact]
+        public void PreviewShowsTheResultAndRebindsOnANewTitle()
+        {
+            AP_Nordatix_A4PrintDataStruct a4 = new AP_Nordatix_A4PrintDataStruct
+            {
+                PetName = "旺财", MasterName = "张三", AnimalClassType = 1, AgeByMonth = 14, SampleNember = "S001",
+                DateTime = new AP_Nordatix_DateTime(new byte[] { 56, 3, 9, 10, 30, 0 }),
+            };
+            a4.SubItemInfomationDescriptionList.Add(new AP_Nordatix_SubItemInfomationDescription { SubItemName = "CRP", TestResult = "12", Unit = "mg/L", ReferenceRangeLowerLimitString = "0", ReferenceRangeUpperLimitString = "10" });
+            TestResultEx result = new TestResultEx(null, a4, null);
+            ReportParamClass param = new ReportParamClass
+            {
+                PetsName = result.AP_Nordatix_A4PrintDataStruct.PetName, PetsOwnerName = a4.MasterName, AnimalSpecies = a4.AnimalClassTypeString,
+                PetsSex = a4.EnumPetSexTypeString, PetsAge = a4.AgeString, SampleNo = a4.SampleNember, DetectionTime = a4.DateTime.DateTime.ToString("yyyy-MM-dd HH:mm:ss"),
+            };
+
+            // FmReport reads Application.StartupPath\Report\ReportA4.rdlc; the test host runs from the SDK's folder
+            string rdlc = Path.Combine(Application.StartupPath, "Report", "ReportA4.rdlc");
+            Directory.CreateDirectory(Path.GetDirectoryName(rdlc));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "ReportA4.rdlc"), rdlc, true);
+            try
+            {
+                using (FmReport fm = new FmReport(param, result.AP_Nordatix_A4PrintDataStruct.SubItemInfomationDescriptionList))
+                {
+                    fm.Show();
+                    Application.DoEvents();
+                    Control report = fm.Controls.OfType<ReportViewer>().Single().Controls[0];
+                    foreach (string line in new[] { "ReportTitle：动物研究所", "PetsName：旺财", "PetsOwnerName：张三", "AnimalSpecies：猫", "PetsAge：1岁2月", "SampleNo：S001", "DetectionTime：2026-03-09 10:30:00", "ClinicalSymptoms： " })
+                        Assert.Contains(line + Environment.NewLine, report.Text);
+                    Assert.Contains("ParamName1=项目名称  data1=CRP  ParamName2=检测结果  data2=12  ParamName3=单位  data3=mg/L  ParamName4=参考范围  data4=0-10", report.Text);
+
+                    Control title = fm.Controls.Find("txtTitle", true).Single();
+                    Button button = (Button)fm.Controls.Find("btnTitle", true).Single();
+                    title.Text = "宠物医院";
+                    button.PerformClick();
+                    Assert.Contains("ReportTitle：宠物医院" + Environment.NewLine, report.Text);
+                    title.Text = "";
+                    button.PerformClick();
+                    Assert.Contains("ReportTitle：宠物医院" + Environment.NewLine, report.Text);
+                }
+            }
+            finally
+            {
+                File.Delete(rdlc);
+            }
         }
 
         [Fact]
