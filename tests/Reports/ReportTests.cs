@@ -91,17 +91,18 @@ namespace BELTEDEX.Tests
             // the test host is not in the program's folder: the report goes to a folder of the test's own
             CExportWord.saveDirectoryPath = Path.Combine(dir, "ReportDoc");
 
-            Dictionary<string, string> dict = new Dictionary<string, string> { { "PetsName", "旺财" }, { "SampleNo", "S001" }, { "TestResult", "CRP 12 mg/L" } };
+            Dictionary<string, string> dict = new Dictionary<string, string> { { "PetsName", "旺财" }, { "SampleNo", "S001" }, { "TestResult", "CRP 12 mg/L" }, { "picture", curve2 } };
             string file = new CExportWord().ExportReportInfo(dict, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "荧光免疫检测报告单.doc"));
             Assert.StartsWith(CExportWord.saveDirectoryPath + "\\荧光免疫检测报告单", file);
             using (WordprocessingDocument doc = WordprocessingDocument.Open(file, false))
             {
                 MainDocumentPart main = doc.MainDocumentPart;
-                Dictionary<string, OpenXmlElement> marks = main.Document.Body.Descendants<BookmarkStart>().ToDictionary(b => b.Name.Value, b => b.NextSibling());
+                Dictionary<string, OpenXmlElement> marks = main.Document.Body.Descendants<BookmarkStart>().ToDictionary(b => b.Name.Value, b => b.Parent);
                 Assert.Equal("旺财", marks["PetsName"].InnerText);
                 Assert.Equal("S001", marks["SampleNo"].InnerText);
                 Assert.Equal("CRP 12 mg/L", marks["TestResult"].InnerText);
-                Assert.IsType<BookmarkEnd>(marks["PetsOwnerName"]);
+                Assert.Equal("", marks["PetsOwnerName"].InnerText);
+                // the fixed curve images are written last and replace a "picture" given in the dictionary
                 foreach (var pair in new[] { new { mark = "picture", png = curve }, new { mark = "检测结果提示", png = curve2 } })
                 {
                     string id = marks[pair.mark].Descendants<A.Blip>().Single().Embed;
