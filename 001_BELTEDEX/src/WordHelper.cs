@@ -63,12 +63,10 @@ namespace BELTEDEX
         {
             MainDocumentPart mainPart = _Document.MainDocumentPart;
             ImagePart imagePart = mainPart.AddImagePart(ImagePartType.Png);
-            using (FileStream stream = File.OpenRead(imagePath))
-            {
-                imagePart.FeedData(stream);
-            }
+            byte[] bytes = File.ReadAllBytes(imagePath);
+            imagePart.FeedData(new MemoryStream(bytes));
             long cx, cy;
-            using (Image image = Image.FromFile(imagePath))
+            using (Image image = Image.FromStream(new MemoryStream(bytes)))
             {
                 cx = image.Width * 9525L;
                 cy = image.Height * 9525L;
