@@ -86,10 +86,11 @@ namespace BELTEDEX.Tests
             string curve2 = Path.Combine(dir, "curve2.png");
             new TestResultImage().CreateImage(new List<TestResultRcetangle> { new TestResultRcetangle { x1 = 0, x2 = 10, x3 = 20, x4 = 40, TestResultValue = 12 } })
                 .Save(curve2, ImageFormat.Png);
-            CExportWord.imagePath = curve;
-            CExportWord.imagePath2 = curve2;
-            // the test host is not in the program's folder: the report goes to a folder of the test's own
-            CExportWord.saveDirectoryPath = Path.Combine(dir, "ReportDoc");
+            // the test host is not in the program's folder: images and report in a folder of the test's own,
+            // named with '\\' as the program names them
+            CExportWord.imagePath = dir + "\\curve.png";
+            CExportWord.imagePath2 = dir + "\\curve2.png";
+            CExportWord.saveDirectoryPath = dir + "\\ReportDoc";
 
             Dictionary<string, string> dict = new Dictionary<string, string> { { "PetsName", "旺财" }, { "SampleNo", "S001" }, { "TestResult", "CRP 12 mg/L" }, { "picture", curve2 } };
             string file = new CExportWord().ExportReportInfo(dict, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "荧光免疫检测报告单.doc"));
