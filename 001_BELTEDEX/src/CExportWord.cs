@@ -1,13 +1,11 @@
 using DevComponents.DotNetBar;
 using BELTEDEX.Protocol;
-using BELTEDEX.SQLiteImpl;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Office.Interop;
 namespace BELTEDEX
 {
     /// <summary>

@@ -31,6 +31,9 @@ namespace BELTEDEX
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.cbCommand = new System.Windows.Forms.ToolStripComboBox();
             this.tsbSend = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.tsbPreview = new System.Windows.Forms.ToolStripButton();
+            this.tsbExportWord = new System.Windows.Forms.ToolStripButton();
             this.tvRepeater = new System.Windows.Forms.TreeView();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
@@ -70,7 +73,10 @@ namespace BELTEDEX
             this.tsbSearch,
             this.toolStripSeparator1,
             this.cbCommand,
-            this.tsbSend});
+            this.tsbSend,
+            this.toolStripSeparator2,
+            this.tsbPreview,
+            this.tsbExportWord});
             this.toolStrip1.Name = "toolStrip1";
             // 
             // tsbAdd
@@ -102,6 +108,18 @@ namespace BELTEDEX
             this.tsbSend.Name = "tsbSend";
             this.tsbSend.Text = "发送";
             this.tsbSend.Click += new System.EventHandler(this.tsbSend_Click);
+            // 
+            // tsbPreview
+            // 
+            this.tsbPreview.Name = "tsbPreview";
+            this.tsbPreview.Text = "打印预览";
+            this.tsbPreview.Click += new System.EventHandler(this.tsbPreview_Click);
+            // 
+            // tsbExportWord
+            // 
+            this.tsbExportWord.Name = "tsbExportWord";
+            this.tsbExportWord.Text = "导出Word";
+            this.tsbExportWord.Click += new System.EventHandler(this.tsbExportWord_Click);
             // 
             // tvRepeater
             // 
@@ -279,6 +297,9 @@ namespace BELTEDEX
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripComboBox cbCommand;
         private System.Windows.Forms.ToolStripButton tsbSend;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton tsbPreview;
+        private System.Windows.Forms.ToolStripButton tsbExportWord;
         private System.Windows.Forms.TreeView tvRepeater;
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.StatusStrip statusStrip1;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BELTEDEX.BLL;
@@ -390,6 +392,81 @@ namespace BELTEDEX
                 if (dgvTestResult.CurrentRow == null) return null;
                 return GetTestResultEx(dgvTestResult.CurrentRow.Tag as TestResultHistory);
             }
+        }
+        #endregion
+
+        #region 报告
+        /// <summary>
+        /// 选中结果的A4打印数据，没有时提示
+        /// </summary>
+        private AP_Nordatix_A4PrintDataStruct GetSelectedPrintData()
+        {
+            TestResultEx result = SelectedTestResult;
+            if (result == null || result.AP_Nordatix_A4PrintDataStruct == null)
+            {
+                MsgBox.Show("请选择有打印数据的检测结果！");
+                return null;
+            }
+            return result.AP_Nordatix_A4PrintDataStruct;
+        }
+
+        /// <summary>
+        /// 由A4打印数据填写报告参数
+        /// </summary>
+        private ReportParamClass GetReportParam(AP_Nordatix_A4PrintDataStruct a4)
+        {
+            ReportParamClass param = new ReportParamClass();
+            param.PetsName = a4.PetName;
+            param.PetsOwnerName = a4.MasterName;
+            param.AnimalSpecies = a4.AnimalClassTypeString;
+            param.PetsSex = a4.EnumPetSexTypeString;
+            param.PetsAge = a4.AgeString;
+            param.SampleNo = a4.SampleNember;
+            param.DetectionTime = a4.DateTime.DateTime.ToString("yyyy-MM-dd HH:mm:ss");
+            return param;
+        }
+
+        private void tsbPreview_Click(object sender, EventArgs e)
+        {
+            AP_Nordatix_A4PrintDataStruct a4 = GetSelectedPrintData();
+            if (a4 == null) return;
+            new FmReport(GetReportParam(a4), a4.SubItemInfomationDescriptionList).Show(this);
+        }
+
+        private void tsbExportWord_Click(object sender, EventArgs e)
+        {
+            AP_Nordatix_A4PrintDataStruct a4 = GetSelectedPrintData();
+            if (a4 == null) return;
+            ReportParamClass param = GetReportParam(a4);
+            //曲线图片和结果图片（经FileStream保存，路径不经过原生GDI+）
+            using (Bitmap bitmap = new Bitmap(paramsGraphControl1.Width, paramsGraphControl1.Height))
+            using (FileStream fs = File.Create(CExportWord.imagePath))
+            {
+                paramsGraphControl1.DrawToBitmap(bitmap, paramsGraphControl1.ClientRectangle);
+                bitmap.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            double value;
+            using (Bitmap bitmap = new TestResultImage().CreateImage(a4.SubItemInfomationDescriptionList.Select(p => new TestResultRcetangle
+                {
+                    x1 = p.ReferenceRangeLowerLimit, x2 = p.ReferenceRangeLowerLimit, x3 = p.ReferenceRangeUpperLimit, x4 = p.ReferenceRangeUpperLimit,
+                    TestResultValue = double.TryParse(p.TestResult, out value) ? value : 0
+                }).ToList()))
+            using (FileStream fs = File.Create(CExportWord.imagePath2))
+            {
+                bitmap.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Dictionary<string, string> dict = new Dictionary<string, string>();
+            dict.Add("ReportTitle", "动物研究所");
+            dict.Add("PetsName", param.PetsName);
+            dict.Add("PetsOwnerName", param.PetsOwnerName);
+            dict.Add("AnimalSpecies", param.AnimalSpecies);
+            dict.Add("PetsSex", param.PetsSex);
+            dict.Add("PetsAge", param.PetsAge);
+            dict.Add("SampleNo", param.SampleNo);
+            dict.Add("DetectionTime", param.DetectionTime);
+            dict.Add("TestResult", string.Join("；", a4.SubItemInfomationDescriptionList.Select(p => p.SubItemName + " " + p.TestResult + " " + p.Unit).ToArray()));
+            string file = new CExportWord().ExportReportInfo(dict, Application.StartupPath + "\\Report\\荧光免疫检测报告单.doc");
+            MsgBox.Information("报告已导出：" + file);
         }
         #endregion
     }

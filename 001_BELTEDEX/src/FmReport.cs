@@ -1,8 +1,6 @@
 using DevComponents.DotNetBar;
 using BELTEDEX.Model;
-using BELTEDEX.SQLiteImpl;
 using Microsoft.Reporting.WinForms;
-using BELTEDEX.Common.Pojos;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

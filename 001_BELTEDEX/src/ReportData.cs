@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using BELTEDEX.SQLiteImpl;
-using BELTEDEX.Common.Service;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using Word = Microsoft.Office.Interop.Word;
-using Microsoft.Office.Interop.Word;
 
 namespace BELTEDEX
 {

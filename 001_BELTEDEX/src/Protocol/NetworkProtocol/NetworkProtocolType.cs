@@ -10,6 +10,6 @@ namespace BELTEDEX.Protocol.NetworkProtocol
         [Description("AP_Nordatix协议")]
         AP_Nordatix = 1,
         [Description("单通道上传LIS协议")]
-        AP_SingleChannelUploadLISProtocol = 2
+        AP_SingleChannelUploadLISProtocol = 0
     }
 }
