@@ -352,8 +352,10 @@ namespace BELTEDEX
             if (currRepeater == null) return;
             foreach (TestResultHistory history in _TestResultHistoryService.GetListByQuery(currRepeater.RepeaterCode, null, null))
             {
-                int index = dgvTestResult.Rows.Add(history.ID, history.SerialNember, history.TestRsultNameCH, history.DetectionTime);
-                dgvTestResult.Rows[index].Tag = history;
+                DataGridViewRow row = new DataGridViewRow();
+                row.CreateCells(dgvTestResult, history.ID, history.SerialNember, history.TestRsultNameCH, history.DetectionTime);
+                row.Tag = history;
+                dgvTestResult.Rows.Add(row);
             }
         }
 

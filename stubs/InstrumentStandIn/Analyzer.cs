@@ -186,26 +186,38 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
             int pet = testCount % 2;
             AP_Nordatix_A4PrintDataStruct print = new AP_Nordatix_A4PrintDataStruct();
             print.SerialNember = now.ToString("yyyyMMdd") + testCount.ToString("D4");
+            print.SerialNemberLength = Length(print.SerialNember);
             print.SampleNember = testCount.ToString();
+            print.SampleNemberLength = Length(print.SampleNember);
             print.BarcodeNember = lastBarcode;
+            print.BarcodeNemberLength = Length(print.BarcodeNember);
             for (int i = 0; i < items.Length; i++)
             {
                 double tc = area(peaks[i]) / c;
                 IDCard_CurveData standard = Card.IDCard_CurveDatas[i];
-                print.SubItemInfomationDescriptionList.Add(new AP_Nordatix_SubItemInfomationDescription()
+                AP_Nordatix_SubItemInfomationDescription item = new AP_Nordatix_SubItemInfomationDescription()
                 {
                     ID = i, SubItemName = items[i][0], TestResult = Concentration(standard, tc).ToString("0.00"), Unit = items[i][1],
                     ReferenceRangeLowerLimitString = items[i][2], ReferenceRangeUpperLimitString = items[i][3], TCValue = tc.ToString("0.000")
-                });
+                };
+                item.SubItemNameLength = Length(item.SubItemName);
+                item.TestResultLength = Length(item.TestResult);
+                item.UnitLength = Length(item.Unit);
+                item.ReferenceRangeLowerLimitLength = Length(item.ReferenceRangeLowerLimitString);
+                item.ReferenceRangeUpperLimitLength = Length(item.ReferenceRangeUpperLimitString);
+                item.TCValueLength = Length(item.TCValue);
+                print.SubItemInfomationDescriptionList.Add(item);
             }
             print.SubItemCountOfTestResult = (byte)print.SubItemInfomationDescriptionList.Count;
             print.EnumSampleType = (byte)EnumSampleType.全血;
             print.DateTime = new AP_Nordatix_DateTime() { Year = (byte)(now.Year - 1970), Month = (byte)now.Month, Day = (byte)now.Day, Hour = (byte)now.Hour, Minute = (byte)now.Minute, Second = (byte)now.Second };
             print.PetName = pet == 0 ? "豆豆" : "咪咪";
+            print.PetNameLength = Length(print.PetName);
             print.PetSexType = (byte)pet;
             print.AgeByMonth = (ushort)(pet == 0 ? 26 : 14);
             print.AnimalClassType = (byte)(pet == 0 ? EnumAnimalClassType.犬 : EnumAnimalClassType.猫);
             print.MasterName = pet == 0 ? "张伟" : "李娜";
+            print.MasterNameLength = Length(print.MasterName);
             print.OriginalCurveData = curve.ToList();
             print.NumberOfOriginalCurveData = (byte)curve.Length;
             return print;
@@ -219,6 +231,12 @@ namespace BELTEDEX.Stubs.InstrumentStandIn
             int i = 1;
             while (i < x.Length - 1 && tc > x[i]) i++;
             return Math.Max(0, y[i - 1] + (tc - x[i - 1]) * (y[i] - y[i - 1]) / (x[i] - x[i - 1]));
+        }
+
+        /// <summary>文本的GBK字节数（打印数据的长度字段按保存的值写出）</summary>
+        private static byte Length(string text)
+        {
+            return (byte)Gbk.GetByteCount(text);
         }
 
         /// <summary>A4打印数据（AP_Nordatix_A4PrintDataStruct.Serialize）</summary>

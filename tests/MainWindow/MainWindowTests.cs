@@ -6,7 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using BELTEDEX.DAL;
 using BELTEDEX.Model;
+using BELTEDEX.Protocol;
 using BELTEDEX.SystemConfiguration;
+using BELTEDEX.TransportProtocol;
 using Xunit;
 using static BELTEDEX.Tests.ModalDialogs;
 
@@ -47,6 +49,15 @@ namespace BELTEDEX.Tests
             { UseShellExecute = false, RedirectStandardOutput = true });
             standIns.Add(p);
             Assert.Contains("监听", p.StandardOutput.ReadLine());
+        }
+
+        /// <summary>Runs stubs/standin-netns.sh (stand-ins in a network namespace of this run's own).</summary>
+        private static void NetNs(string args, int port)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("bash", "../../../../stubs/standin-netns.sh " + args)
+            { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
+            info.EnvironmentVariables["BX_PORT"] = port.ToString();
+            using (Process p = Process.Start(info)) { p.WaitForExit(); }
         }
 
         private static FmMain OpenMain()
@@ -129,6 +140,124 @@ namespace BELTEDEX.Tests
             MonitorConfiguration saved = new MonitorConfigurationService().GetConfiguration();
             Assert.Equal(6602, saved.LocalPort);
             Assert.Equal("127.0.0.2", saved.BroadcastIP);
+        }
+
+        [Fact]
+        public void SearchListsEachAnsweringInstrumentOnceAndAddsIt()
+        {
+            MonitorConfiguration settings = new MonitorConfigurationService().GetConfiguration();
+            settings.LocalIP = "10.211.0.1";
+            settings.LocalPort = 6641;
+            settings.BroadcastIP = "10.211.0.255";
+            new MonitorConfigurationService().SaveConfiguration(settings);
+            NetNs("start BX-0001 BX-0002", 6641);
+            try
+            {
+                using (FmMain fm = OpenMain())
+                {
+                    string[] listed = null;
+                    List<string> said = Run(() => Click(fm, "tsbSearch_Click"), form =>
+                    {
+                        if (!(form is FmInstrumentSearch)) return;
+                        DataGridView grid = Field<DataGridView>(form, "dataGridViewForDevices");
+                        WaitFor(() => Field<TextBox>(form, "txtXPort").Text == "6641");
+                        Click(form, "btnFind_Click");
+                        WaitFor(() => grid.Rows.Count == 2);
+                        WaitFor(() => false, 1500);
+                        listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + " " + r.Cells[2].Value).OrderBy(t => t).ToArray();
+                        grid.SelectAll();
+                        Click(form, "btnAdd_Click");
+                        Click(form, "btnAdd_Click");
+                        form.Close();
+                    });
+                    Assert.Equal(new[] { "BX-0001 10.211.0.2", "BX-0002 10.211.0.2" }, listed);
+                    Assert.Equal(2, said.Count);
+                    Assert.Equal(2, said[0].Split('\n').Count(l => l.Contains("添加成功！")));
+                    Assert.Equal(2, said[1].Split('\n').Count(l => l.Contains("已添加，请勿重复添加！")));
+                    Assert.Equal(2, Field<TreeView>(fm, "tvRepeater").Nodes[0].Nodes.Count);
+                }
+            }
+            finally
+            {
+                NetNs("stop", 6641);
+            }
+        }
+
+        [Fact]
+        public void SendsEachCommandToTheSelectedDeviceAndKeepsItsAnswers()
+        {
+            StartStandIn("BX-0001", "127.0.0.2", 6631);
+            new RepeaterService().AddByDefault("COM1", "127.0.0.2", 6631, "BX-0001");
+            // FmReport and the Word export read Application.StartupPath\Report; the test host runs from the SDK's folder
+            string report = Path.Combine(Application.StartupPath, "Report");
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report")))
+            {
+                Directory.CreateDirectory(report);
+                File.Copy(file, Path.Combine(report, Path.GetFileName(file)), true);
+            }
+            try
+            {
+                using (FmMain fm = OpenMain())
+                {
+                    IDCardHexDataService.BasePathForIDCardData = Path.Combine(dir, "Hex");
+                    ToolStripComboBox commands = Field<ToolStripComboBox>(fm, "cbCommand");
+                    TextBox decoded = Field<TextBox>(fm, "txtDecode");
+                    List<string> said = Run(() =>
+                    {
+                        foreach (object command in commands.Items.Cast<object>().ToList())
+                        {
+                            commands.SelectedItem = command;
+                            int before = decoded.TextLength;
+                            Click(fm, "tsbSend_Click");
+                            Assert.True(decoded.TextLength > before, command + " 没有应答");
+                        }
+                    });
+                    Assert.Empty(said);
+                    Assert.Contains("条码", decoded.Text);
+                    Assert.StartsWith("C2406", Field<ListBox>(fm, "lbIDCard").Items.Cast<string>().Single());
+                    Assert.Single(Field<DataGridView>(fm, "dgvTestResult").Rows);
+                    TestResultEx result = fm.SelectedTestResult;
+                    Assert.Equal(fm.CurrRepeater.RepeaterCode, result._TestResultHistory.RepeaterCode);
+                    Assert.Equal(result.AP_Nordatix_A4PrintDataStruct.SerialNember, result._TestResultHistory.SerialNember);
+                    Assert.Equal(120, result.AP_Nordatix_A4PrintDataStruct.DataPoints.Count);
+                    Assert.Equal(2 * commands.Items.Count, new OmcLogService().GetAll().Count);
+
+                    Click(fm, "tsbPreview_Click");
+                    FmReport preview = Application.OpenForms.OfType<FmReport>().Single();
+                    Application.DoEvents();
+                    Assert.Contains("PetsName：" + result.AP_Nordatix_A4PrintDataStruct.PetName, preview.Controls.OfType<Microsoft.Reporting.WinForms.ReportViewer>().Single().Controls[0].Text);
+                    preview.Close();
+                    CExportWord.imagePath = Path.Combine(dir, "curve.png");
+                    CExportWord.imagePath2 = Path.Combine(dir, "curve2.png");
+                    CExportWord.saveDirectoryPath = Path.Combine(dir, "ReportDoc");
+                    said = Run(() => Click(fm, "tsbExportWord_Click"));
+                    Assert.True(File.Exists(said.Single().Substring("报告已导出：".Length)));
+                }
+            }
+            finally
+            {
+                Directory.Delete(report, true);
+            }
+        }
+
+        [Fact]
+        public void SelectingAnotherDeviceClosesTheOldLinkAndOpensItsOwn()
+        {
+            StartStandIn("BX-0003", "127.0.0.3", 6633);
+            new RepeaterService().AddByDefault("COM1", "127.0.0.2", 6632, "BX-0002");
+            new RepeaterService().AddByDefault("COM1", "127.0.0.3", 6633, "BX-0003");
+            using (FmMain fm = OpenMain())
+            {
+                TreeView tree = Field<TreeView>(fm, "tvRepeater");
+                UdpProvider first = Field<UdpProvider>(fm, "_Link");
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith("BX-0003"));
+                Assert.False(first.NetState);
+                Assert.NotSame(first, Field<UdpProvider>(fm, "_Link"));
+                Field<ToolStripComboBox>(fm, "cbCommand").SelectedItem = EnumFunctionProtocolType.软件版本;
+                Assert.Empty(Run(() => Click(fm, "tsbSend_Click")));
+                Assert.Contains("127.0.0.3", Field<ToolStripStatusLabel>(fm, "tsslCommMode").Text);
+                Assert.Equal(2, new OmcLogService().GetAll().Count);
+            }
         }
     }
 }

@@ -218,8 +218,7 @@ namespace BELTEDEX.TransportProtocol
                     netState = false;
                     if (client.Client != null)
                     {
-                        client.Client.Shutdown(SocketShutdown.Both);  //关闭在用的传输,再关闭这个端口
-                        client.Close();
+                        client.Close();  //关闭这个端口（未连接的UDP套接字不能Shutdown）
                     }
                 }
                 catch (Exception ex) { }
