@@ -25,6 +25,7 @@ namespace BELTEDEX.Tests
         private readonly string savedConfig = MonitorConfigurationService.strFile;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "BELTEDEX-main-" + Guid.NewGuid().ToString("N"));
         private readonly List<Process> standIns = new List<Process>();
+        private readonly List<Form> forms = new List<Form>();
 
         public MainWindowTests()
         {
@@ -35,6 +36,8 @@ namespace BELTEDEX.Tests
 
         public void Dispose()
         {
+            // Closing (not only disposing) runs FormClosed, which closes the device link.
+            foreach (Form f in forms) { f.Close(); f.Dispose(); }
             foreach (Process p in standIns) { p.Kill(); p.WaitForExit(); }
             MonitorConfigurationService.strFile = savedConfig;
             db.Dispose();
@@ -60,9 +63,10 @@ namespace BELTEDEX.Tests
             using (Process p = Process.Start(info)) { p.WaitForExit(); }
         }
 
-        private static FmMain OpenMain()
+        private FmMain OpenMain()
         {
             FmMain fm = new FmMain();
+            forms.Add(fm);
             fm.Show();
             Application.DoEvents();
             return fm;
@@ -72,56 +76,52 @@ namespace BELTEDEX.Tests
         public void StartListsTheDevicesAndShowsTheCurrentStatus()
         {
             new RepeaterService().AddByDefault("COM1", "127.0.0.2", 6611, "BX-0001");
-            using (FmMain fm = OpenMain())
-            {
-                TreeView tree = Field<TreeView>(fm, "tvRepeater");
-                Assert.Equal("荧光分析仪_BX-0001", tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
-                Assert.Equal("BX-0001", fm.CurrRepeater.EquipModel);
-                Assert.Contains(Field<ToolStripStatusLabel>(fm, "tsslCommStatus").Text, new[] { "网络正常", "网络异常" });
-                Assert.Equal("通信方式：UDP  IP地址：127.0.0.2  端口号：6611  ", Field<ToolStripStatusLabel>(fm, "tsslCommMode").Text);
-                Assert.NotEqual(-1, tree.Nodes[0].Nodes[0].ImageIndex);
-            }
+            FmMain fm = OpenMain();
+            TreeView tree = Field<TreeView>(fm, "tvRepeater");
+            Assert.Equal("荧光分析仪_BX-0001", tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Equal("BX-0001", fm.CurrRepeater.EquipModel);
+            Assert.Contains(Field<ToolStripStatusLabel>(fm, "tsslCommStatus").Text, new[] { "网络正常", "网络异常" });
+            Assert.Equal("通信方式：UDP  IP地址：127.0.0.2  端口号：6611  ", Field<ToolStripStatusLabel>(fm, "tsslCommMode").Text);
+            Assert.NotEqual(-1, tree.Nodes[0].Nodes[0].ImageIndex);
         }
 
         [Fact]
         public void AnalyzerDialogAddsAndEditsAndRefusesBadInput()
         {
-            using (FmMain fm = OpenMain())
+            FmMain fm = OpenMain();
+            List<string> said = Run(() => Click(fm, "tsbAdd_Click"), dialog =>
             {
-                List<string> said = Run(() => Click(fm, "tsbAdd_Click"), dialog =>
-                {
-                    TextBox name = Field<TextBox>(dialog, "txtRepeaterNameCH");
-                    TextBox model = Field<TextBox>(dialog, "txtEquipModel");
-                    ComboBox port = Field<ComboBox>(dialog, "cbEquipPort");
-                    TextBox protocol = Field<TextBox>(dialog, "txtMonitorProtocolCode");
-                    name.Text = "";
-                    model.Text = "";
-                    Click(dialog, "btnSave_Click");
-                    name.Text = "一号机";
-                    Click(dialog, "btnSave_Click");
-                    model.Text = "BX-0100";
-                    port.Text = "端口";
-                    Click(dialog, "btnSave_Click");
-                    string code = protocol.Text;
-                    protocol.Text = "";
-                    Click(dialog, "btnSave_Click");
-                    protocol.Text = code;
-                    port.Text = "6601";
-                    Click(dialog, "btnSave_Click");
-                });
-                Assert.Equal(new[] { "分析仪名称不能为空！", "设备编号不能为空！", "设备端口填写错误，必须为数字！", "请选择通信协议！", "添加成功，设备编号为：BX-0100" }, said);
-                Assert.Equal("一号机", fm.CurrRepeater.RepeaterNameCH);
+                TextBox name = Field<TextBox>(dialog, "txtRepeaterNameCH");
+                TextBox model = Field<TextBox>(dialog, "txtEquipModel");
+                ComboBox port = Field<ComboBox>(dialog, "cbEquipPort");
+                TextBox protocol = Field<TextBox>(dialog, "txtMonitorProtocolCode");
+                name.Text = "";
+                model.Text = "";
+                Click(dialog, "btnSave_Click");
+                name.Text = "一号机";
+                Click(dialog, "btnSave_Click");
+                model.Text = "BX-0100";
+                port.Text = "端口";
+                Click(dialog, "btnSave_Click");
+                string code = protocol.Text;
+                protocol.Text = "";
+                Click(dialog, "btnSave_Click");
+                protocol.Text = code;
+                port.Text = "6601";
+                Click(dialog, "btnSave_Click");
+            });
+            Assert.Equal(new[] { "分析仪名称不能为空！", "设备编号不能为空！", "设备端口填写错误，必须为数字！", "请选择通信协议！", "添加成功，设备编号为：BX-0100" }, said);
+            Assert.Equal("一号机", fm.CurrRepeater.RepeaterNameCH);
 
-                said = Run(() => Click(fm, "tsbEdit_Click"), dialog =>
-                {
-                    Assert.Equal("一号机", Field<TextBox>(dialog, "txtRepeaterNameCH").Text);
-                    Field<TextBox>(dialog, "txtRepeaterNameCH").Text = "二号机";
-                    Click(dialog, "btnSave_Click");
-                });
-                Assert.Equal(new[] { "修改成功！" }, said);
-                Assert.Equal("二号机_BX-0100", Field<TreeView>(fm, "tvRepeater").Nodes[0].Nodes[0].Text);
-                Assert.Equal("二号机", new RepeaterService().GetAll().Single().RepeaterNameCH);
-            }
+            said = Run(() => Click(fm, "tsbEdit_Click"), dialog =>
+            {
+                Assert.Equal("一号机", Field<TextBox>(dialog, "txtRepeaterNameCH").Text);
+                Field<TextBox>(dialog, "txtRepeaterNameCH").Text = "二号机";
+                Click(dialog, "btnSave_Click");
+            });
+            Assert.Equal(new[] { "修改成功！" }, said);
+            Assert.Equal("二号机_BX-0100", Field<TreeView>(fm, "tvRepeater").Nodes[0].Nodes[0].Text);
+            Assert.Equal("二号机", new RepeaterService().GetAll().Single().RepeaterNameCH);
         }
 
         [Fact]
@@ -153,29 +153,27 @@ namespace BELTEDEX.Tests
             NetNs("start BX-0001 BX-0002", 6641);
             try
             {
-                using (FmMain fm = OpenMain())
+                FmMain fm = OpenMain();
+                string[] listed = null;
+                List<string> said = Run(() => Click(fm, "tsbSearch_Click"), form =>
                 {
-                    string[] listed = null;
-                    List<string> said = Run(() => Click(fm, "tsbSearch_Click"), form =>
-                    {
-                        if (!(form is FmInstrumentSearch)) return;
-                        DataGridView grid = Field<DataGridView>(form, "dataGridViewForDevices");
-                        WaitFor(() => Field<TextBox>(form, "txtXPort").Text == "6641");
-                        Click(form, "btnFind_Click");
-                        WaitFor(() => grid.Rows.Count == 2);
-                        WaitFor(() => false, 1500);
-                        listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + " " + r.Cells[2].Value).OrderBy(t => t).ToArray();
-                        grid.SelectAll();
-                        Click(form, "btnAdd_Click");
-                        Click(form, "btnAdd_Click");
-                        form.Close();
-                    });
-                    Assert.Equal(new[] { "BX-0001 10.211.0.2", "BX-0002 10.211.0.2" }, listed);
-                    Assert.Equal(2, said.Count);
-                    Assert.Equal(2, said[0].Split('\n').Count(l => l.Contains("添加成功！")));
-                    Assert.Equal(2, said[1].Split('\n').Count(l => l.Contains("已添加，请勿重复添加！")));
-                    Assert.Equal(2, Field<TreeView>(fm, "tvRepeater").Nodes[0].Nodes.Count);
-                }
+                    if (!(form is FmInstrumentSearch)) return;
+                    DataGridView grid = Field<DataGridView>(form, "dataGridViewForDevices");
+                    WaitFor(() => Field<TextBox>(form, "txtXPort").Text == "6641");
+                    Click(form, "btnFind_Click");
+                    WaitFor(() => grid.Rows.Count == 2);
+                    WaitFor(() => false, 1500);
+                    listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + " " + r.Cells[2].Value).OrderBy(t => t).ToArray();
+                    grid.SelectAll();
+                    Click(form, "btnAdd_Click");
+                    Click(form, "btnAdd_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "BX-0001 10.211.0.2", "BX-0002 10.211.0.2" }, listed);
+                Assert.Equal(2, said.Count);
+                Assert.Equal(2, said[0].Split('\n').Count(l => l.Contains("添加成功！")));
+                Assert.Equal(2, said[1].Split('\n').Count(l => l.Contains("已添加，请勿重复添加！")));
+                Assert.Equal(2, Field<TreeView>(fm, "tvRepeater").Nodes[0].Nodes.Count);
             }
             finally
             {
@@ -197,42 +195,40 @@ namespace BELTEDEX.Tests
             }
             try
             {
-                using (FmMain fm = OpenMain())
+                FmMain fm = OpenMain();
+                IDCardHexDataService.BasePathForIDCardData = Path.Combine(dir, "Hex");
+                ToolStripComboBox commands = Field<ToolStripComboBox>(fm, "cbCommand");
+                TextBox decoded = Field<TextBox>(fm, "txtDecode");
+                List<string> said = Run(() =>
                 {
-                    IDCardHexDataService.BasePathForIDCardData = Path.Combine(dir, "Hex");
-                    ToolStripComboBox commands = Field<ToolStripComboBox>(fm, "cbCommand");
-                    TextBox decoded = Field<TextBox>(fm, "txtDecode");
-                    List<string> said = Run(() =>
+                    foreach (object command in commands.Items.Cast<object>().ToList())
                     {
-                        foreach (object command in commands.Items.Cast<object>().ToList())
-                        {
-                            commands.SelectedItem = command;
-                            int before = decoded.TextLength;
-                            Click(fm, "tsbSend_Click");
-                            Assert.True(decoded.TextLength > before, command + " 没有应答");
-                        }
-                    });
-                    Assert.Empty(said);
-                    Assert.Contains("条码", decoded.Text);
-                    Assert.StartsWith("C2406", Field<ListBox>(fm, "lbIDCard").Items.Cast<string>().Single());
-                    Assert.Single(Field<DataGridView>(fm, "dgvTestResult").Rows);
-                    TestResultEx result = fm.SelectedTestResult;
-                    Assert.Equal(fm.CurrRepeater.RepeaterCode, result._TestResultHistory.RepeaterCode);
-                    Assert.Equal(result.AP_Nordatix_A4PrintDataStruct.SerialNember, result._TestResultHistory.SerialNember);
-                    Assert.Equal(120, result.AP_Nordatix_A4PrintDataStruct.DataPoints.Count);
-                    Assert.Equal(2 * commands.Items.Count, new OmcLogService().GetAll().Count);
+                        commands.SelectedItem = command;
+                        int before = decoded.TextLength;
+                        Click(fm, "tsbSend_Click");
+                        Assert.True(decoded.TextLength > before, command + " 没有应答");
+                    }
+                });
+                Assert.Empty(said);
+                Assert.Contains("条码", decoded.Text);
+                Assert.StartsWith("C2406", Field<ListBox>(fm, "lbIDCard").Items.Cast<string>().Single());
+                Assert.Single(Field<DataGridView>(fm, "dgvTestResult").Rows);
+                TestResultEx result = fm.SelectedTestResult;
+                Assert.Equal(fm.CurrRepeater.RepeaterCode, result._TestResultHistory.RepeaterCode);
+                Assert.Equal(result.AP_Nordatix_A4PrintDataStruct.SerialNember, result._TestResultHistory.SerialNember);
+                Assert.Equal(120, result.AP_Nordatix_A4PrintDataStruct.DataPoints.Count);
+                Assert.Equal(2 * commands.Items.Count, new OmcLogService().GetAll().Count);
 
-                    Click(fm, "tsbPreview_Click");
-                    FmReport preview = Application.OpenForms.OfType<FmReport>().Single();
-                    Application.DoEvents();
-                    Assert.Contains("PetsName：" + result.AP_Nordatix_A4PrintDataStruct.PetName, preview.Controls.OfType<Microsoft.Reporting.WinForms.ReportViewer>().Single().Controls[0].Text);
-                    preview.Close();
-                    CExportWord.imagePath = Path.Combine(dir, "curve.png");
-                    CExportWord.imagePath2 = Path.Combine(dir, "curve2.png");
-                    CExportWord.saveDirectoryPath = Path.Combine(dir, "ReportDoc");
-                    said = Run(() => Click(fm, "tsbExportWord_Click"));
-                    Assert.True(File.Exists(said.Single().Substring("报告已导出：".Length)));
-                }
+                Click(fm, "tsbPreview_Click");
+                FmReport preview = Application.OpenForms.OfType<FmReport>().Single();
+                Application.DoEvents();
+                Assert.Contains("PetsName：" + result.AP_Nordatix_A4PrintDataStruct.PetName, preview.Controls.OfType<Microsoft.Reporting.WinForms.ReportViewer>().Single().Controls[0].Text);
+                preview.Close();
+                CExportWord.imagePath = Path.Combine(dir, "curve.png");
+                CExportWord.imagePath2 = Path.Combine(dir, "curve2.png");
+                CExportWord.saveDirectoryPath = Path.Combine(dir, "ReportDoc");
+                said = Run(() => Click(fm, "tsbExportWord_Click"));
+                Assert.True(File.Exists(said.Single().Substring("报告已导出：".Length)));
             }
             finally
             {
@@ -246,18 +242,16 @@ namespace BELTEDEX.Tests
             StartStandIn("BX-0003", "127.0.0.3", 6633);
             new RepeaterService().AddByDefault("COM1", "127.0.0.2", 6632, "BX-0002");
             new RepeaterService().AddByDefault("COM1", "127.0.0.3", 6633, "BX-0003");
-            using (FmMain fm = OpenMain())
-            {
-                TreeView tree = Field<TreeView>(fm, "tvRepeater");
-                UdpProvider first = Field<UdpProvider>(fm, "_Link");
-                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith("BX-0003"));
-                Assert.False(first.NetState);
-                Assert.NotSame(first, Field<UdpProvider>(fm, "_Link"));
-                Field<ToolStripComboBox>(fm, "cbCommand").SelectedItem = EnumFunctionProtocolType.软件版本;
-                Assert.Empty(Run(() => Click(fm, "tsbSend_Click")));
-                Assert.Contains("127.0.0.3", Field<ToolStripStatusLabel>(fm, "tsslCommMode").Text);
-                Assert.Equal(2, new OmcLogService().GetAll().Count);
-            }
+            FmMain fm = OpenMain();
+            TreeView tree = Field<TreeView>(fm, "tvRepeater");
+            UdpProvider first = Field<UdpProvider>(fm, "_Link");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith("BX-0003"));
+            Assert.False(first.NetState);
+            Assert.NotSame(first, Field<UdpProvider>(fm, "_Link"));
+            Field<ToolStripComboBox>(fm, "cbCommand").SelectedItem = EnumFunctionProtocolType.软件版本;
+            Assert.Empty(Run(() => Click(fm, "tsbSend_Click")));
+            Assert.Contains("127.0.0.3", Field<ToolStripStatusLabel>(fm, "tsslCommMode").Text);
+            Assert.Equal(2, new OmcLogService().GetAll().Count);
         }
     }
 }

@@ -349,6 +349,9 @@ namespace BELTEDEX.TransportProtocol
             {
                 try
                 {
+                    // Each receive thread keeps its own sender address: Start may leave more than one
+                    // running, and a shared one could be overwritten before it is compared below.
+                    IPEndPoint endpointReceive = new IPEndPoint(IPAddress.Any, 0);
                     data = clientReceive.Receive(ref endpointReceive);
                     // The frame event fires for every packet, including this host's own broadcast.
                     // Only _OnGetFrameDataAndRemoteEP filters out the local address.
