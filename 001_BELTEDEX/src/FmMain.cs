@@ -441,10 +441,11 @@ namespace BELTEDEX
             if (a4 == null) return;
             ReportParamClass param = GetReportParam(a4);
             //曲线图片和结果图片（经FileStream保存，路径不经过原生GDI+）
-            using (Bitmap bitmap = new Bitmap(paramsGraphControl1.Width, paramsGraphControl1.Height))
+            Control plot = paramsGraphControl1.Controls.OfType<OxyPlot.WindowsForms.PlotView>().First();
+            using (Bitmap bitmap = new Bitmap(plot.Width, plot.Height))
             using (FileStream fs = File.Create(CExportWord.imagePath))
             {
-                paramsGraphControl1.DrawToBitmap(bitmap, paramsGraphControl1.ClientRectangle);
+                plot.DrawToBitmap(bitmap, plot.ClientRectangle);
                 bitmap.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
             }
             double value;

@@ -229,6 +229,12 @@ namespace BELTEDEX.Tests
                 CExportWord.saveDirectoryPath = Path.Combine(dir, "ReportDoc");
                 said = Run(() => Click(fm, "tsbExportWord_Click"));
                 Assert.True(File.Exists(said.Single().Substring("报告已导出：".Length)));
+                using (System.Drawing.Bitmap curve = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(CExportWord.imagePath))))
+                {
+                    // the exported curve image shows the red curve, not an empty control
+                    Assert.Contains(Enumerable.Range(0, curve.Width).SelectMany(x => Enumerable.Range(0, curve.Height).Select(y => curve.GetPixel(x, y))),
+                        c => c.R > 200 && c.G < 80 && c.B < 80);
+                }
             }
             finally
             {
