@@ -17,7 +17,7 @@ namespace BELTEDEX.Tests
                 Assert.Equal(typeof(DateTime), dt.Columns["Time"].DataType);
                 Assert.Equal(DBNull.Value, dt.Rows[0]["Time"]);
                 Assert.Equal(2, dt.Rows[1]["Code"]);
-                Assert.Equal(0, new CommModeService().LINQToDataTable(new object[0]).Columns.Count);
+                Assert.Empty(new CommModeService().LINQToDataTable(new object[0]).Columns);
             }
         }
     }

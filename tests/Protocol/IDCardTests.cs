@@ -103,7 +103,7 @@ namespace BELTEDEX.Tests
                 Assert.Equal(time, entry.CreateTime);
 
                 IDCardContent decoded = null;
-                CloseMessageBoxes(() => decoded = new IDCardContentDecoder().DecodeHEXFile(entry.FullPath));
+                ModalDialogs.Run(() => decoded = new IDCardContentDecoder().DecodeHEXFile(entry.FullPath));
                 AssertCard(decoded);
             }
             finally

@@ -53,22 +53,5 @@ namespace BELTEDEX.Tests
         {
             return parts.SelectMany(p => p).ToArray();
         }
-
-        /// <summary>Runs action while a timer closes any message box it opens.</summary>
-        public static void CloseMessageBoxes(Action action)
-        {
-            using (Timer t = new Timer { Interval = 100 })
-            {
-                t.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; }
-                    }
-                };
-                t.Start();
-                action();
-            }
-        }
     }
 }

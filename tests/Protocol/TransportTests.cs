@@ -63,7 +63,7 @@ namespace BELTEDEX.Tests
                     provider._OnDataRecvCompleted += d => received.Add(d);
                     provider.RegisterGetFrameData(d => frame = d);
                     bool ok = false;
-                    CloseMessageBoxes(() => ok = provider.Start(request));
+                    ModalDialogs.Run(() => ok = provider.Start(request));
 
                     Assert.True(ok);
                     Assert.Equal(request, sent);
