@@ -72,7 +72,7 @@ namespace BELTEDEX
         {
             //无需其它输入即可下发的命令
             cbCommand.Items.AddRange(new object[] { EnumFunctionProtocolType.荧光测试, EnumFunctionProtocolType.软件版本,
-                EnumFunctionProtocolType.仪器编号, EnumFunctionProtocolType.条码扫描, EnumFunctionProtocolType.读取ID卡数据,
+                EnumFunctionProtocolType.条码扫描, EnumFunctionProtocolType.读取ID卡数据, EnumFunctionProtocolType.数据打印,
                 EnumFunctionProtocolType.检测ID卡, EnumFunctionProtocolType.A4打印数据上传 });
             cbCommand.SelectedIndex = 0;
             paramsGraphControl1.Init(System.Drawing.Color.White, System.Drawing.Color.White, false, 1, 3);

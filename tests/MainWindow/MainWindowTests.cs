@@ -206,7 +206,8 @@ namespace BELTEDEX.Tests
                         commands.SelectedItem = command;
                         int before = decoded.TextLength;
                         Click(fm, "tsbSend_Click");
-                        Assert.True(decoded.TextLength > before, command + " 没有应答");
+                        // more than the time stamp of the decode
+                        Assert.True(decoded.Text.Substring(before).Trim().Length > "HH:mm:ss".Length, command + " 没有应答");
                     }
                 });
                 Assert.Empty(said);
