@@ -150,6 +150,7 @@ namespace BELTEDEX.Tests
             settings.LocalPort = 6641;
             settings.BroadcastIP = "10.211.0.255";
             new MonitorConfigurationService().SaveConfiguration(settings);
+            NetNs("stop", 6641);
             NetNs("start BX-0001 BX-0002", 6641);
             try
             {
