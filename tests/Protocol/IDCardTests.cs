@@ -31,7 +31,7 @@ namespace BELTEDEX.Tests
             for (byte i = 0; i < 6; i++) c.AddRange(new byte[] { i, (byte)(10 + i), (byte)(20 + i), 1 });
             c.AddRange(new byte[] { 3, 1, 0 });
             foreach (double d in new[] { 1.5, -2.25, 3, 4, 5, 6, 7, 0.01, -0.02 }) c.AddRange(Double(d));
-            c.AddRange(Gbk("CANINE CDV AG-01"));
+            c.AddRange(Gbk("犬瘟热抗原检测卡"));
             c.AddRange(new byte[] { 15, 10, 1, 1, 0x00, 0x00, 0x03, 0xE8, 0, 0x00, 0x03, 0x0D, 0x40, 12 });
             c.AddRange(new byte[] { 54, 1, 15, 55, 1, 15 });
             for (byte i = 1; i <= 10; i++) c.Add(i);
@@ -59,7 +59,7 @@ namespace BELTEDEX.Tests
             Assert.Equal(23, card.PeakPositionData4.EndPositionOfPeak);
             Assert.Equal(-2.25, card.IDCard_Coefficient2.Coefficient);
             Assert.Equal(-0.02, card.b.Coefficient);
-            Assert.Equal("CANINE CDV AG-01", card.ReportTitle);
+            Assert.Equal("犬瘟热抗原检测卡", card.ReportTitle);
             Assert.Equal(1000, card.TlineDashData);
             Assert.Equal(200000, card.CLinePlusSampleBasevalue);
             Assert.Equal(new DateTime(2025, 1, 15), card.EndEffectiveDate.DateTime);

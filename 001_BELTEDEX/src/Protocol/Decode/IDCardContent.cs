@@ -542,9 +542,8 @@ namespace BELTEDEX.Protocol.Decode
                 #endregion
 
 
-                // The title is padded with '0' to 16 characters here, while the field default pads
-                // with spaces.
-                list.AddRange(BitConverterHL.GetBytes(ReportTitle.PadLeft(16, '0'), false));
+                // The title is left-padded with '0' to 16 bytes in GBK, as PacketInitialize reads it.
+                list.AddRange(BitConverterHL.GetBytes(ReportTitle.PadLeft(16 + ReportTitle.Length - Encoding.GetEncoding(BitConverterHL.EncodingFormat).GetByteCount(ReportTitle), '0'), false));
 
                 list.Add(CountdownByMinutes);
 
