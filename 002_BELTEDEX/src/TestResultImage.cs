@@ -52,12 +52,13 @@ namespace BELTEDEX
 
                 // When x1 equals x2 and x3 equals x4 only the middle box has a range, so the
                 // marker is placed relative to x2..x3 and is not clamped; values outside it fall
-                // left of or beyond the middle box.
+                // left of or beyond the middle box. With all four equal (no numeric range) the
+                // marker goes to the middle box's left edge instead of dividing by zero.
                 if (tr.x1 == tr.x2 && tr.x3 == tr.x4)
                 {
                     double diff = tr.x3 - tr.x2;
                     double diff2 = tr.TestResultValue - tr.x2;
-                    double n3 = diff2 / diff;
+                    double n3 = diff == 0 ? 0 : diff2 / diff;
 
                     // Offset by one box width, then shifted left by half the marker so it is
                     // centred; e.g. x2=0, x3=10, value 5 gives 90+45-3=132.
@@ -66,7 +67,7 @@ namespace BELTEDEX
                     Rectangle rect4 = new Rectangle { X = n4, Y = i * (PerHeight + DiffHeight), Width = ValueWidth, Height = PerHeight };
                     g.DrawRectangle(pen, rect4);
 
-                    g.FillRectangle(new SolidBrush(System.Drawing.Color.Black), rect4);
+                    using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Black)) g.FillRectangle(brush, rect4);
                 }
                 else
                 {
@@ -106,11 +107,11 @@ namespace BELTEDEX
                         constValue2 = tr.x4;
                     }
 
-                    // A box whose two bounds are equal gives a zero divisor; in double arithmetic
-                    // this yields NaN or infinity rather than an exception.
+                    // A box whose two bounds are equal (x3 equal to x4) holds only its lower bound,
+                    // so the marker goes to its left edge instead of dividing by zero.
                     double diff = constValue2 - constValue1;
                     double diff2 = tr.TestResultValue - constValue1;
-                    double n3 = diff2 / diff;
+                    double n3 = diff == 0 ? 0 : diff2 / diff;
 
                     // E.g. x3=20, x4=40, value 30 gives 180+45-3=222.
                     int n4 = n1 + (int)(PerWidth * n3) - ValueWidth / 2;
@@ -118,7 +119,7 @@ namespace BELTEDEX
                     Rectangle rect4 = new Rectangle { X = n4, Y = i * (PerHeight + DiffHeight), Width = ValueWidth, Height = PerHeight };
                     g.DrawRectangle(pen, rect4);
 
-                    g.FillRectangle(new SolidBrush(System.Drawing.Color.Black), rect4);
+                    using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Black)) g.FillRectangle(brush, rect4);
 
                 }
 
@@ -126,6 +127,8 @@ namespace BELTEDEX
 
 
             }
+            pen.Dispose();
+            g.Dispose();
 
             return map;
         }

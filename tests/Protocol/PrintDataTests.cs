@@ -72,6 +72,13 @@ namespace BELTEDEX.Tests
         }
 
         [Fact]
+        public void DateWithMonthZeroIsNotDecoded()
+        {
+            AP_Nordatix_DateTime date = new AP_Nordatix_DateTime(new byte[] { 54, 0, 9, 14, 30, 5 });
+            Assert.False(date.PacketInitialize());
+        }
+
+        [Fact]
         public void LisUploadParsesAndSerialisesBack()
         {
             string upload = "FF&AB123456000000017&12.5&2024-03-09 14:30:05&CDV Ag kit&CDV Ag&Wangcai&3&1&1&EE"

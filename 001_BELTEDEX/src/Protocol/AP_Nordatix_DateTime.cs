@@ -79,13 +79,13 @@ namespace BELTEDEX.Protocol
                 index++;
 
                 // The year byte is an offset from 1970, e.g. 54 gives 2024, so only years 1970 to
-                // 2225 fit. Invalid fields or short data leave DateTime unset, yet the method
-                // still returns true.
+                // 2225 fit. Invalid fields or short data leave DateTime unset, and the method
+                // returns false.
                 DateTime = new DateTime(Year+1970, Month, Day, Hour, Minute, Second);
             }
             catch(Exception)
             {
-                
+                return false;
             }
             return true;
         }

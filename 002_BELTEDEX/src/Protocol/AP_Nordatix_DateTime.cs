@@ -77,12 +77,12 @@ namespace BELTEDEX.Protocol
                 this.Second = BitConverterHL.ToByte(this._Data, index, false);
                 index++;
                 // Example: bytes 55,3,9,14,30,0 give 2025-03-09 14:30:00. An out-of-range month or
-                // day throws, the catch swallows it, DateTime keeps its prior value, and the
-                // method still returns true.
+                // day throws, DateTime keeps its prior value, and the method returns false.
                 this.DateTime = new DateTime((this.Year + 1970), this.Month, this.Day, this.Hour, this.Minute, this.Second);
             }
             catch (Exception)
             {
+                return false;
             }
 
             return true;

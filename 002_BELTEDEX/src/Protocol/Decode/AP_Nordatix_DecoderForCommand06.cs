@@ -38,9 +38,8 @@ namespace BELTEDEX.Protocol.Decode
 
                 if (this.enumBarCodescanningResultType == EnumBarCodescanningResultType.读到条码)
                 {
-                    // The string is decoded from offset 0, so it includes the leading status byte
-                    // as well as the barcode.
-                    BarCodeString = BitConverterHL.GetString(dataIn, 0, false, "GBK");
+                    // The barcode is decoded as GBK text from offset 1, after the status byte.
+                    BarCodeString = BitConverterHL.GetString(dataIn, 1, false, "GBK");
                 }
             }
             catch
