@@ -94,8 +94,8 @@ namespace BELTEDEX
 
                         FileInfo finfo = new FileInfo(file);
 
-                        // A name that itself contains '_' shifts the parts, so the third part is
-                        // then not the timestamp and the file is usually dropped.
+                        // The code is the first part and the timestamp the last; a name that
+                        // itself contains '_' keeps all the parts between them.
                         string[] ss = finfo.Name.Split(IDCardHexDataService.SplitChar);
 
                         if (ss.Length < 3)
@@ -104,8 +104,8 @@ namespace BELTEDEX
                         }
 
                         string code = ss[0];
-                        string name = ss[1];
-                        string createTime = ss[2];
+                        string name = string.Join(SplitChar.ToString(), ss, 1, ss.Length - 2);
+                        string createTime = ss[ss.Length - 1];
 
 
                         // Strips everything but digits, which also removes the ".hex" extension

@@ -20,7 +20,7 @@ namespace BELTEDEX.Tests
 
         /// <summary>
         /// A card laid out as IDCardContent reads it: fields up to offset 162, zeros up to 253,
-        /// curve mode at 254, 8 curves of 274 bytes, the result count and 10 results of 5 bytes.
+        /// curve mode at 254, 8 curves of 273 bytes, the result count and 10 results of 5 bytes.
         /// </summary>
         static byte[] Card()
         {
@@ -86,6 +86,14 @@ namespace BELTEDEX.Tests
         }
 
         [Fact]
+        public void IDCardReportsShortBufferAndMissingLists()
+        {
+            Assert.False(new IDCardContent(Card().Take(200).ToArray()).PacketInitialize());
+            Assert.False(new IDCard_CurveData(new byte[10]).PacketInitialize());
+            Assert.Null(new IDCardContent().Serialize());
+        }
+
+        [Fact]
         public void IDCardHexFileIsListedAndDecoded()
         {
             string dir = Path.Combine(Path.GetTempPath(), "beltedex-hex-" + Guid.NewGuid().ToString("N"));
@@ -96,8 +104,11 @@ namespace BELTEDEX.Tests
                 IDCardHexDataService.BasePathForIDCardData = dir + "/";
                 DateTime time = new DateTime(2024, 3, 9, 14, 30, 5);
                 Assert.True(service.SaveToHex(new IDCardContent(Card()), "C01", "CDV", time));
+                Assert.True(service.SaveToHex(new IDCardContent(Card()), "C02", "CDV_Ag", time));
 
-                IDCardHexData entry = service.GetIDCardHexData().Values.Single();
+                Dictionary<string, IDCardHexData>.ValueCollection cards = service.GetIDCardHexData().Values;
+                Assert.Equal("CDV_Ag", cards.Single(c => c.Code == "C02").Name);
+                IDCardHexData entry = cards.Single(c => c.Code == "C01");
                 Assert.Equal("C01", entry.Code);
                 Assert.Equal("CDV", entry.Name);
                 Assert.Equal(time, entry.CreateTime);

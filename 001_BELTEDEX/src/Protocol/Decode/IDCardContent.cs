@@ -214,8 +214,8 @@ namespace BELTEDEX.Protocol.Decode
         /// <summary>
         /// Decodes _Data field by field at running offsets. Skip and Take return fewer bytes
         /// without throwing on a short buffer. Any exception is swallowed, which leaves the fields
-        /// read so far set and the rest at their defaults or from earlier values. The method
-        /// returns true in every case.
+        /// read so far set and the rest at their defaults or from earlier values; the method then
+        /// returns false.
         /// </summary>
         public override bool PacketInitialize()
         {
@@ -439,10 +439,9 @@ namespace BELTEDEX.Protocol.Decode
             }
             catch (Exception ex)
             {
-
+                return false;
             }
 
-            // Callers cannot tell a failed decode from a successful one by this return value.
             return true;
         }
 
@@ -450,7 +449,7 @@ namespace BELTEDEX.Protocol.Decode
         /// Writes the fields back in parse order. Null list items, coefficients and dates are
         /// skipped, so that part is shorter than the parsed layout; zeros fill up to offset 254,
         /// where the curve part starts. If a list is null,
-        /// the exception is swallowed and the bytes gathered so far are returned.
+        /// the exception is swallowed and null is returned.
         /// </summary>
         public override byte[] Serialize()
         {
@@ -619,6 +618,7 @@ namespace BELTEDEX.Protocol.Decode
             }
             catch
             {
+                return null;
             }
             return list.ToArray();
         }

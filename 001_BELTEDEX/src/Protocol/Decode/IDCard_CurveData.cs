@@ -52,8 +52,8 @@ namespace BELTEDEX.Protocol.Decode
         }
 
         /// <summary>
-        /// Always returns true, even when parsing throws part way; fields parsed before the
-        /// exception keep their new values and the rest keep their old ones.
+        /// Returns false when parsing throws part way; fields parsed before the exception keep
+        /// their new values and the rest keep their old ones.
         /// </summary>
         public override bool PacketInitialize()
         {
@@ -115,7 +115,7 @@ namespace BELTEDEX.Protocol.Decode
             }
             catch (Exception)
             {
-
+                return false;
             }
             return true;
         }
