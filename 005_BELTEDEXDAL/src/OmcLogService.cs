@@ -53,7 +53,7 @@ namespace BELTEDEX.DAL
           }
 
         /// <summary>
-        /// No fields are copied from info; only changes already made to tracked entities are saved.
+        /// The fields of info are copied to the stored log with the same LID and saved.
         /// </summary>
         public void Modify(OmcLog info)
         {
@@ -61,6 +61,14 @@ namespace BELTEDEX.DAL
             OmcLog model = Entitys.OmcLog.Single(t => t.LID == info.LID);
             if (model != null)
             {
+                model.LogTime = info.LogTime;
+                model.Sender = info.Sender;
+                model.Receiver = info.Receiver;
+                model.LogOrigin = info.LogOrigin;
+                model.InfoDirection = info.InfoDirection;
+                model.InfoContent = info.InfoContent;
+                model.LogType = info.LogType;
+                model.InfoType = info.InfoType;
                 Entitys.SaveChanges();
             }         
         }

@@ -35,6 +35,8 @@ namespace BELTEDEX.DAL
                 }
                 catch
                 {
+                    if (info.EntityState == System.Data.EntityState.Added)
+                        Entitys.Detach(info);
                 }
             }
         }
@@ -221,7 +223,11 @@ namespace BELTEDEX.DAL
                             Entitys.SaveChanges();
                         }
                     }
-                    catch { }
+                    catch
+                    {
+                        if (repeaterParam != null && repeaterParam.EntityState == System.Data.EntityState.Added)
+                            Entitys.Detach(repeaterParam);
+                    }
                 }
                 // The listed objects are the tracked entities, so existing rows show the new
                 // values, but rows added in this call are not in the list.

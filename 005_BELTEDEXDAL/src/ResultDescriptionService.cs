@@ -36,8 +36,7 @@ namespace BELTEDEX.DAL
 
             try
             {
-                // A missing file throws, but the catch below swallows it, so the caller gets the
-                // previous dictionary, empty on first use.
+                // A missing file throws, and the catch below returns null.
                 if (!File.Exists(strFile))
                     throw new Exception(string.Format("结果说明配置文件:{0}不存在!", strFile));
 
@@ -71,9 +70,8 @@ namespace BELTEDEX.DAL
             }
             catch
             {
-
+                return null;
             }
-            // If a row fails partway, the entries added before it are still returned.
             return dicResultDescription;
         }
     }

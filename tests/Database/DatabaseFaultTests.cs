@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using BELTEDEX.DAL;
 using BELTEDEX.Model;
@@ -50,7 +51,7 @@ namespace BELTEDEX.Tests
         }
 
         [Fact]
-        public void UserDeletedByCodeAndLogFoundByLidText()
+        public void UserDeletedByCodeAndLogFoundByLidTextAndModified()
         {
             using (new TestDb())
             {
@@ -61,6 +62,22 @@ namespace BELTEDEX.Tests
 
                 new OmcLogService().Add(OmcLog.CreateOmcLog(5, DateTime.Now, "s", "r", "o", 0, "c", 0, 0));
                 Assert.Equal("c", new OmcLogService().GetByOmcLogLID("5").InfoContent);
+                new OmcLogService().Modify(OmcLog.CreateOmcLog(5, DateTime.Now, "s", "r", "o", 0, "d", 0, 0));
+                Assert.Equal("d", new OmcLogService().GetByOmcLogLID("5").InfoContent);
+            }
+        }
+
+        [Fact]
+        public void ParametersAfterAFailedInsertAreSaved()
+        {
+            using (new TestDb())
+            {
+                new RepeaterService().Add(DeviceServiceTests.NewRepeater("S1", 7, 1, "127.0.0.1", 6601));
+                new RepeaterParamService().Add(new RepeaterParam { RepeaterCode = "S1", EquipParamCode = "12" });
+                new RepeaterParamService().Add(new List<RepeaterParam> { new RepeaterParam { RepeaterCode = "S1", EquipParamCode = "12" }, new RepeaterParam { RepeaterCode = "S1", EquipParamCode = "0001" } });
+                Assert.Equal(2, new RepeaterParamService().GetAll().Count);
+                new RepeaterParamService().UpdateRepeaterParamsByeQueryCommand("S1", new Dictionary<string, string> { { "12", "a" }, { "0001", "b" } });
+                Assert.Equal("b", new RepeaterParamService().GetRepeaterParamByRepeaterCodeAndEquipParamCode("S1", "0001").CurrentValue);
             }
         }
     }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using BELTEDEX.BLL;
 using BELTEDEX.DAL;
 using BELTEDEX.Model;
 using Xunit;
@@ -43,6 +45,10 @@ namespace BELTEDEX.Tests
                 Assert.Equal("M1", q.GetRepeaterByIPAndEquipPort("127.0.0.2", 6602).RepeaterCode);
                 Assert.Equal(new[] { "M1", "S1" }, q.GetRepeaterListBySiteNumber(7).Select(r => r.RepeaterCode));
                 Assert.Equal("S1", q.GetORURepeaterListBySiteNumber(7).Single().RepeaterCode);
+                RepeaterTreeBussiness tree = new RepeaterTreeBussiness();
+                using (TreeView tv = new TreeView())
+                    Assert.True(tree.LoadRepeaters(tv));
+                Assert.Equal("S1", tree.GetRepeaterInTree(7, 1).RepeaterCode);
 
                 Repeater changed = NewRepeater("S1", 7, 1, "127.0.0.2", 6603);
                 changed.IsBeyond = true;

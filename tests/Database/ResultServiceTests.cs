@@ -60,6 +60,8 @@ namespace BELTEDEX.Tests
                 Assert.Equal(200, crp.DetectionRangeUpperLimit);
                 Assert.Equal("偏高," + Environment.NewLine + "炎症", crp.ResultDescriptionString);
                 Assert.Equal("复查", crp.DiagnosticOpinionString);
+                ResultDescriptionService.strFile = csv + ".missing";
+                Assert.Null(new ResultDescriptionService().GetResultDescription());
             }
             finally
             {

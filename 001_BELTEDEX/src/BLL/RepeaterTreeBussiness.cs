@@ -45,9 +45,8 @@ namespace BELTEDEX.BLL
             tvRepeater.Nodes.Clear();
 
             BELTEDEX.DAL.RepeaterService service = new DAL.RepeaterService();
-            // This list is local, so the public repeaterList field is left unchanged by this
-            // method.
-            List<Model.Repeater> repeaterList = service.GetAll();
+            // The loaded devices are kept in the repeaterList field for GetRepeaterInTree.
+            repeaterList = service.GetAll();
 
             //取出所有设备名称
             TreeNode repeaterTypeTreeNode = new TreeNode("设备列表");
