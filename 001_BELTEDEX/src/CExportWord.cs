@@ -64,38 +64,44 @@ namespace BELTEDEX
         {
             WordHelper helper = new WordHelper();
             helper.CreateNewWordDocument(TemplateDoc);
-            foreach (var key in dictSource.Keys)
+            try
             {
-                // Any key containing "picture" (case-sensitive) is treated as an image file path,
-                // not as text.
-                if (!key.Contains("picture"))
+                foreach (var key in dictSource.Keys)
                 {
-                    SetValues(helper, dictSource[key], key);
-                }
-                else
-                {
-                    SetPicture(helper, dictSource[key], key);
-                }
+                    // Any key containing "picture" (case-sensitive) is treated as an image file path,
+                    // not as text.
+                    if (!key.Contains("picture"))
+                    {
+                        SetValues(helper, dictSource[key], key);
+                    }
+                    else
+                    {
+                        SetPicture(helper, dictSource[key], key);
+                    }
 
+                }
+                // Written after the dictionary entries, so these two fixed curve files are applied
+                // last at these names.
+                SetPicture(helper, imagePath, "picture");
+                SetPicture(helper, imagePath2, "检测结果提示");
+                if (!Directory.Exists(saveDirectoryPath))
+                {
+                    Directory.CreateDirectory(saveDirectoryPath);
+                }
+                // The name is card plus a yyyyMMddHHmmss stamp, so two exports within the same second
+                // map to one path and the later replaces the earlier.
+                string filePath = saveDirectoryPath + "\\" + card + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
+                if (File.Exists(filePath))
+                {
+                    File.Delete(filePath);
+                }
+                helper.SaveAs(filePath);
+                return filePath;
             }
-            // Written after the dictionary entries, so these two fixed curve files are applied
-            // last at these names.
-            SetPicture(helper, imagePath, "picture");
-            SetPicture(helper, imagePath2, "检测结果提示");
-            if (!Directory.Exists(saveDirectoryPath))
+            finally
             {
-                Directory.CreateDirectory(saveDirectoryPath);
+                helper.Close();
             }
-            // The name is card plus a yyyyMMddHHmmss stamp, so two exports within the same second
-            // map to one path and the later replaces the earlier.
-            string filePath = saveDirectoryPath + "\\" + card + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
-            if (File.Exists(filePath))
-            {
-                File.Delete(filePath);
-            }
-            helper.SaveAs(filePath);
-            helper.Close();
-            return filePath;
         }
     }
 }

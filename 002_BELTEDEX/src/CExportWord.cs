@@ -61,34 +61,40 @@ namespace BELTEDEX
             // a copy of it.
             helper.CreateNewWordDocument(exeFileRootPath + "\\report\\"+reportBookName+".doc");  //根据模版文件创建新的 doc文件
 
-            foreach (var pair in dictSource.Keys)
+            try
             {
-                SetValues(helper, dictSource[pair], pair);
+                foreach (var pair in dictSource.Keys)
+                {
+                    SetValues(helper, dictSource[pair], pair);
+                }
+
+                // The two images must already exist at these paths before export.
+                SetPicture(helper, imagePath, "picture");
+                SetPicture(helper, imagePath2, "检测结果提示");
+
+                if (!Directory.Exists(saveDirectoryPath))
+                {
+                    Directory.CreateDirectory(saveDirectoryPath);
+                }
+
+                // The file name carries the time to the second, so two exports in the same second
+                // target the same path and the earlier one is deleted first.
+                string filePath = saveDirectoryPath + @"\"+reportBookName + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
+                if (File.Exists(filePath))
+                {
+                    File.Delete(filePath);
+                }
+
+                helper.SaveAs(filePath);
+
+                return filePath;
             }
-
-            // The two images must already exist at these paths before export.
-            SetPicture(helper, imagePath, "picture");
-            SetPicture(helper, imagePath2, "检测结果提示");
-
-            if (!Directory.Exists(saveDirectoryPath))
+            finally
             {
-                Directory.CreateDirectory(saveDirectoryPath);
+                helper.Close();
             }
-
-            // The file name carries the time to the second, so two exports in the same second
-            // target the same path and the earlier one is deleted first.
-            string filePath = saveDirectoryPath + @"\"+reportBookName + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
-            if (File.Exists(filePath))
-            {
-                File.Delete(filePath);
-            }
-
-            helper.SaveAs(filePath);
-
-            helper.Close();
 
             #endregion
-            return filePath;
         }
 
     }

@@ -62,6 +62,18 @@ namespace BELTEDEX.Tests
             Assert.Equal(1 / 3.0, stats[1].CV, 9);
             Assert.Equal(1060 / 3.0, stats[1].Max, 9);
             Assert.Equal(530 / 3.0, stats[1].Min, 9);
+
+            // Equal readings have deviation 0, also where rounding makes E[x²] < mean².
+            Assert.Equal(0, new BatchTestStatistics(new List<double> { 0.1, 0.1, 0.1 }).DesvE);
+        }
+
+        [Fact]
+        public void RefreshWithFewerPeaksComputesAsANewTest()
+        {
+            BatchTestData bt = new BatchTestData(Curve(1), new YGAreaAvageAlgorthm(), Peaks(), TCs());
+            List<PeakDataInfo> onePeak = Peaks().Take(1).ToList();
+            bt.Reflesh(onePeak, TCs());
+            Assert.Equal(new BatchTestData(Curve(1), new YGAreaAvageAlgorthm(), onePeak, TCs()).LstTCCalcValue, bt.LstTCCalcValue);
         }
     }
 }

@@ -94,5 +94,20 @@ namespace BELTEDEX.Tests
             Assert.Equal("500", org.Cells["C50"]);
             Assert.Equal(300, org.Cells.Count);
         }
+
+        [Fact]
+        public void ExportWithoutConcentrationsTakesFewerFormulasThanRatioRowsAndAMissingP2()
+        {
+            // Three peaks (X3 around the spike at 50), one formula of P1 alone: its ratio cell stays
+            // empty; the peak and position rows are written.
+            List<PeakDataInfo> peaks = BatchTestDataTests.Peaks();
+            peaks.Add(new PeakDataInfo("X3", 45, 55, 1));
+            BatchTestData test = new BatchTestData(BatchTestDataTests.Curve(1), new YGAreaAvageAlgorthm(), peaks, new List<TCPostion> { new TCPostion(0, -1, -1, 1) });
+            var main = ExportAndRead(e => e.ExportBatchTestDataByList(new List<List<BatchTestData>> { new List<BatchTestData> { test } }, "批量"))[0];
+
+            Assert.Equal("255", main.Cells["I10"]);
+            Assert.DoesNotContain("I11", main.Cells.Keys);
+            Assert.Equal("50", main.Cells["I15"]);
+        }
     }
 }

@@ -109,6 +109,8 @@ namespace BELTEDEX.BatchData
         public void Reflesh(List<PeakDataInfo> lstPeakDataInfo, List<TCPostion> lstTCPostion)
         {
             LstPeakDataInfo = BELTEDEX.BatchData.PeakDataInfo.CopyListPeakDataInfos(lstPeakDataInfo);
+            // P slots of peaks no longer defined read 0, as after the constructor.
+            Array.Clear(LstPData, 0, LstPData.Length);
             foreach (PeakDataInfo peakDataInfo in LstPeakDataInfo)
             {
                 peakDataInfo.UpdateLstData(LstData);

@@ -87,6 +87,7 @@ namespace BELTEDEX.BatchData
                 doc.Save(saveFileDialog.FileName);
                 res = true;
             }
+            saveFileDialog.Dispose();
             return res;
         }
 

@@ -374,13 +374,14 @@ namespace BELTEDEX.BatchData
                         {
                             dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + k + 1][8 + j] = l[j].LstPData[k].ToString("f0");
                         }
-                        // This assumes each test has at least defpeakcount - 1 entries in
-                        // LstTCPostion and that P1 and P2 index into LstPData.
-                        for (int k = 0; k < defpeakcount - 1; k++)
+                        // One ratio row per formula, at most defpeakcount - 1 rows; a formula
+                        // without P1 or P2 (-1) leaves its cell empty.
+                        for (int k = 0; k < defpeakcount - 1 && k < l[j].LstTCPostion.Count; k++)
                         {
                             int p1 = l[j].LstTCPostion[k].P1;
                             int p2 = l[j].LstTCPostion[k].P2;
-                            dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount + k + 1][8 + j] = (l[j].LstPData[p1] / l[j].LstPData[p2]).ToString("f5");
+                            if (p1 != -1 && p2 != -1)
+                                dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount + k + 1][8 + j] = (l[j].LstPData[p1] / l[j].LstPData[p2]).ToString("f5");
 
                         }
                         for (int k = 0; k < defpeakcount; k++)
@@ -532,8 +533,8 @@ namespace BELTEDEX.BatchData
             double Eavage = temp / lstData.Count();
             // This is the population deviation, sqrt(E[x²] − mean²). For {2,4}: mean is 3, E[x²]
             // is 10, variance is 1, deviation is 1. Rounding can make the difference slightly
-            // negative for equal values, which gives NaN.
-            DesvE = Math.Sqrt(Eavage - Avage * Avage);
+            // negative for equal values; that counts as 0.
+            DesvE = Math.Sqrt(Math.Max(0, Eavage - Avage * Avage));
             // When the average is zero, CV becomes infinity or NaN. For {2,4}, CV = 1/3, which is
             // exported as 33.33…%.
             CV = DesvE / Avage;
