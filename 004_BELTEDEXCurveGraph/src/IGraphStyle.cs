@@ -99,7 +99,7 @@ namespace BELTEDEX.CurveGraph
                         Color = paramInfo.ViewColor,
                         YAxisKey = paramInfo.Name,
                         XAxisKey = "xAxis",
-                        StrokeThickness = 1.0,      //线条粗细
+                        StrokeThickness = strokeThicknessValue,      //线条粗细
                         InterpolationAlgorithm = null,
                         LineStyle = LineStyle.Solid,
                         MarkerType = MarkerType.None,   //点类型

@@ -159,6 +159,7 @@ namespace BELTEDEX.CurveGraph
                 {
                     //按像素设定宽度
                     double flagParamyEndPosition = 12 / plotWaveHeight;
+                    if (item.Position == null) item.Position = new YPosition();
                     item.Position.PositionTier = 1;
                     item.Position.StartPosition = flagParamxStartPosition;
                     item.Position.EndPosition = flagParamxStartPosition + flagParamyEndPosition;
@@ -258,6 +259,8 @@ namespace BELTEDEX.CurveGraph
                 {
                     if (lstXYPosition.Count > i + 1)
                     {
+                        // The next slot is still in this tier: the wrap waits for the tier's last slot.
+                        if (lstXYPosition[i + 1].PositionTier == position.PositionTier) continue;
                         heightTier = position.PositionTier + 1;
                         xStart = flagParamxStartPosition;
                         xEnd = xStart + heightPosition;

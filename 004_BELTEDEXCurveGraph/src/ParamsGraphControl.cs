@@ -426,9 +426,9 @@ namespace BELTEDEX.CurveGraph
         {
             if (_mouseLineAnnotation != null)
             {
-                // Same X as the current cursor: nothing is rebuilt, so repeated sync calls at one
-                // position are cheap.
-                if (index == _mouseLineAnnotation.X) return;
+                // Same X as the current cursor on this model: nothing is rebuilt, so repeated sync
+                // calls at one position are cheap.
+                if (index == _mouseLineAnnotation.X && plotWave.Model.Annotations.Contains(_mouseLineAnnotation)) return;
                 if (plotWave.Model.Annotations.Contains(_mouseLineAnnotation))
                 {
                     plotWave.Model.Annotations.Remove(_mouseLineAnnotation);
@@ -553,7 +553,7 @@ namespace BELTEDEX.CurveGraph
         {
             foreach (Series series in plotWave.Model.Series)
             {
-                if (series is LineSeries)
+                if (series is LineSeries && (series as LineSeries).YAxisKey == YAxisKey)
                 {
                     LineSeries ls = series as LineSeries;
 
@@ -561,7 +561,7 @@ namespace BELTEDEX.CurveGraph
 
                 }
             }
-            // Reached only when the model holds no LineSeries.
+            // Reached only when the model holds no LineSeries with this key.
             return 0;
         }
 
@@ -631,7 +631,7 @@ namespace BELTEDEX.CurveGraph
                 _endx = (plotWave.Model.DefaultXAxis as LinearAxis).InverseTransform(e.Position.X, e.Position.Y, plotWave.Model.DefaultYAxis).X;
                 // _startx holds double.MinValue when no left press is active, so this branch only
                 // runs during a drag.
-                if (_startx >= 0)
+                if (_startx != double.MinValue)
                 {
                     if (_mouseMoveLineAnnotation == null)
                     {
@@ -671,7 +671,7 @@ namespace BELTEDEX.CurveGraph
         {
             try
             {
-                if (_startx > 0)
+                if (_startx != double.MinValue)
                 {
                     // A press followed by release without any move leaves _endx unset and skips
                     // zooming.
@@ -781,11 +781,12 @@ namespace BELTEDEX.CurveGraph
             //绘制的图表集合
             List<Series> lstSeries = new List<Series>();
 
+            //确保原有曲线参数范围不变
+            List<ParamGraphInfo> lstCurParamGarphInfo = GetCurrentLstParamGraphInfo();
+
             //重新绘制前，先初始化画布
             Init();
             
-            //确保原有曲线参数范围不变
-            List<ParamGraphInfo> lstCurParamGarphInfo = GetCurrentLstParamGraphInfo();
             //生成指定方式的曲线参数列表
             _currentLstParamGraphInfo = graphStyle.GetGraph(plotWave.Model, 
                 lstParamGraphInfo, ref lstAxis, ref lstSeries, 

@@ -156,6 +156,14 @@ namespace BELTEDEX.Tests
                 Menu(graph, "缩小");
                 graph.GetViewArea(ref zoomedStart, ref zoomedEnd);
                 Assert.True(zoomedStart < start && zoomedEnd > end, zoomedStart + ".." + zoomedEnd);
+
+                // A drag that starts left of X 0 (in the axis padding) zooms as well.
+                Mouse(graph, "OnMouseDown", MouseButtons.Left, -0.5);
+                Mouse(graph, "OnMouseMove", MouseButtons.Left, 30);
+                Mouse(graph, "OnMouseUp", MouseButtons.Left, 30);
+                graph.GetViewArea(ref start, ref end);
+                Assert.Equal(-1, start);
+                Assert.InRange(end, 30, 31);
             });
         }
 
@@ -194,6 +202,48 @@ namespace BELTEDEX.Tests
                 Assert.Equal(new[] { "a2" }, graph.plotWave.Model.Annotations.OfType<RectangleAnnotation>().Select(r => r.Tag));
                 graph.ClearMarkArea();
                 Assert.Empty(graph.plotWave.Model.Annotations.OfType<RectangleAnnotation>());
+            });
+        }
+
+        [Fact]
+        public void ReloadTakesTheThicknessAndCursorLabelsFollowEachCurve()
+        {
+            Run(graph =>
+            {
+                graph.UpdateSycIndex(30);
+                // Temperature sampled every 2 X: half as many points as fluorescence.
+                List<ParamGraphData> curves = Curves();
+                curves[1].DataPoints = Enumerable.Range(0, 50).Select(i => new DataPoint(i * 2, 20 + i * 0.2)).ToList();
+                graph.StrokeThicknessValue = 2;
+                graph.ReloadCurve(curves);
+                Assert.Equal(2, graph.plotWave.Model.Series.OfType<LineSeries>().First().StrokeThickness);
+                // The cursor is drawn again on the new model at the same X.
+                graph.UpdateSycIndex(30);
+                Assert.Equal("X:30.000\nY:23.000", graph.plotWave.Model.Annotations.OfType<TextAnnotation>().Single(t => t.YAxisKey == Temp).Text);
+            });
+        }
+
+        [Fact]
+        public void MultiLayoutPlacesNewAxesApartAndReloadKeepsTheirPlaces()
+        {
+            Run(graph =>
+            {
+                graph.SetLayoutMode(EnLayoutMode.MultiGraphStyle);
+                List<ParamGraphData> curves = Curves();
+                List<DataPoint> points = curves[1].DataPoints;
+                // Tier 1 is nearly full, tier 2 holds an axis at its start; a new axis and an energy bar have no place yet.
+                curves[0].ParamInfo.Position = new YPosition { PositionTier = 1, StartPosition = 0.05, EndPosition = 0.8 };
+                curves[1].ParamInfo.Position = new YPosition { PositionTier = 1, StartPosition = 0.85, EndPosition = 0.95 };
+                curves.Add(new ParamGraphData(new ParamGraphInfo("压力", "", OxyColors.Blue, new YPosition { PositionTier = 2, StartPosition = 0.05, EndPosition = 0.5 }), points));
+                curves.Add(new ParamGraphData(new ParamGraphInfo("流量", "", OxyColors.Blue), points));
+                curves.Add(new ParamGraphData(new ParamGraphInfo("能量", "", OxyColors.Green, paramType: 2), points));
+                graph.ReloadCurve(curves);
+                Axis added = YAxis(graph, "流量"), tier2 = YAxis(graph, "压力");
+                Assert.True(added.PositionTier != tier2.PositionTier || added.StartPosition >= tier2.EndPosition, added.PositionTier + ":" + added.StartPosition);
+
+                YAxis(graph, Temp).StartPosition = 0.82;
+                graph.ReloadCurve(curves);
+                Assert.Equal(0.82, YAxis(graph, Temp).StartPosition);
             });
         }
     }
