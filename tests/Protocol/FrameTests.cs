@@ -1,9 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using BELTEDEX.Protocol;
 using BELTEDEX.Protocol.AccessProtocol;
+using BELTEDEX.Protocol.ApplicationProtocol;
 using BELTEDEX.Protocol.Decode;
 using BELTEDEX.Protocol.Encode;
+using BELTEDEX.Protocol.NetworkProtocol;
 using Xunit;
 using static BELTEDEX.Tests.ProtocolTestData;
 
@@ -112,6 +116,61 @@ namespace BELTEDEX.Tests
             Assert.Equal(0x08, packet.FunctionProtocolType);
             // and the encoder writes the same frame
             Assert.Equal(Escape(frame), new AP_Nordatix_EncoderForCommand08().Encode(1, 2));
+        }
+
+        [Fact]
+        public void OnlyFramesWithTheirMarkersAndChecksumVerify()
+        {
+            byte[] frame = Frame(0x10, 0x01);
+            Assert.True(new AP_Nordatix(frame).IsVerifyPass);
+            foreach (int i in new[] { 0, frame.Length - 2, frame.Length - 1 })
+            {
+                byte[] bad = (byte[])frame.Clone();
+                bad[i] ^= 0x01;
+                Assert.False(new AP_Nordatix(bad).IsVerifyPass);
+            }
+        }
+
+        [Fact]
+        public void ThreeByteReaderReadsThreeBytes()
+        {
+            Assert.Equal(0x030201u, BitConverterHL.ToUInt32From3Bytes(new byte[] { 1, 2, 3, 9 }, 0));
+            Assert.Equal(0x030201u, BitConverterHL.ToUInt32From3Bytes(new byte[] { 1, 2, 3 }, 0));
+        }
+
+        [Fact]
+        public void PacketWithoutItsUnitGivesNoFrame()
+        {
+            Assert.Null(new AP_Nordatix() { AP_PDU = new NP_A() }.Serialize());
+        }
+
+        [Fact]
+        public void ShortSearchReplyKeepsNoEarlierNumber()
+        {
+            AP_Nordatix_DecoderForCommand10 decoder = new AP_Nordatix_DecoderForCommand10();
+            decoder.Decode(Concat(new byte[] { 5 }, Gbk("SN001")));
+            decoder.Decode(Concat(new byte[] { 5 }, Gbk("SN")));
+            Assert.Null(decoder.ToString());
+        }
+
+        [Fact]
+        public void LisRecordIsSerialisedAsTheUploadText()
+        {
+            byte[] upload = Encoding.UTF8.GetBytes("FF&AB123456000000017&12.5&2024-03-09 14:30:05&犬瘟热抗原&CDV Ag&旺财&3&1&1&EE&");
+            Assert.Equal(upload, new AP_SingleChannelUploadLISProtocol(upload) { TYPE = "1" }.Serialize());
+            Assert.Equal(upload, new AP_SingleChannelUploadLISResult(upload) { TYPE = "1" }.Serialize());
+        }
+
+        [Fact]
+        public void LisParseKeepsTheWholeTextAndRecordsAfterABadTime()
+        {
+            string upload = "FF&AB1&1.5&2024-03-09-14:30:05&kit&CDV Ag&Wangcai&3&1&1&EE"
+                          + "FF&AB2&0.8&2024-03-09 14:41:00&kit&CPV Ag&Mimi&2&0&1&EE";
+            AP_SingleChannelUploadLISProtocol lis = new AP_SingleChannelUploadLISProtocol(Encoding.UTF8.GetBytes(upload));
+            Assert.Equal(upload, lis.ToString());
+            Assert.Equal(new[] { "CDV Ag", "CPV Ag" }, lis.AP_SingleChannelUploadLISResults.Select(r => r.ITEMNAME));
+            Assert.Equal(DateTime.MinValue, lis.AP_SingleChannelUploadLISResults[0].TIME);
+            Assert.False(new AP_SingleChannelUploadLISResult(Encoding.UTF8.GetBytes("AB1&1.5&EE")).PacketInitialize());
         }
     }
 }

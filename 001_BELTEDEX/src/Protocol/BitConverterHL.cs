@@ -109,7 +109,10 @@ namespace BELTEDEX.Protocol
             else
             {
                 //low endian
-                vlaue = BitConverter.ToUInt32(_Data, startIndex);
+                byte[] eightbits = _Data.Skip(startIndex).Take(3).ToArray();
+                vlaue = ((uint)eightbits[2] << 16)
+                       + ((uint)eightbits[1] << 8)
+                       + eightbits[0];
             }
             return vlaue;
         }
@@ -230,7 +233,7 @@ namespace BELTEDEX.Protocol
         /// </summary>
         /// <param name="setUpValue"></param>
         /// <returns></returns>
-        public static byte[] GetBytes(string setUpValue, bool HeighToLow = BitConverterHL.IsBigEndModeForSend)
+        public static byte[] GetBytes(string setUpValue, bool HeighToLow = BitConverterHL.IsBigEndModeForSend, string encodingFormat = BitConverterHL.EncodingFormat)
         {
             List<byte> bytes = new List<byte>() { };
             try
@@ -239,7 +242,7 @@ namespace BELTEDEX.Protocol
                 // A null or empty input encodes to an empty array.
                 if(!string.IsNullOrEmpty(setUpValue))
                     strValue = setUpValue.ToString();
-                var bitSetter = Encoding.GetEncoding(BitConverterHL.EncodingFormat);
+                var bitSetter = Encoding.GetEncoding(encodingFormat);
                 var realData = bitSetter.GetBytes(strValue);
                 if (HeighToLow)
                 {

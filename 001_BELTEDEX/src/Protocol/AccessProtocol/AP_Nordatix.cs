@@ -92,7 +92,6 @@ namespace BELTEDEX.Protocol.AccessProtocol
                 {
                     ret = false;
                 }
-                ret = true;
             }
             catch (Exception ex)
             {
@@ -111,7 +110,7 @@ namespace BELTEDEX.Protocol.AccessProtocol
         {
             bool ret = true;
 
-            if (StartIdentification == _Data[0] && EndIdentification == _Data[_Data.Length - 1])
+            if (StartIdentification == AP_Nordatix_TransferredMeaning.STX && EndIdentification == AP_Nordatix_TransferredMeaning.ETX)
             {
                 ret = true;
             }
@@ -203,7 +202,8 @@ namespace BELTEDEX.Protocol.AccessProtocol
             }
             catch
             {
-                // ignored
+                // A layer that fails gives no frame.
+                return null;
             }
             return myList.ToArray();
         }

@@ -63,7 +63,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <summary>
         /// 自增
         /// </summary>
-        public string LBH;
+        public string LBH = StartIdentification;
         /// <summary>
         /// 检测条码
         /// </summary>
@@ -89,7 +89,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
 
         public string TYPE;
 
-        public string LBE;
+        public string LBE = EndIdentification;
 
         /// <summary>
         /// 整个报文字符串
@@ -169,6 +169,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         {
             //字符串解析
             WholeString = BitConverterHL.GetString(_Data, 0, false, EncodingFormat);
+            string restString = WholeString;
             
             List<string> ReportStrList = new List<string>();
             #region 报文分割
@@ -178,26 +179,26 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
              */
 
             //没有“EE”立即终止本次循环
-            while(WholeString.IndexOf(EndIdentification)!=-1)
+            while(restString.IndexOf(EndIdentification)!=-1)
             {
                 //寻找开始标识符
-                int startIndex = WholeString.IndexOf(StartIdentification);
+                int startIndex = restString.IndexOf(StartIdentification);
                 //整个报文截取
-                int endIndex = WholeString.IndexOf(EndIdentification);
+                int endIndex = restString.IndexOf(EndIdentification);
                 //如果符合业务需求
                 if (startIndex != -1 && endIndex != -1 && endIndex > startIndex)
                 {
                     //截取一份报文
-                    string ReportStr = WholeString.Substring(startIndex, endIndex - startIndex);//不包含“EE”
+                    string ReportStr = restString.Substring(startIndex, endIndex - startIndex);//不包含“EE”
                     ReportStrList.Add(ReportStr);
 
                     OneTestResultString = ReportStr;
                 }
                 
                 //删掉一份报文
-                if (WholeString.Length - endIndex - 2 > 0)//EE长度为2
+                if (restString.Length - endIndex - 2 > 0)//EE长度为2
                 {
-                    WholeString = WholeString.Substring(endIndex + 2, WholeString.Length - endIndex - 2);
+                    restString = restString.Substring(endIndex + 2, restString.Length - endIndex - 2);
                 }
                 else
                 {
@@ -224,9 +225,9 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                     LBH=reportArray[tempIndex++];
                     NO = reportArray[tempIndex++];
                     RESULT = reportArray[tempIndex++];
-                    // DateTime.Parse uses the current culture and throws on a malformed time,
-                    // which aborts parsing of all remaining records.
-                    TIME = System.DateTime.Parse(reportArray[tempIndex++]);
+                    // DateTime.TryParse uses the current culture; a malformed time gives
+                    // DateTime.MinValue and the remaining records are still parsed.
+                    System.DateTime.TryParse(reportArray[tempIndex++], out TIME);
                     RPNAME = reportArray[tempIndex++];
                     ITEMNAME = reportArray[tempIndex++];
                     NAME = reportArray[tempIndex++];
@@ -238,7 +239,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                     PackT410analyzeReport.LBH = reportArray[tempIndex++];
                     PackT410analyzeReport.NO= reportArray[tempIndex++];
                     PackT410analyzeReport.RESULT = reportArray[tempIndex++];
-                    PackT410analyzeReport.TIME = System.DateTime.Parse(reportArray[tempIndex++]);
+                    System.DateTime.TryParse(reportArray[tempIndex++], out PackT410analyzeReport.TIME);
                     PackT410analyzeReport.RPNAME = reportArray[tempIndex++];
                     PackT410analyzeReport.ITEMNAME = reportArray[tempIndex++];
                     PackT410analyzeReport.NAME = reportArray[tempIndex++];
@@ -306,33 +307,32 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             List<byte> list = new List<byte>();
             try
             {
-                list.AddRange(BitConverterHL.GetBytes(LBH, false));
-                // 38 is the code of the '&' separator, written as a 16-bit value after every
-                // field, including the last.
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                list.AddRange(BitConverterHL.GetBytes(LBH, false, EncodingFormat));
+                // LBH and LBE hold the "FF" and "EE" markers. The text is UTF-8, as the parser
+                // reads it, and the '&' separator is one byte after every field, including the last.
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
                 // NO is left-padded to 8 characters before encoding, matching BarcodeNemberLength.
-                list.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(NO, 8, ' '), false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
-                list.AddRange(BitConverterHL.GetBytes(RESULT, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
-                // The "hh" format is a 12-hour clock without an AM/PM marker, so afternoon times
-                // are written with hours 01 to 12.
-                list.AddRange(BitConverterHL.GetBytes(TIME.ToString("yyyy-MM-dd hh:mm:ss"), false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
-                list.AddRange(BitConverterHL.GetBytes(RPNAME, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));    
-                list.AddRange(BitConverterHL.GetBytes(ITEMNAME, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
-                list.AddRange(BitConverterHL.GetBytes(NAME, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
-                list.AddRange(BitConverterHL.GetBytes(AGE, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false)); 
-                list.AddRange(BitConverterHL.GetBytes(GENDER, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
-                list.AddRange(BitConverterHL.GetBytes(TYPE, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
-                list.AddRange(BitConverterHL.GetBytes(LBE, false));
-                list.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                list.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(NO, 8, ' '), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(RESULT, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
+                // A 24-hour clock, as the parser and the result class read it.
+                list.AddRange(BitConverterHL.GetBytes(TIME.ToString("yyyy-MM-dd HH:mm:ss"), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(RPNAME, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    
+                list.AddRange(BitConverterHL.GetBytes(ITEMNAME, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(NAME, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(AGE, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat)); 
+                list.AddRange(BitConverterHL.GetBytes(GENDER, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(TYPE, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(LBE, false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
             }
             catch
             {

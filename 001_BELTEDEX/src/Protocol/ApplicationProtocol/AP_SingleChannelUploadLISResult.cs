@@ -48,20 +48,20 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                     this.LBH = array[index++];	//检测方法项目数据标识
                     this.NO = array[index++];	//编号
                     this.RESULT = array[index++];	//结果数 
-                    // DateTime.Parse uses the current culture and throws on bad text; nothing here
-                    // catches it.
-                    this.TIME = DateTime.Parse(array[index++]);	//检测时间
+                    // DateTime.TryParse uses the current culture; bad text gives DateTime.MinValue.
+                    DateTime.TryParse(array[index++], out this.TIME);	//检测时间
 
                     this.RPNAME = array[index++];    //试剂名称
                     this.ITEMNAME = array[index++];	//项目名称
                     this.NAME = array[index++];	//病人姓名
                     this.AGE = array[index++];  //年龄
                     this.GENDER = array[index++];    //性别
+                    return true;
                 }
             }
-            // Returns true even when no markers or fields were found, so success does not mean the
-            // fields were filled.
-            return true;
+            // Returns false when no markers or too few fields were found; the fields then keep
+            // their defaults.
+            return false;
         }
         #region 成员校验
         /// <summary>
@@ -152,36 +152,36 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             List<byte> listData = new List<byte>();
             try
             {
-                listData.AddRange(BitConverterHL.GetBytes(this.LBH, false));	//检测方法项目数据标识
-                // The separator is written as a 16-bit value, not as one UTF-8 character, so its
-                // byte form depends on BitConverterHL.
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.LBH, false, EncodingFormat));	//检测方法项目数据标识
+                // LBH and LBE hold the "FF" and "EE" markers. The text is UTF-8, as
+                // PacketInitialize reads it, and the separator is one byte.
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
                 // The number is left-padded to eight characters, so a short number keeps fixed
                 // field positions.
-                listData.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(this.NO, 8, ' '), false));	//编号
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.RESULT, false));	//结果数 
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(this.NO, 8, ' '), false, EncodingFormat));	//编号
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.RESULT, false, EncodingFormat));	//结果数 
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
 
-                // This format must be one that DateTime.Parse in PacketInitialize can read back.
-                listData.AddRange(BitConverterHL.GetBytes(this.TIME.ToString("yyyy-MM-dd HH:mm:ss"), false));	//检测时间
+                // This format must be one that DateTime.TryParse in PacketInitialize can read back.
+                listData.AddRange(BitConverterHL.GetBytes(this.TIME.ToString("yyyy-MM-dd HH:mm:ss"), false, EncodingFormat));	//检测时间
 
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.RPNAME, false));	//试剂名称
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.ITEMNAME, false));	//项目名称
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.NAME, false));	//病人姓名
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.AGE, false));	//年龄
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.RPNAME, false, EncodingFormat));	//试剂名称
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.ITEMNAME, false, EncodingFormat));	//项目名称
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.NAME, false, EncodingFormat));	//病人姓名
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.AGE, false, EncodingFormat));	//年龄
 
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.GENDER, false));	//性别
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.TYPE, false));	//样本类型(0:血浆,1:全血)
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
-                listData.AddRange(BitConverterHL.GetBytes(this.LBE, false));	//备用
-                listData.AddRange(BitConverterHL.GetBytes((UInt16)SplitString, false));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.GENDER, false, EncodingFormat));	//性别
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.TYPE, false, EncodingFormat));	//样本类型(0:血浆,1:全血)
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
+                listData.AddRange(BitConverterHL.GetBytes(this.LBE, false, EncodingFormat));	//备用
+                listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
             }
             catch
             {
@@ -240,7 +240,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         public const char HandSplitString = '#';    //手动测数据分割符
         public const string EncodingFormat = "UTF-8";	//字符串编码格式
 
-        public string LBH;	//检测方法项目数据标识
+        public string LBH = StartIdentification;	//检测方法项目数据标识
         /// <summary>
         /// Eight spaces by default, to match the fixed-width number field.
         /// </summary>
@@ -251,7 +251,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         public string AGE;	//年龄
         public string GENDER;	//性别
         public string TYPE;	//样本类型(0:血浆,1:全血)
-        public string LBE;	//备用
+        public string LBE = EndIdentification;	//备用
         public string RESULT = string.Empty;	//单项浓度
         public DateTime TIME = DateTime.Now;
 

@@ -87,10 +87,14 @@ namespace BELTEDEX.Protocol.Decode
                         instrumentNumber = BitConverterHL.GetBytes(dataIn.Skip(1).Take(instrumentNumberDatalength).ToList(), false).ToList();
 
                         // The string is only decoded when the whole declared length is present;
-                        // otherwise the string keeps its value from any earlier call.
+                        // otherwise it is cleared, so no number from an earlier call is kept.
                         if ((dataIn.Length >= instrumentNumberDatalength + 1))
                         {
                             instrumentNumberString = BitConverterHL.GetString(dataIn.Skip(1).Take(instrumentNumberDatalength).ToArray(), 0, false, "GBK");
+                        }
+                        else
+                        {
+                            instrumentNumberString = null;
                         }
                     }
                 }

@@ -53,13 +53,13 @@ namespace BELTEDEX.Protocol.MonitoringApplicationProtocol
             List<byte> list = new List<byte>();
             try
             {
-                // With no command unit an empty array is returned, and any exception from the
-                // unit's serializer is swallowed, so a failed serialization also yields an empty
-                // or partial array.
+                // With no command unit an empty array is returned; if the unit's serializer
+                // throws, null is returned instead of an empty or partial array.
                 if (MAP_CDU != null) list.AddRange(MAP_CDU.Serialize());
             }
             catch
             {
+                return null;
             }
             return list.ToArray();
         }

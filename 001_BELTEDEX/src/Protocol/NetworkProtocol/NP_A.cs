@@ -42,13 +42,13 @@ namespace BELTEDEX.Protocol.NetworkProtocol
             List<byte> array = new List<byte>();
             try
             {
-                // A null NP_PDU throws here and is swallowed, so an empty array comes back rather
-                // than an error.
+                // A null NP_PDU, or a unit whose Serialize fails and gives null, throws here, and
+                // null comes back rather than an empty array.
                 array.AddRange(NP_PDU.Serialize());
             }
             catch
             {
-
+                return null;
             }
             return array.ToArray(); ;
         }

@@ -33,14 +33,14 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
 
         public const string EncodingFormat = "UTF-8";
 
-        public string LBH;
+        public string LBH = StartIdentification;
         public string RPNAME ;
         public string ITEMNAME;
         public string NAME ;
         public string AGE ;
         public string GENDER  ;
         public string TYPE ;
-        public string LBE;
+        public string LBE = EndIdentification;
 
         public List<AP_SingleChannelUploadLISResult> AP_SingleChannelUploadLISResults;
 
@@ -132,15 +132,16 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         public override bool PacketInitialize()
         {
             WholeString = BitConverterHL.GetString(this._Data, 0, false, EncodingFormat);
+            string restString = WholeString;
 
             List<string> oneStringList = new List<string>();
 
             // Cuts out every FF..EE record in turn; each pass drops the text up to and including
             // the "EE" (two characters) and searches the rest again.
-            while (WholeString.IndexOf(EndIdentification) != -1)
+            while (restString.IndexOf(EndIdentification) != -1)
             {
-                int firstIdentificationIndex = WholeString.IndexOf(StartIdentification);
-                int secondIdentificationIndex = WholeString.IndexOf(EndIdentification);
+                int firstIdentificationIndex = restString.IndexOf(StartIdentification);
+                int secondIdentificationIndex = restString.IndexOf(EndIdentification);
 
                 // A fragment where "EE" comes before "FF" is skipped but still consumed, so the
                 // scan moves on instead of looping.
@@ -148,15 +149,15 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 {
                     // The slice keeps the leading "FF" but not the "EE", so after splitting,
                     // element 0 is "FF", which the check below requires.
-                    string oneString = WholeString.Substring(firstIdentificationIndex, secondIdentificationIndex - firstIdentificationIndex);
+                    string oneString = restString.Substring(firstIdentificationIndex, secondIdentificationIndex - firstIdentificationIndex);
                     oneStringList.Add(oneString);
                     // Only the last record found stays in OneTestResultString.
                     OneTestResultString = oneString;
                 }
                 // Stops when "EE" ends the text, since nothing would remain to scan.
-                if (WholeString.Length - secondIdentificationIndex - 2 > 0)
+                if (restString.Length - secondIdentificationIndex - 2 > 0)
                 {
-                    WholeString = WholeString.Substring(secondIdentificationIndex + 2, WholeString.Length - secondIdentificationIndex - 2);
+                    restString = restString.Substring(secondIdentificationIndex + 2, restString.Length - secondIdentificationIndex - 2);
                 }
                 else
                 {
@@ -181,9 +182,9 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                     LBH = oneStringArray[index++];
                     NO = oneStringArray[index++];
                     RESULT = oneStringArray[index++];
-                    // DateTime.Parse throws on a malformed time, and nothing here catches it, so
-                    // the exception leaves this method.
-                    TIME = DateTime.Parse(oneStringArray[index++]);
+                    // A malformed time gives DateTime.MinValue; the other fields and records are
+                    // still read.
+                    DateTime.TryParse(oneStringArray[index++], out TIME);
                     RPNAME = oneStringArray[index++];
 
                     ITEMNAME = oneStringArray[index++];
@@ -198,7 +199,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                     aLISResult.LBH = oneStringArray[index++];
                     aLISResult.NO = oneStringArray[index++];
                     aLISResult.RESULT = oneStringArray[index++];
-                    aLISResult.TIME = DateTime.Parse(oneStringArray[index++]);
+                    DateTime.TryParse(oneStringArray[index++], out aLISResult.TIME);
                     aLISResult.RPNAME = oneStringArray[index++];
 
                     aLISResult.ITEMNAME = oneStringArray[index++];
@@ -270,43 +271,43 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             try
             {
                 //此顺序绝对不能更改
-                source.AddRange(BitConverterHL.GetBytes(LBH, false));
-                // 38 is the code of '&', written as the field separator after every field,
-                // including the last.
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(LBH, false, EncodingFormat));
+                // LBH and LBE hold the "FF" and "EE" markers. The text is UTF-8, as the parser
+                // reads it, and '&' is written as one byte after every field, including the last.
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
                 // NO is padded on the left to eight characters with spaces before it is written.
-                source.AddRange(BitConverterHL.GetBytes( BitConverterHL.GetPadleftString( NO,8,' '), false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes( BitConverterHL.GetPadleftString( NO,8,' '), false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(RESULT, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(RESULT, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                // Written in the same form that DateTime.Parse reads back when the record is
+                // Written in the same form that DateTime.TryParse reads back when the record is
                 // decoded.
-                source.AddRange(BitConverterHL.GetBytes(TIME.ToString("yyyy-MM-dd HH:mm:ss"), false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(TIME.ToString("yyyy-MM-dd HH:mm:ss"), false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(RPNAME, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(RPNAME, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(ITEMNAME, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(ITEMNAME, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(NAME, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(NAME, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(AGE, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(AGE, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(GENDER, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(GENDER, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(TYPE, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(TYPE, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
-                source.AddRange(BitConverterHL.GetBytes(LBE, false));
-                source.AddRange(BitConverterHL.GetBytes((UInt16)38, false));
+                source.AddRange(BitConverterHL.GetBytes(LBE, false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
             }
             catch
             {

@@ -65,7 +65,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <summary>
         /// 仪器类型（分组号）
         /// </summary>
-        public string LBH;
+        public string LBH = StartIdentification;
 
         /// <summary>
         /// 项目列表|间隔
@@ -100,7 +100,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <summary>
         /// 随机校验码
         /// </summary>
-        public string LBE;
+        public string LBE = EndIdentification;
 
         /// <summary>
         /// 样本编号
@@ -205,20 +205,21 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                         this.LBH = ss[index++];
                         this.NO = ss[index++];
                         this.RESULT = ss[index++];
-                        // A time that cannot be parsed throws out of PacketInitialize, because
-                        // this method has no catch.
-                        this.TIME = DateTime.Parse(ss[index++]);
+                        // A time that cannot be parsed gives DateTime.MinValue; the other fields
+                        // are still read.
+                        DateTime.TryParse(ss[index++], out this.TIME);
                         this.RPNAME = ss[index++];
                         this.ITEMNAME = ss[index++];
                         this.NAME = ss[index++];
                         this.AGE = ss[index++];
                         this.GENDER = ss[index++];
+                        return true;
                     }
                 }
             }
 
-            // Returns true even when no frame is found; the fields then keep their defaults.
-            return true;
+            // Returns false when no frame is found; the fields then keep their defaults.
+            return false;
         }
 
         /// <summary>
@@ -300,35 +301,34 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
 
             try
             {
-                result.AddRange(BitConverterHL.GetBytes(this.LBH, false));
-                // Each separator is written as a two-byte ushort, not as the one-byte character,
-                // so the layout depends on how BitConverterHL orders those bytes.
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
+                result.AddRange(BitConverterHL.GetBytes(this.LBH, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                // LBH and LBE hold the "FF" and "EE" markers. The text is UTF-8, as
+                // PacketInitialize reads it, and each separator is one byte.
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
                 // NO is padded on the left to 8 characters with spaces before being written.
-                result.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(this.NO, AP_SingleChannelUploadLISResult.BarcodeNemberLength, ' '), false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.RESULT, false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                // The time is written as yyyy-MM-dd HH:mm:ss, which DateTime.Parse reads back when
-                // parsing.
-                result.AddRange(BitConverterHL.GetBytes(this.TIME.ToString("yyyy-MM-dd HH:mm:ss"), false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.RPNAME, false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.ITEMNAME, false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.NAME, false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.AGE, false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.GENDER, false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.TYPE, false));
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
-                result.AddRange(BitConverterHL.GetBytes(this.LBE, false));
-                // A separator follows the last field too. No "FF"/"EE" markers are written, so the
-                // output does not match what PacketInitialize looks for.
-                result.AddRange(BitConverterHL.GetBytes((ushort)AP_SingleChannelUploadLISResult.SplitString, false));
+                result.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(this.NO, AP_SingleChannelUploadLISResult.BarcodeNemberLength, ' '), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.RESULT, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                // The time is written as yyyy-MM-dd HH:mm:ss, which DateTime.TryParse reads back
+                // when parsing.
+                result.AddRange(BitConverterHL.GetBytes(this.TIME.ToString("yyyy-MM-dd HH:mm:ss"), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.RPNAME, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.ITEMNAME, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.NAME, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.AGE, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.GENDER, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.TYPE, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                result.AddRange(BitConverterHL.GetBytes(this.LBE, false, AP_SingleChannelUploadLISResult.EncodingFormat));
+                // A separator follows the last field too.
+                result.AddRange(BitConverterHL.GetBytes(AP_SingleChannelUploadLISResult.SplitString.ToString(), false, AP_SingleChannelUploadLISResult.EncodingFormat));
             }
             catch
             {
