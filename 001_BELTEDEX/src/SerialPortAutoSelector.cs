@@ -42,8 +42,11 @@ namespace BELTEDEX
                     // another port cannot count for this one.
                     isPass = false;
 
-                    // Any earlier sender is overwritten without being closed, so only the last
-                    // tested port is closed by Dispose.
+                    // An earlier sender is closed first, so its port is free for the next test.
+                    if (_SerialPortSender != null)
+                    {
+                        _SerialPortSender.Close();
+                    }
                     _SerialPortSender = new SerialPortProvider(comName, NetworkProtocolType.AP_Nordatix, 10);
                     _SerialPortSender._onGetFrameData += new OnGetFrameData(_OnGetFrameData);
 

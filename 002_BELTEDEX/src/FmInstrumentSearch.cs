@@ -557,6 +557,16 @@ namespace BELTEDEX
         //绑定本机的IP地址
         void BindLocalIP()
         {
+            // The settings are read before the host lookup, so a host name that does not resolve
+            // leaves only the local IP box empty.
+            MonitorConfigurationService _MonitorConfigurationService = new MonitorConfigurationService();
+            MonitorConfiguration MonitorConfiguration= _MonitorConfigurationService.GetConfiguration();
+            txtXPort.Text = MonitorConfiguration.LocalPort.ToString();
+            localIP = MonitorConfiguration.LocalIP;
+            localPort = MonitorConfiguration.LocalPort;
+            UDPRecvTimeout = MonitorConfiguration.UDPRecvTimeout;
+            broadcastIP = MonitorConfiguration.BroadcastIP;
+
             cbLocalIP.Items.Clear();
             IPAddress[] AddressList = Dns.GetHostEntry(Dns.GetHostName()).AddressList;
             foreach (IPAddress ip in AddressList)
@@ -566,14 +576,6 @@ namespace BELTEDEX
                     cbLocalIP.Text = ip.ToString();
                 }
             }
-
-            MonitorConfigurationService _MonitorConfigurationService = new MonitorConfigurationService();
-            MonitorConfiguration MonitorConfiguration= _MonitorConfigurationService.GetConfiguration();
-            txtXPort.Text = MonitorConfiguration.LocalPort.ToString();
-            localIP = MonitorConfiguration.LocalIP;
-            localPort = MonitorConfiguration.LocalPort;
-            UDPRecvTimeout = MonitorConfiguration.UDPRecvTimeout;
-            broadcastIP = MonitorConfiguration.BroadcastIP;
         }
 
         void Initialize(object obj)

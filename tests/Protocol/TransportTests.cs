@@ -32,6 +32,15 @@ namespace BELTEDEX.Tests
                 return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         }
 
+        /// <summary>Binds the port without address reuse (Mono sets it on every socket), so no other socket can bind it.</summary>
+        static UdpClient TakePort(int port)
+        {
+            UdpClient taken = new UdpClient();
+            taken.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 0);
+            taken.Client.Bind(new IPEndPoint(IPAddress.Any, port));
+            return taken;
+        }
+
         [Fact]
         public void UdpProviderSendsAndReceivesOnLoopback()
         {
@@ -75,6 +84,95 @@ namespace BELTEDEX.Tests
                     if (provider != null) provider.Close();
                     MonitorConfigurationService.strFile = saved;
                 }
+            }
+        }
+
+        [Fact]
+        public void UdpProviderReportsATakenPortAndASilentDeviceAndConnects()
+        {
+            string saved = MonitorConfigurationService.strFile;
+            int port = FreePort();
+            byte[] request = Escape(Frame(0x10, 0x00));
+            UdpProvider provider = null;
+            try
+            {
+                MonitorConfigurationService.strFile = ShippedConfig;
+                using (TakePort(port))
+                    provider = new UdpProvider("127.0.0.2", port);
+                Assert.False(provider.NetState);
+                // the port is free again: Start builds the client (and sends nothing)
+                Assert.False(provider.Start(request));
+                using (UdpClient device = new UdpClient())
+                {
+                    device.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+                    device.Client.Bind(new IPEndPoint(IPAddress.Parse("127.0.0.2"), port));
+                    device.Client.ReceiveTimeout = 5000;
+                    // the device does not answer
+                    provider.RecvTimeout = 300;
+                    bool ok = true;
+                    ModalDialogs.Run(() => ok = provider.Start(request));
+                    Assert.False(ok);
+
+                    provider.Close();
+                    Assert.Equal("网络连接初始化失败，请检查网络连接配置！", Assert.Throws<Exception>(() => provider.Connect("127.0.0.2", port)).Message);
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    device.Receive(ref from);
+                    // now it answers the test command
+                    Task.Run(() =>
+                    {
+                        device.Receive(ref from);
+                        device.Send(new byte[] { 0x01 }, 1, from);
+                    });
+                    Assert.True(provider.Connect("127.0.0.2", port));
+                }
+            }
+            finally
+            {
+                if (provider != null) provider.Close();
+                MonitorConfigurationService.strFile = saved;
+            }
+        }
+
+        [Fact]
+        public void UDPBroadcastProviderCountsDeviceRepliesAfterEachRound()
+        {
+            int port = FreePort();
+            byte[] request = Escape(Frame(0x10, 0x00));
+            byte[] reply = Escape(Frame(0x10, Concat(new byte[] { 0x05 }, Gbk("SN001"))));
+            UDPBroadcastProvider provider = null;
+            using (TakePort(port))
+                Assert.Single(ModalDialogs.Run(() => provider = new UDPBroadcastProvider("127.0.0.1", port, "127.0.0.1", 5)));
+            Assert.False(provider.NetState);
+            provider.Close();
+
+            provider = new UDPBroadcastProvider("127.0.0.1", port, "127.0.0.1", 5);
+            int failures = 0;
+            try
+            {
+                // the device answers the first send a little later, not the second; the host hears its own sends
+                provider._OnDataSendCompleted += d =>
+                {
+                    if (provider.numSend == 0) Task.Run(() =>
+                    {
+                        Thread.Sleep(20);
+                        using (UdpClient device = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
+                            device.Send(reply, reply.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    });
+                };
+                provider.OnMsmEvent += (d, ok) => Interlocked.Increment(ref failures);
+                Assert.True(provider.Start(request, 2));
+                Thread listener = ModalDialogs.Field<Thread>(provider, "threadReceive");
+                Assert.True(ModalDialogs.Field<Thread>(provider, "threadSend").Join(5000));
+                Assert.Equal(2, provider.numSend);
+                Assert.Equal(1, provider.numReceive);
+                Assert.Equal(1, failures);
+                // started again after its rounds: the same listener
+                Assert.True(provider.Start(request, 1));
+                Assert.Same(listener, ModalDialogs.Field<Thread>(provider, "threadReceive"));
+            }
+            finally
+            {
+                provider.Close();
             }
         }
 
@@ -141,6 +239,9 @@ namespace BELTEDEX.Tests
                 string[] lines = File.ReadAllLines(MonitorConfigurationService.strFile);
                 Assert.Single(lines, l => l.StartsWith("LocalPort="));
                 Assert.Contains("Port=8050", lines);
+
+                using (File.Open(MonitorConfigurationService.strFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    Assert.False(service.SaveConfiguration(read));
             }
             finally
             {
@@ -160,7 +261,8 @@ namespace BELTEDEX.Tests
             typeof(SerialPortProvider).GetField("_isTriggerMode", flags).SetValue(port, true);
             MethodInfo handleData = typeof(SerialPortProvider).GetMethod("HandleData", flags);
             List<byte[]> frames = new List<byte[]>();
-            port._onGetFrameData += f => frames.Add(f);
+            // a handler that fails on a frame does not leave that frame in the buffer
+            port._onGetFrameData += f => { frames.Add(f); if (frames.Count == 1) throw new InvalidOperationException(); };
 
             byte[] first = Escape(Frame(0x10, Concat(new byte[] { 0x05 }, Gbk("SN001"))));
             byte[] second = Escape(Frame(0x10, 0x01));

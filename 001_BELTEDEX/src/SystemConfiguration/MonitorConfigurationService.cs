@@ -23,7 +23,7 @@ namespace BELTEDEX.SystemConfiguration
             if (!System.IO.File.Exists(strFile))
                 throw new Exception(string.Format("配置文件:{0}不存在!", strFile));
 
-            StringBuilder strRead = new StringBuilder();
+            StringBuilder strRead = new StringBuilder(256);
             CSIniFile.GetPrivateProfileString("Configuration", "UDPRecvTimeout", "6", strRead, 256, strFile);
             // int.Parse throws FormatException on a non-numeric value, and UInt16.Parse below also
             // throws OverflowException above 65535.
@@ -52,12 +52,12 @@ namespace BELTEDEX.SystemConfiguration
                     // writes can open the file.
                     System.IO.File.Create(strFile).Close();
                 }
-                // The bool results of these writes are ignored. ret becomes false only when
-                // creating the directory or file throws.
-                WritePrivateProfileString("Configuration", "UDPRecvTimeout", mo.UDPRecvTimeout.ToString(), strFile);
-                WritePrivateProfileString("Configuration", "LocalIP", mo.LocalIP, strFile);
-                WritePrivateProfileString("Configuration", "LocalPort", mo.LocalPort.ToString(), strFile);
-                WritePrivateProfileString("Configuration", "BroadcastIP", mo.BroadcastIP, strFile);
+                // Every key is written; ret becomes false when a write fails or when creating the
+                // directory or file throws.
+                ret = WritePrivateProfileString("Configuration", "UDPRecvTimeout", mo.UDPRecvTimeout.ToString(), strFile)
+                    & WritePrivateProfileString("Configuration", "LocalIP", mo.LocalIP, strFile)
+                    & WritePrivateProfileString("Configuration", "LocalPort", mo.LocalPort.ToString(), strFile)
+                    & WritePrivateProfileString("Configuration", "BroadcastIP", mo.BroadcastIP, strFile);
             }
             catch
             {
@@ -67,15 +67,14 @@ namespace BELTEDEX.SystemConfiguration
         }
 
         /// <summary>
-        /// Returns false only if the call throws; the result of CSIniFile.WritePrivateProfileString
-        /// is not used.
+        /// Returns false if the call throws or CSIniFile.WritePrivateProfileString reports failure.
         /// </summary>
         public bool WritePrivateProfileString(string section, string key, string keyValue, string fileName)
         {
             bool ret = true;
             try
             {
-                CSIniFile.WritePrivateProfileString(section, key, keyValue, fileName);
+                ret = CSIniFile.WritePrivateProfileString(section, key, keyValue, fileName);
             }
             catch
             {

@@ -118,7 +118,7 @@ namespace BELTEDEX.TransportProtocol
                 throw new Exception(string.Format("配置文件:{0}不存在!", strFile));
             // One buffer is reused for every key; each read replaces its contents before the value
             // is copied out.
-            StringBuilder temp = new StringBuilder();
+            StringBuilder temp = new StringBuilder(256);
             CSIniFile.GetPrivateProfileString(section, "LinkName", "链路1", temp, 256, strFile);
             linkName = temp.ToString();
             CSIniFile.GetPrivateProfileString(section, "ServerIPAddress", "127.0.0.1", temp, 256, strFile);

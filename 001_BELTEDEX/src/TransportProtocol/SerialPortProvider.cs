@@ -80,11 +80,10 @@ namespace BELTEDEX.TransportProtocol
             StopBits = StopBits.One;
 
             _delay = delay;
-            Open();
-            DataReceived += new SerialDataReceivedEventHandler(PortBase_DataReceived);
-
             Reset();
             _buf = new byte[ReadBufferSize];
+            Open();
+            DataReceived += new SerialDataReceivedEventHandler(PortBase_DataReceived);
         }
         /// <summary>
         /// 串口接收数据事件
@@ -169,11 +168,11 @@ namespace BELTEDEX.TransportProtocol
                             {
                                 _onGetFrameData(this.OneFrameBytes);
                             }
-                            Reset();
                         }
                         catch
                         {
                         }
+                        Reset();
                     }
                     break;
             }

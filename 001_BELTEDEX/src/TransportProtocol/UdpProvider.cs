@@ -6,6 +6,8 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using BELTEDEX;
 using BELTEDEX.Common;
+using BELTEDEX.Protocol;
+using BELTEDEX.Protocol.Encode;
 using BELTEDEX.SystemConfiguration;
 
 namespace BELTEDEX.TransportProtocol
@@ -50,8 +52,8 @@ namespace BELTEDEX.TransportProtocol
             }
             try
             {
-                InitializeUdpClient(hostIp, hostPort);
                 netState = true;
+                InitializeUdpClient(hostIp, hostPort);
             }
             catch (Exception ex)
             {
@@ -121,6 +123,13 @@ namespace BELTEDEX.TransportProtocol
             }
             catch (Exception ex)
             {
+                // The failure shows in NetState, and a client whose port could not be bound is
+                // closed, so that the next Start builds it again.
+                netState = false;
+                if (client != null && client.Client != null && !client.Client.IsBound)
+                {
+                    client.Close();
+                }
             }
         }
         public bool Connect(string SerIP, int SerPort)
@@ -132,14 +141,15 @@ namespace BELTEDEX.TransportProtocol
                 {
                     serverEP = new IPEndPoint(IPAddress.Parse(SerIP), SerPort);
                 }
-                if (client == null)
+                if (client == null || client.Client == null)
                 {
                     InitializeUdpClient(hostIp, hostPort);
                     // Throws even after re-initialising, so the caller has to call again to use
                     // the new client.
                     throw new Exception("网络连接初始化失败，请检查网络连接配置！");
                 }
-                List<Byte> dataLst = new List<byte>();
+                // The test command is the fluorescence test, as in the serial communication test.
+                List<Byte> dataLst = new List<byte>(new AP_Nordatix_EncoderFactory().EncodeCommand(EnumFunctionProtocolType.荧光测试));
                 //发送连接测试指令
                 int sendByteNum = client.Send(dataLst.ToArray(), dataLst.Count, serverEP);
                 if (sendByteNum > 0)
@@ -260,6 +270,7 @@ namespace BELTEDEX.TransportProtocol
                             byte[] recvByte = RecvData(serverEP);
                             if (recvByte == null || recvByte.Length == 0)
                             {
+                                return false;
                             }
                             else
                             {

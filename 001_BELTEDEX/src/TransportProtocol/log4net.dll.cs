@@ -31,7 +31,7 @@ namespace BELTEDEX.TransportProtocol
         public int OVER_TIME_SECOND = 5;
         /// <summary>
         /// Shared between threads: the send thread clears it at the start of each round, and the
-        /// receive thread sets it on any datagram, including the host's own broadcast.
+        /// receive thread sets it on a datagram that is not from localIPAddr.
         /// </summary>
         bool isReceive = false;
 
@@ -159,7 +159,7 @@ namespace BELTEDEX.TransportProtocol
         /// <summary>
         /// The addresses are parsed before the try block, so a malformed string throws
         /// FormatException unwrapped. Initialize(string, int) shows socket errors in a message box
-        /// instead of throwing, so ActiveTag is set true even if binding fails.
+        /// instead of throwing, so ActiveTag is set from whether the receive client was made.
         /// </summary>
         public UDPBroadcastProvider(string hostIp, int hostPort,string localIPAddr,int UDPRecvTimeout=5)
 		{
@@ -170,7 +170,7 @@ namespace BELTEDEX.TransportProtocol
             try
             {
                 Initialize(hostIp,hostPort); //初始化
-                ActiveTag=true;
+                ActiveTag=clientReceive != null;
             }
             catch (Exception ex)
             {
@@ -188,7 +188,8 @@ namespace BELTEDEX.TransportProtocol
             {
                 
                 clientSend = new UdpClient(new IPEndPoint(IPAddress.Any, 0));
-                endpointSned = new IPEndPoint(IPAddress.Parse("255.255.255.255"), port);
+                clientSend.EnableBroadcast = true;
+                endpointSned = new IPEndPoint(IPAddress.Parse(ipAddr), port);
                 // Listens on the same port the broadcast goes to, so the host's own broadcast can
                 // arrive here; ReceiveHandle filters it by localIPAddr.
                 clientReceive = new UdpClient(port);
@@ -216,8 +217,11 @@ namespace BELTEDEX.TransportProtocol
 
             RunningFlag = true;
             //listen
-            threadReceive = new Thread(new ThreadStart(ReceiveHandle));
-            threadReceive.Start();
+            if (threadReceive == null || !threadReceive.IsAlive)
+            {
+                threadReceive = new Thread(new ThreadStart(ReceiveHandle));
+                threadReceive.Start();
+            }
             threadSend = new Thread(new ThreadStart(this.SendHandle));
             threadSend.Start();
             return true;
@@ -252,8 +256,11 @@ namespace BELTEDEX.TransportProtocol
 
             RunningFlag = true;
             //listen
-            threadReceive = new Thread(new ThreadStart(ReceiveHandle));
-            threadReceive.Start();
+            if (threadReceive == null || !threadReceive.IsAlive)
+            {
+                threadReceive = new Thread(new ThreadStart(ReceiveHandle));
+                threadReceive.Start();
+            }
             threadSend = new Thread(new ThreadStart(this.SendHandle));
             threadSend.Start();
             return true;
@@ -303,8 +310,8 @@ namespace BELTEDEX.TransportProtocol
         {
             while (RunningFlag)
             {
-                // One round: send NUM_MAX_RETRY copies, check isReceive, then pause about
-                // DIFF_TIME_SECOND.
+                // One round: send NUM_MAX_RETRY copies, pause about DIFF_TIME_SECOND, then check
+                // isReceive.
                 isReceive = false;
                 DateTime dt = DateTime.Now;
                 int iSend = 0;
@@ -329,9 +336,19 @@ namespace BELTEDEX.TransportProtocol
                 
                 numSend++;
            
+                // Sleeps in 100 ms steps until one second has passed since dt, giving about one
+                // round per second.
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    if ((DateTime.Now - dt).TotalSeconds >= DIFF_TIME_SECOND)
+                    {
+                        break;
+                    }
+                }
 
-                // Read right after sending, so it reflects only datagrams received since the flag
-                // was cleared at the start of this round.
+                // Read after the pause, so it reflects the replies received since the flag was
+                // cleared at the start of this round.
                 if (!isReceive)
                 {
                     if (_OnMsmEvent != null)
@@ -346,16 +363,6 @@ namespace BELTEDEX.TransportProtocol
                 if (numSendReq > 0 && numSendReq == numSend)
                 {
                     Thread.CurrentThread.Abort();
-                }
-                // Sleeps in 100 ms steps until one second has passed since dt, giving about one
-                // round per second.
-                while (true)
-                {
-                    Thread.Sleep(100);
-                    if ((DateTime.Now - dt).TotalSeconds >= DIFF_TIME_SECOND)
-                    {
-                        break;
-                    }
                 }
             }
         }
@@ -380,10 +387,10 @@ namespace BELTEDEX.TransportProtocol
                      // go to the remote-endpoint event. Addresses are compared as strings.
                      if (this.localIPAddr.ToString() != endpointReceive.Address.ToString())
                      {
+                     isReceive = true;
                      if (this._onGetFrameDataAndRemoteEP != null)
                          this._onGetFrameDataAndRemoteEP(tempBuffer, this.endpointReceive);       
                    }
-                     isReceive = true;
                  }
                  catch
                  {

@@ -94,7 +94,7 @@ namespace BELTEDEX.TransportProtocol
             if (!File.Exists(strFile))
                 throw new Exception(string.Format("配置文件:{0}不存在!", strFile));
             // The builder is reused by each read below and is taken as text right after each call.
-            StringBuilder tempstr = new StringBuilder();
+            StringBuilder tempstr = new StringBuilder(256);
 
             //从配置文件中获取链路的所有属性
             CSIniFile.GetPrivateProfileString(section, "LinkName", "链路1", tempstr, 256, strFile); linkName = tempstr.ToString();

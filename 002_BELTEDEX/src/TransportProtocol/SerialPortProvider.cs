@@ -77,14 +77,14 @@ namespace BELTEDEX.TransportProtocol
             _delay = delay;
 
 
-            this.Open();
-            // The handler is attached after Open. Bytes that arrive between opening the port and
-            // attaching the handler stay in the driver buffer and are read on the next event.
-            this.DataReceived += PortBase_DataReceived;
             this.Reset();
             // The frame buffer is sized from ReadBufferSize (5000). A frame longer than this is
             // dropped by the bounds check in the WAIT_0XLastAA state.
             _buf = new byte[ReadBufferSize];
+            this.Open();
+            // The handler is attached after Open. Bytes that arrive between opening the port and
+            // attaching the handler stay in the driver buffer and are read on the next event.
+            this.DataReceived += PortBase_DataReceived;
         }
 
         byte[] OneFrameBytes = null;
@@ -178,13 +178,13 @@ namespace BELTEDEX.TransportProtocol
                             {
                                 _onGetFrameData(OneFrameBytes);
                             }
-                            // Reset runs inside the try, so if a subscriber throws, the catch
-                            // swallows it and the state stays WAIT_0XLastAA with the old index.
-                            Reset();
                         }
                         catch
                         {
                         }
+                        // Reset runs after the try, so a subscriber that throws does not leave the
+                        // old frame in the buffer.
+                        Reset();
 
                     }
                     break;

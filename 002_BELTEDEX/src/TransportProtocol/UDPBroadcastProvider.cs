@@ -129,7 +129,7 @@ namespace BELTEDEX.TransportProtocol
             {
 
                 this.Initialize(hostIp, hostPort);
-                isSuccess = true;
+                isSuccess = clientReceive != null;
             }
             catch (Exception err)
             {
@@ -162,8 +162,8 @@ namespace BELTEDEX.TransportProtocol
             }
             catch (Exception err)
             {
-                // Errors are shown and swallowed here, so the constructors still set isSuccess =
-                // true even when a client was left null.
+                // Errors are shown and swallowed here; the constructor sets isSuccess from whether
+                // the receive client was made.
                 MessageBox.Show(err.Message);
             }
         }
@@ -178,13 +178,16 @@ namespace BELTEDEX.TransportProtocol
         public bool StartMonitor()
         {
             // This only guards against the send thread still running. A receive thread left from
-            // an earlier run is not checked, and a second one would be started.
+            // an earlier run is kept, and no second one is started.
             if (threadSend != null && threadSend.IsAlive) return false;
 
             RunningFlag = true;
 
-            threadReceive = new Thread(new ThreadStart(this.ReceiveHandle));
-            threadReceive.Start();
+            if (threadReceive == null || !threadReceive.IsAlive)
+            {
+                threadReceive = new Thread(new ThreadStart(this.ReceiveHandle));
+                threadReceive.Start();
+            }
 
             threadSend = new Thread(new ThreadStart(this.SendHandle));
             threadSend.Start();
@@ -225,8 +228,11 @@ namespace BELTEDEX.TransportProtocol
 
             RunningFlag = true;
 
-            threadReceive = new Thread(new ThreadStart(this.ReceiveHandle));
-            threadReceive.Start();
+            if (threadReceive == null || !threadReceive.IsAlive)
+            {
+                threadReceive = new Thread(new ThreadStart(this.ReceiveHandle));
+                threadReceive.Start();
+            }
 
             threadSend = new Thread(new ThreadStart(this.SendHandle));
             threadSend.Start();
@@ -311,18 +317,6 @@ namespace BELTEDEX.TransportProtocol
 
                 numSend += 1;
 
-                // isReceive is cleared at the start of each round and set by the receive thread on
-                // any packet, including this host's own broadcast. The result is checked right
-                // after sending, so it usually reflects packets from the previous interval.
-                if (!isReceive) { if (OnMsmEvent != null) OnMsmEvent(dataMsm, false); } else numReceive += 1;
-
-                // With num = 0 this never matches, so sending repeats every DIFF_TIME_SECOND (1 s)
-                // until Stop. With num = 1, one packet is sent and then the thread aborts itself.
-                if (numSendReq > 0 && numSendReq == numSend)
-                {
-                    Thread.CurrentThread.Abort();
-                }
-
                 while (true)
                 {
                     Thread.Sleep(100);
@@ -332,6 +326,19 @@ namespace BELTEDEX.TransportProtocol
                     {
                         break;
                     }
+                }
+
+                // isReceive is cleared at the start of each round and set by the receive thread on
+                // a packet that is not from localIPAddr. The result is checked after the pause, so
+                // it reflects the replies to this round's send.
+                if (!isReceive) { if (OnMsmEvent != null) OnMsmEvent(dataMsm, false); } else numReceive += 1;
+
+                // With num = 0 this never matches, so sending repeats every DIFF_TIME_SECOND (1 s)
+                // until Stop. With num = 1, one packet is sent and after the pause the thread aborts
+                // itself.
+                if (numSendReq > 0 && numSendReq == numSend)
+                {
+                    Thread.CurrentThread.Abort();
                 }
             }
         }
@@ -361,11 +368,10 @@ namespace BELTEDEX.TransportProtocol
                     // different forms would not match.
                     if (this.localIPAddr.ToString() != endpointReceive.Address.ToString())
                     {
+                        isReceive = true;
                         if (_OnGetFrameDataAndRemoteEP != null) _OnGetFrameDataAndRemoteEP(data, endpointReceive);
 
                     }
-
-                    isReceive = true;
 
                 }
                 catch
