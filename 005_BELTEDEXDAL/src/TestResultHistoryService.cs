@@ -66,9 +66,8 @@ namespace BELTEDEX.DAL
                 hists = hists.Where(p => p.RepeaterCode.Equals(repeaterCode));
             if (hists == null ) return;
             
-                // Each Delete commits on its own, and it runs while the query is still being
-                // enumerated.
-                foreach (TestResultHistory info in hists)
+                // Each Delete commits on its own, so the rows are read in full before the first one.
+                foreach (TestResultHistory info in hists.ToList())
                 {
                     Delete(info);
                 }
