@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System;
 using System.ComponentModel;
+using BELTEDEX.Protocol.AccessProtocol;
 using NetworkProtocol = BELTEDEX.Protocol.NetworkProtocol;
 
 namespace BELTEDEX.TransportProtocol
@@ -138,7 +139,7 @@ namespace BELTEDEX.TransportProtocol
                 case RECV_STAT_AP_A.WAIT_0XFirst55:
                     Reset();
 
-                    if (bData == 0x55)
+                    if (bData == AP_Nordatix_TransferredMeaning.STX)
                     {
                         AddBuf(bData);
                         _nextState = RECV_STAT_AP_A.WAIT_0XLastAA;
@@ -153,7 +154,7 @@ namespace BELTEDEX.TransportProtocol
                 case RECV_STAT_AP_A.WAIT_0XLastAA:
                     AddBuf(bData);
 
-                    if (bData == 0xAA)
+                    if (bData == AP_Nordatix_TransferredMeaning.ETX)
                     {
                         try
                         {
