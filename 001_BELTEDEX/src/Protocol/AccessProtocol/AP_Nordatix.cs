@@ -18,13 +18,13 @@ namespace BELTEDEX.Protocol.AccessProtocol
         #region 公有属性
         public BELTEDEX.Protocol.NetworkProtocol.NP_A AP_PDU;
         public byte AccessProtocolType = 0x01;//协议类型
-        public byte StartIdentification = 0x55;//起始字节
+        public byte StartIdentification = AP_Nordatix_TransferredMeaning.STX;//起始字节
         public UInt16 FrameDataLength = 0x09;//数据长度  从功能协议类型开始校验和前一个字节
         public byte FunctionProtocolType = 0x07;//功能协议类型
         public byte InstrumentProtocolType = 0x00;//仪器协议类型
         public byte CompanyProtocolType = 0x01;//公司协议类型
         public UInt16 CheckingUnit = 0x0000;//校验单元  从功能协议类型开始到校验和的前一字节求和码
-        public byte EndIdentification = 0xAA;//结束字节
+        public byte EndIdentification = AP_Nordatix_TransferredMeaning.ETX;//结束字节
         #endregion
 
         #region 增加的属性
@@ -152,10 +152,7 @@ namespace BELTEDEX.Protocol.AccessProtocol
             // PDU. A 20-byte frame sums indices 1 to 16, which is 16 bytes.
             byte[] btTemp = new byte[_Data.Length - 4];
             Buffer.BlockCopy(_Data, 1, btTemp, 0, _Data.Length - 4);
-            UInt16 CheckingUnit = 0;
-            CheckingUnit = CheckSum_Complement.GetCheckSum(btTemp, 0, btTemp.Length);
-
-            return CheckingUnit;
+            return CheckSum_Complement.GetCheckSum(btTemp, 0, btTemp.Length);
         }
         /// <summary>
         /// 获取实际传输的校验码，根据具体通信报文截取
