@@ -35,12 +35,12 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         public AP_QualeZo(NetworkProtocolType np = NetworkProtocolType.AP_SingleChannelUploadLISProtocol)
             : base(np)
         {
-            _Name = "世方单通道荧光定量平台通讯数据格式定义"; ;
+            _Name = "世方单通道荧光定量平台通讯数据格式定义";
         }
         public AP_QualeZo(byte[] data, NetworkProtocolType np = NetworkProtocolType.AP_SingleChannelUploadLISProtocol)
             : base(data, np)
         {
-            _Name = "世方单通道荧光定量平台通讯数据格式定义"; ;
+            _Name = "世方单通道荧光定量平台通讯数据格式定义";
         }
         #endregion
         #region 父类函数的重载
@@ -65,20 +65,20 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// </summary>
         public override bool PacketVerify()
         {
-            bool flag = true;
+            bool result = true;
             try
             {
-                bool flag1 = PacketVerifySyncNum();
-                bool flag2 = flag1 && PacketVerifyLenth();
-                bool flag3 = flag2 && PacketVerifyCode();
-                flag = flag1 && flag2 && flag3;
+                bool syncOk = PacketVerifySyncNum();
+                bool lengthOk = syncOk && PacketVerifyLenth();
+                bool codeOk = lengthOk && PacketVerifyCode();
+                result = syncOk && lengthOk && codeOk;
             }
             catch (Exception e)
             {
                 _VerifyMsg.AppendLine(string.Format("{0}校验异常：{1}", Name, e.Message));
-                flag = false;
+                result = false;
             }
-            return flag;
+            return result;
 
         }
         /// <summary>
@@ -86,16 +86,14 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// </summary>
         public bool PacketVerifySyncNum()
         {
-            bool flag = true;
-            return flag;
+            return true;
         }
         public override bool PacketVerifyLenth()
         {
             //计算数据包头尾标记间的中间包实际长度
             int nActualLength = GetActualLength();
             //将计算出的值与包协议规定的最大长度作比较，确定是否需要截掉多余的字节。
-            bool flag = nActualLength <= 25 && nActualLength >= 5;
-            return flag;
+            return nActualLength <= 25 && nActualLength >= 5;
         }
         public override object GetVerifyExpectedCode()
         {
@@ -103,8 +101,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             // checksum bytes and the final byte.
             byte[] data = new byte[_Data.Length - 4];
             Buffer.BlockCopy(_Data, 1, data, 0, _Data.Length - 4);
-            ushort a =CheckSum_AddUp.GetCheckSum(data, 0, data.Length);
-            return a;
+            return CheckSum_AddUp.GetCheckSum(data, 0, data.Length);
         }
         public override object GetVerifyActualCode()
         {
@@ -133,7 +130,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 tempdata.AddRange(BitConverter.GetBytes(CheckingUnit));
             }
             catch { }
-            return tempdata.ToArray(); ;
+            return tempdata.ToArray();
         }
         #endregion
     }
