@@ -39,23 +39,23 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 // The substring keeps the leading marker and drops the ending one, so after Split
                 // the first field must be "FF".
                 OneTestResultString = WholeString.Substring(indexStart, indexEnd - indexStart);
-                string[] array = OneTestResultString.Split(SplitString);
+                string[] fields = OneTestResultString.Split(SplitString);
                 // Nine fields are needed because nine are read below; a record with fewer fields
                 // leaves every property at its default.
-                if ((array.Count() >= SerialNemberLength) && (array[0] == StartIdentification))
+                if ((fields.Count() >= SerialNemberLength) && (fields[0] == StartIdentification))
                 {
                     int index = 0;
-                    this.LBH = array[index++];	//检测方法项目数据标识
-                    this.NO = array[index++];	//编号
-                    this.RESULT = array[index++];	//结果数 
+                    this.LBH = fields[index++];	//检测方法项目数据标识
+                    this.NO = fields[index++];	//编号
+                    this.RESULT = fields[index++];	//结果数 
                     // DateTime.TryParse uses the current culture; bad text gives DateTime.MinValue.
-                    DateTime.TryParse(array[index++], out this.TIME);	//检测时间
+                    DateTime.TryParse(fields[index++], out this.TIME);	//检测时间
 
-                    this.RPNAME = array[index++];    //试剂名称
-                    this.ITEMNAME = array[index++];	//项目名称
-                    this.NAME = array[index++];	//病人姓名
-                    this.AGE = array[index++];  //年龄
-                    this.GENDER = array[index++];    //性别
+                    this.RPNAME = fields[index++];    //试剂名称
+                    this.ITEMNAME = fields[index++];	//项目名称
+                    this.NAME = fields[index++];	//病人姓名
+                    this.AGE = fields[index++];  //年龄
+                    this.GENDER = fields[index++];    //性别
                     return true;
                 }
             }
@@ -77,7 +77,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 // The length is checked only after the sync check passes; that check always passes
                 // now.
                 bool bLenth = bSyncNum && PacketVerifyLenth();
-                result = (bSyncNum) && (bLenth) && true;
+                result = (bSyncNum) && (bLenth);
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 if ((!string.IsNullOrEmpty(NO)) && (NO.Length >= BarcodeNemberLength))
                 {
                     if ((NO.Length - BarcodeNemberLength) >= SerialNemberLength)
-                        result = NO.Substring(8, 9);
+                        result = NO.Substring(BarcodeNemberLength, SerialNemberLength);
                 }
                 return result;
             }

@@ -112,7 +112,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             get
             {
                 string result = string.Empty;
-                if (string.IsNullOrEmpty(this.NO) == false && this.NO.Length >= AP_SingleChannelUploadLISResult.BarcodeNemberLength)
+                if (!string.IsNullOrEmpty(this.NO) && this.NO.Length >= AP_SingleChannelUploadLISResult.BarcodeNemberLength)
                 {
                     if (this.NO.Length - AP_SingleChannelUploadLISResult.BarcodeNemberLength >= AP_SingleChannelUploadLISResult.SerialNemberLength)
                     {
@@ -195,24 +195,24 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 if (indexEnd > indexStart)
                 {
                     this.OneTestResultString = this.WholeString.Substring(indexStart, (indexEnd - indexStart));
-                    string[] ss = this.OneTestResultString.Split(AP_SingleChannelUploadLISResult.SplitString);
+                    string[] fields = this.OneTestResultString.Split(AP_SingleChannelUploadLISResult.SplitString);
 
                     // At least 9 '&'-separated fields are needed, and the first must be exactly
                     // "FF", so LBH receives the marker text itself.
-                    if (ss.Count() >= AP_SingleChannelUploadLISResult.SerialNemberLength && ss[0] == AP_SingleChannelUploadLISResult.StartIdentification)
+                    if (fields.Count() >= AP_SingleChannelUploadLISResult.SerialNemberLength && fields[0] == AP_SingleChannelUploadLISResult.StartIdentification)
                     {
                         int index = 0;
-                        this.LBH = ss[index++];
-                        this.NO = ss[index++];
-                        this.RESULT = ss[index++];
+                        this.LBH = fields[index++];
+                        this.NO = fields[index++];
+                        this.RESULT = fields[index++];
                         // A time that cannot be parsed gives DateTime.MinValue; the other fields
                         // are still read.
-                        DateTime.TryParse(ss[index++], out this.TIME);
-                        this.RPNAME = ss[index++];
-                        this.ITEMNAME = ss[index++];
-                        this.NAME = ss[index++];
-                        this.AGE = ss[index++];
-                        this.GENDER = ss[index++];
+                        DateTime.TryParse(fields[index++], out this.TIME);
+                        this.RPNAME = fields[index++];
+                        this.ITEMNAME = fields[index++];
+                        this.NAME = fields[index++];
+                        this.AGE = fields[index++];
+                        this.GENDER = fields[index++];
                         return true;
                     }
                 }
@@ -232,12 +232,12 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
 
             try
             {
-                bool result1 = this.PacketVerifySyncNum();
+                bool syncOk = this.PacketVerifySyncNum();
                 // The length is checked only when the sync check passes, so an exception in either
                 // one fails verification and is logged.
-                bool result2 = result1 && this.PacketVerifyLenth();
+                bool lengthOk = syncOk && this.PacketVerifyLenth();
 
-                result = result1 ? result2 : false;
+                result = syncOk ? lengthOk : false;
             }
             catch (Exception ex)
             {
