@@ -29,18 +29,18 @@ namespace BELTEDEX.Protocol.MonitoringApplicationProtocol
 
         public override byte[] Serialize()
         {
-            List<byte> array = new List<byte>();
+            List<byte> list = new List<byte>();
             try
             {
                 // The body is just the command identity byte, so a serialized command 05 is always
                 // exactly one byte long.
-                array.Add(CommandIdentity);
+                list.Add(CommandIdentity);
             }
             catch
             {
 
             }
-            return array.ToArray();
+            return list.ToArray();
         }
 
     }

@@ -28,7 +28,7 @@ namespace BELTEDEX.Protocol.MonitoringApplicationProtocol
 
         public override byte[] Serialize()
         {
-            List<byte> array = new List<byte>();
+            List<byte> list = new List<byte>();
             try
             {
             }
@@ -37,7 +37,7 @@ namespace BELTEDEX.Protocol.MonitoringApplicationProtocol
             }
             // Serialize always yields an empty array, since nothing is added in the try block;
             // this command carries no body bytes here.
-            return array.ToArray();
+            return list.ToArray();
         }
 
     }

@@ -39,18 +39,18 @@ namespace BELTEDEX.Protocol.NetworkProtocol
 
         public override byte[] Serialize()
         {
-            List<byte> array = new List<byte>();
+            List<byte> list = new List<byte>();
             try
             {
                 // A null NP_PDU, or a unit whose Serialize fails and gives null, throws here, and
                 // null comes back rather than an empty array.
-                array.AddRange(NP_PDU.Serialize());
+                list.AddRange(NP_PDU.Serialize());
             }
             catch
             {
                 return null;
             }
-            return array.ToArray(); ;
+            return list.ToArray();
         }
 
     }
