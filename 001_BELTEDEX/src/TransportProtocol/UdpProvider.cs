@@ -213,7 +213,7 @@ namespace BELTEDEX.TransportProtocol
             {
                 while (client.Available > 0)
                 {
-                    byte[] result = client.Receive(ref serverEP);
+                    client.Receive(ref serverEP);
                 }
             }
             catch (Exception ex) { }
@@ -234,13 +234,13 @@ namespace BELTEDEX.TransportProtocol
                 catch (Exception ex) { }
             }
         }
-        public override bool Start(byte[] dataLst)
+        public override bool Start(byte[] data)
         {
             lock (lockObj)
             {
                 if (serverEP == null)
                 {
-                    serverEP = new IPEndPoint(IPAddress.Parse(hostIp), Convert.ToInt32(hostPort));
+                    serverEP = new IPEndPoint(IPAddress.Parse(hostIp), hostPort);
                 }
                 if (client == null || client.Client == null)
                 {
@@ -260,10 +260,10 @@ namespace BELTEDEX.TransportProtocol
                     // Makes a single send attempt.
                     for (int i = 0; i < 1; i++)
                     {
-                        int sendByteNum = client.Send(dataLst, dataLst.Length, serverEP);
+                        int sendByteNum = client.Send(data, data.Length, serverEP);
                         if (_OnDataSendCompleted != null)
                         {
-                            _OnDataSendCompleted(dataLst);
+                            _OnDataSendCompleted(data);
                         }
                         do
                         {
