@@ -85,9 +85,9 @@ namespace BELTEDEX.TransportProtocol
         {
             // Pings the configured local address, so this checks the local interface rather than
             // the server.
-            string communicationServerIP = UdpIpConfig.LOCALIP;
+            string localIP = UdpIpConfig.LOCALIP;
 
-            if (Check(communicationServerIP))
+            if (Check(localIP))
             {
                 return "网络正常！";
             }
