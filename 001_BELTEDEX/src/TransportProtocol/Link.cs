@@ -103,9 +103,8 @@ namespace BELTEDEX.TransportProtocol
         /// <returns></returns>
         public string GetLinkString()
         {
-            string s = string.Format("链路名称：{0}(服务器IP：{1} \tPort：{2}; \t 本机IP：{3})", LinkName,
+            return string.Format("链路名称：{0}(服务器IP：{1} \tPort：{2}; \t 本机IP：{3})", LinkName,
                                   ServerIPAddress, Port, LocalIPAddr);
-            return s;
         }
 
         /// <summary>
