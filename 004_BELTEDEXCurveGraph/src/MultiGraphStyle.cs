@@ -17,9 +17,6 @@ namespace BELTEDEX.CurveGraph
             lstAxis = new List<Axis>();
             lstSeries = new List<OxyPlot.Series.Series>();
 
-            // This value is never read further down; tiers and positions come from InitPosition
-            // instead.
-            double positiontier = 1.0 / lstParamGraphData.Count;
             List<ParamGraphInfo> lstParamsResult = new List<ParamGraphInfo>();
 
             for (int i = 0; i < lstParamGraphData.Count; i++)
@@ -151,28 +148,24 @@ namespace BELTEDEX.CurveGraph
             // takes 0.04 and the next one starts 0.05 higher.
             double flagParamxStartPosition = 0;
 
-            foreach (ParamGraphInfo paramConfig in lstParamConfigs)
+            foreach (ParamGraphInfo item in lstParamConfigs)
             {
-                ParamGraphInfo item = (ParamGraphInfo)paramConfig;
-
                 if (item.ParamType == 2)
                 {
                     //按像素设定宽度
-                    double flagParamyEndPosition = 12 / plotWaveHeight;
+                    double flagParamHeight = 12 / plotWaveHeight;
                     if (item.Position == null) item.Position = new YPosition();
                     item.Position.PositionTier = 1;
                     item.Position.StartPosition = flagParamxStartPosition;
-                    item.Position.EndPosition = flagParamxStartPosition + flagParamyEndPosition;
-                    flagParamxStartPosition = flagParamxStartPosition + flagParamyEndPosition + 3 / plotWaveHeight;
+                    item.Position.EndPosition = flagParamxStartPosition + flagParamHeight;
+                    flagParamxStartPosition = flagParamxStartPosition + flagParamHeight + 3 / plotWaveHeight;
                 }
             }
 
             List<XYPosition> lstXYPosition = new List<XYPosition>();
 
-            foreach (ParamGraphInfo paramConfig in lstParamConfigs)
+            foreach (ParamGraphInfo item in lstParamConfigs)
             {
-                ParamGraphInfo item = (ParamGraphInfo)paramConfig;
-
                 if (item.Position != null)
                 {
                     // Any non-energy axis that starts inside the band claimed by the energy bars
@@ -185,15 +178,13 @@ namespace BELTEDEX.CurveGraph
                         }
                         else
                         {
-                            XYPosition xyPosition = new XYPosition(item.Name, item.Position.PositionTier, item.Position.StartPosition, item.Position.EndPosition);
-                            lstXYPosition.Add(xyPosition);
+                            lstXYPosition.Add(new XYPosition(item.Name, item.Position.PositionTier, item.Position.StartPosition, item.Position.EndPosition));
                         }
 
                         continue;
                     }
 
-                    XYPosition xyPosition1 = new XYPosition(item.Name, item.Position.PositionTier, item.Position.StartPosition, item.Position.EndPosition);
-                    lstXYPosition.Add(xyPosition1);
+                    lstXYPosition.Add(new XYPosition(item.Name, item.Position.PositionTier, item.Position.StartPosition, item.Position.EndPosition));
                 }
             }
 
