@@ -71,9 +71,8 @@ namespace BELTEDEX.CurveGraph
         {
             get
             {
-                OxyColor color = OxyColor.FromRgb(_PlotAreaBackgroundColor.R,
+                return OxyColor.FromRgb(_PlotAreaBackgroundColor.R,
                     _PlotAreaBackgroundColor.G, _PlotAreaBackgroundColor.B);
-                return color;
             }
         }
 
@@ -98,9 +97,8 @@ namespace BELTEDEX.CurveGraph
         {
             get
             {
-                OxyColor color = OxyColor.FromRgb(_BackgroundColor.R,
+                return OxyColor.FromRgb(_BackgroundColor.R,
                    _BackgroundColor.G, _BackgroundColor.B);
-                return color;
             }
         }
 
@@ -369,7 +367,7 @@ namespace BELTEDEX.CurveGraph
                 TickStyle = OxyPlot.Axes.TickStyle.None,
                 IsAxisVisible = false,
                 Key = "bb"
-            }; ;
+            };
 
             // Hidden 0..1 axis keyed "bb"; AddMarkArea binds rectangles to it so a range mark
             // always spans the full height whatever the curve axes show.
@@ -404,7 +402,7 @@ namespace BELTEDEX.CurveGraph
                 {
                     // Converts the pixel position to a data X; that X is both the drag start and
                     // the cursor position.
-                    _startx = (plotWave.Model.DefaultXAxis as LinearAxis).InverseTransform(e.Position.X, e.Position.Y, plotWave.Model.DefaultYAxis).X;
+                    _startx = plotWave.Model.DefaultXAxis.InverseTransform(e.Position.X, e.Position.Y, plotWave.Model.DefaultYAxis).X;
 
                     if (PlotMouseClick != null)
                     {
@@ -597,7 +595,7 @@ namespace BELTEDEX.CurveGraph
                 // X[mid+1], the point at or before the cursor.
                 while (low < high)
                 {
-                    int mid = (int)((low + high) / 2);
+                    int mid = (low + high) / 2;
                     if (lstDataPoint[mid].X <= index && lstDataPoint[mid + 1].X > index)
                     {
                         return mid;
@@ -628,7 +626,7 @@ namespace BELTEDEX.CurveGraph
 
             if (plotWave.Model.DefaultXAxis != null)
             {
-                _endx = (plotWave.Model.DefaultXAxis as LinearAxis).InverseTransform(e.Position.X, e.Position.Y, plotWave.Model.DefaultYAxis).X;
+                _endx = plotWave.Model.DefaultXAxis.InverseTransform(e.Position.X, e.Position.Y, plotWave.Model.DefaultYAxis).X;
                 // _startx holds double.MinValue when no left press is active, so this branch only
                 // runs during a drag.
                 if (_startx != double.MinValue)
@@ -940,14 +938,12 @@ namespace BELTEDEX.CurveGraph
         {
             if (_currentLayoutMode == EnLayoutMode.SingleGraphStyle)
             {
-                LinearAxis changeAx = new LinearAxis();
                 // Starts at 1 to skip the X axis, which Init adds first.
                 for (int i = 1; i < plotWave.Model.Axes.Count; i++)
                 {
                     if (plotWave.Model.Axes[i].Title != null && plotWave.Model.Axes[i].Title.Equals(name))
                     {
-                        changeAx =(LinearAxis)plotWave.Model.Axes[i];
-                        changeAx.IsAxisVisible = true;
+                        plotWave.Model.Axes[i].IsAxisVisible = true;
                     }
                     else
                         plotWave.Model.Axes[i].IsAxisVisible = false;
@@ -1179,8 +1175,7 @@ namespace BELTEDEX.CurveGraph
 
             // Each channel is inverted, so white becomes black and RGB (200, 100, 0) becomes (55,
             // 155, 255).
-            OxyColor viewColor = OxyColor.FromRgb((byte)(255 - c.R),(byte)(255 - c.G),(byte)(255 - c.B));
-            return viewColor;
+            return OxyColor.FromRgb((byte)(255 - c.R),(byte)(255 - c.G),(byte)(255 - c.B));
         }
 
         /// <summary>
