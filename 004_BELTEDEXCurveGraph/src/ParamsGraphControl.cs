@@ -446,22 +446,22 @@ namespace BELTEDEX.CurveGraph
             }
             _currentMarkTextLst.Clear();
 
-            int ILineSeriesIndex = -1;
+            int lineSeriesIndex = -1;
             foreach (Series series in plotWave.Model.Series)
             {
                 if (series is LineSeries)
                 {
-                    ILineSeriesIndex++;
+                    lineSeriesIndex++;
                     // CurrentViewValueIndex counts only LineSeries, in model order; -1 labels
                     // every visible curve.
-                    if (CurrentViewValueIndex != -1 && CurrentViewValueIndex != ILineSeriesIndex) continue;
+                    if (CurrentViewValueIndex != -1 && CurrentViewValueIndex != lineSeriesIndex) continue;
 
                     LineSeries ls = series as LineSeries;
                     if (ls.IsVisible)
                     {
                         // YAxisKey (the parameter name) is the lookup name; when nothing matches,
                         // the value is shown as a plain number.
-                        ParamGraphInfo paramGraphInfo = GetIndexByParamName(ls.YAxisKey);
+                        ParamGraphInfo paramGraphInfo = GetParamGraphInfoByName(ls.YAxisKey);
 
                         // The returned index is then applied to this series' own Points, so it is
                         // checked against Points.Count below.
@@ -534,7 +534,7 @@ namespace BELTEDEX.CurveGraph
         /// </summary>
         /// <param name="name"></param>
         /// <returns></returns>
-        private ParamGraphInfo GetIndexByParamName(string name)
+        private ParamGraphInfo GetParamGraphInfoByName(string name)
         {
             if (_dictParamGraphInfo.ContainsKey(name)) return _dictParamGraphInfo[name];
             else return null;
@@ -544,14 +544,14 @@ namespace BELTEDEX.CurveGraph
         /// <summary>
         /// 寻找指定位置在曲线点列表中的索引
         /// </summary>
-        /// <param name="YAxisKey"></param>
+        /// <param name="yAxisKey"></param>
         /// <param name="index"></param>
         /// <returns></returns>
-        private int GetDataPointIndexByIndex(string YAxisKey, double index)
+        private int GetDataPointIndexByIndex(string yAxisKey, double index)
         {
             foreach (Series series in plotWave.Model.Series)
             {
-                if (series is LineSeries && (series as LineSeries).YAxisKey == YAxisKey)
+                if (series is LineSeries && (series as LineSeries).YAxisKey == yAxisKey)
                 {
                     LineSeries ls = series as LineSeries;
 
@@ -765,7 +765,7 @@ namespace BELTEDEX.CurveGraph
         /// <summary>
         /// 重新加载曲线
         /// </summary>
-        public void ReloadCurve(List<ParamGraphData> lstParamGraphInfo)
+        public void ReloadCurve(List<ParamGraphData> lstParamGraphData)
         {
             //当前曲线显示模式
             IGraphStyle graphStyle = GraphStyleFactory.CreateGraphStyle(_currentLayoutMode);
@@ -787,7 +787,7 @@ namespace BELTEDEX.CurveGraph
             
             //生成指定方式的曲线参数列表
             _currentLstParamGraphInfo = graphStyle.GetGraph(plotWave.Model, 
-                lstParamGraphInfo, ref lstAxis, ref lstSeries, 
+                lstParamGraphData, ref lstAxis, ref lstSeries, 
                 StrokeThicknessValue, IsGridline, plotWave.Height, lstCurParamGarphInfo);
 
             // Duplicate names keep the first entry; later curves with the same name get no
@@ -795,7 +795,7 @@ namespace BELTEDEX.CurveGraph
             ReLoadDictParamGraphInfo(_currentLstParamGraphInfo);
 
             //获取最大X值
-            _MaxX = GetMaxX(lstParamGraphInfo);
+            _MaxX = GetMaxX(lstParamGraphData);
 
             foreach (OxyPlot.Axes.Axis axis in lstAxis)
             {
@@ -848,11 +848,11 @@ namespace BELTEDEX.CurveGraph
         /// <summary>
         /// 更新同步位置
         /// </summary>
-        /// <param name="d"></param>
-        public void UpdateSycIndex(double d)
+        /// <param name="index"></param>
+        public void UpdateSycIndex(double index)
         {
             // Draws regardless of sync mode; it is the way another chart moves this cursor.
-            DawerLine(d);
+            DawerLine(index);
         }
 
         /// <summary>
@@ -882,21 +882,21 @@ namespace BELTEDEX.CurveGraph
         /// <summary>
         /// 获取最大X值
         /// </summary>
-        /// <param name="lstParamGraphInfo"></param>
+        /// <param name="lstParamGraphData"></param>
         /// <returns></returns>
-        private int GetMaxX(List<ParamGraphData> lstParamGraphInfo)
+        private int GetMaxX(List<ParamGraphData> lstParamGraphData)
         {
             int maxX = 0;
-            foreach (ParamGraphData pgi in lstParamGraphInfo)
+            foreach (ParamGraphData paramData in lstParamGraphData)
             {
-                if (pgi.LstDataPoint.Count > 0)
+                if (paramData.LstDataPoint.Count > 0)
                 {
                     // Uses each list's last point as its largest X, so the lists are expected to
                     // be sorted; when all X are negative or lists are empty the result is 0.
-                    if (pgi.LstDataPoint[pgi.LstDataPoint.Count - 1].X > maxX)
+                    if (paramData.LstDataPoint[paramData.LstDataPoint.Count - 1].X > maxX)
                     {
                         // Rounded up, so a last X of 99.2 gives 100.
-                        maxX = (int)Math.Ceiling(pgi.LstDataPoint[pgi.LstDataPoint.Count - 1].X);
+                        maxX = (int)Math.Ceiling(paramData.LstDataPoint[paramData.LstDataPoint.Count - 1].X);
                     }
                 }
             }
