@@ -84,7 +84,7 @@ namespace BELTEDEX.CurveGraph
         /// 绘折线数据
         /// 调用者：DataRecordingView.cs
         /// </summary>
-        public void CreateParamLineSeries(PlotModel model, List<ParamGraphData> lstParamGraphData, List<OxyPlot.Series.Series> lstModel, double strokeThicknessValue)
+        public void CreateParamLineSeries(PlotModel model, List<ParamGraphData> lstParamGraphData, List<OxyPlot.Series.Series> lstSeries, double strokeThicknessValue)
         {
             for (int i = 0; i < lstParamGraphData.Count; i++)
             {
@@ -122,7 +122,7 @@ namespace BELTEDEX.CurveGraph
                     }
 
                     //Save the series into the collection
-                    lstModel.Add(newLineSeries);
+                    lstSeries.Add(newLineSeries);
                 }
             }
         }
