@@ -98,7 +98,7 @@ namespace BELTEDEX.DAL
                 {
                     // Columns come from the runtime type of the first item only; a later item of
                     // another type can break the value lookup.
-                    oProps = ((Type)rec.GetType()).GetProperties();
+                    oProps = rec.GetType().GetProperties();
                     foreach (PropertyInfo pi in oProps)
                     {
                         Type colType = pi.PropertyType;

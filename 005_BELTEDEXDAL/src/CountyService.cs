@@ -40,8 +40,8 @@ namespace BELTEDEX.DAL
         {
             // The code must parse to a short; other text throws FormatException or
             // OverflowException.
-            short b = System.Convert.ToInt16(code);
-            return Entitys.County.SingleOrDefault(p => p.CountyCode.Equals((Int16)b));
+            short id = System.Convert.ToInt16(code);
+            return Entitys.County.SingleOrDefault(p => p.CountyCode.Equals(id));
         }
 
         // 插入区县记录
