@@ -104,23 +104,23 @@ namespace BELTEDEX.DAL
 		{
 			var query = from p in Entitys.EquipParam
             select p;
-            var _List = query.ToList();
-            var item = new Dictionary<string, EquipParam>();
-            foreach (var v in _List)
+            var list = query.ToList();
+            var dictionary = new Dictionary<string, EquipParam>();
+            foreach (var v in list)
             {
                 // Codes are trimmed and left-padded to four digits, so "12 " under protocol 3
                 // gives key "3_0012", the same key a caller builds from a padded code.
-                string EquipParamCode = v.EquipParamCode.Trim().PadLeft(4, '0');
-                string key = string.Format("{0}_{1}", v.MonitorProtocolCode, EquipParamCode);
+                string paddedCode = v.EquipParamCode.Trim().PadLeft(4, '0');
+                string key = string.Format("{0}_{1}", v.MonitorProtocolCode, paddedCode);
                
                 // Only the first row for a key is kept; a later duplicate, such as "12" and "0012"
                 // under one protocol, is dropped without error.
-                if (!item.Keys.Contains(key))
+                if (!dictionary.Keys.Contains(key))
                 {
-                    item.Add(key, v);
+                    dictionary.Add(key, v);
                 }
             }
-            return item;
+            return dictionary;
 		}
 
 

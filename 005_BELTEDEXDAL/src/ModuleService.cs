@@ -30,8 +30,8 @@ namespace BELTEDEX.DAL
         {
             // Module codes come from a separate ModuleService instance, so they use a different
             // context from the form and function lookups below.
-            ModuleService r = new ModuleService();
-            var lst = r.SelectAllModuleCode();
+            ModuleService moduleService = new ModuleService();
+            var lst = moduleService.SelectAllModuleCode();
             foreach (ModuleCode mod in lst)
             {
                 TreeNode node = new TreeNode(mod.ModuleNameCH);
@@ -54,11 +54,11 @@ namespace BELTEDEX.DAL
             var lst = SelectAllFormCodeByModuleCode(moduleCode.ModuleCode1);
             foreach (FormCode form in lst)
             {
-                TreeNode node2 = new TreeNode(form.FormNameCH);
-                node2.Tag = form;
-                node2.Name = form.FormCode1;
-                BindChildSysFunc(form, node2);
-                node.Nodes.Add(node2);  
+                TreeNode formNode = new TreeNode(form.FormNameCH);
+                formNode.Tag = form;
+                formNode.Name = form.FormCode1;
+                BindChildSysFunc(form, formNode);
+                node.Nodes.Add(formNode);  
             }
         }
 
@@ -67,10 +67,10 @@ namespace BELTEDEX.DAL
             var lst = SelectAllSysFuncByFormCode(formCode.FormCode1);
             foreach (SysFunc func in lst)
             {
-                TreeNode node3 = new TreeNode(func.FuncNameCH);
-                node3.Tag = func;
-                node3.Name = func.FuncCode;
-                node.Nodes.Add(node3); 
+                TreeNode funcNode = new TreeNode(func.FuncNameCH);
+                funcNode.Tag = func;
+                funcNode.Name = func.FuncCode;
+                node.Nodes.Add(funcNode); 
             }
         }
 

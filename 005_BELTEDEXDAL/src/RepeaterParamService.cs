@@ -160,11 +160,11 @@ namespace BELTEDEX.DAL
         {
             List<RepeaterParam> list = Entitys.RepeaterParam.Select(p => p).ToList();
             Dictionary<string, RepeaterParam> dic = new Dictionary<string, RepeaterParam>();
-            foreach (RepeaterParam current in list)
+            foreach (RepeaterParam repeaterParam in list)
             {
-                if (!dic.Keys.Contains(current.RepeaterCode))
+                if (!dic.Keys.Contains(repeaterParam.RepeaterCode))
                 {
-                    dic.Add(current.RepeaterCode, current);
+                    dic.Add(repeaterParam.RepeaterCode, repeaterParam);
                 }
             }
             return dic;
@@ -185,23 +185,23 @@ namespace BELTEDEX.DAL
                 List<RepeaterParam> list = GetRepeaterParamByRepeaterCode(RepeaterCode);
                 Dictionary<string, RepeaterParam> dic = new Dictionary<string, RepeaterParam>();
                 string key = null;
-                foreach (RepeaterParam current in list)
+                foreach (RepeaterParam storedParam in list)
                 {
                     // Stored codes are padded to four digits so they match the keys of the query
                     // result, e.g. "12" becomes "0012"; a new row stores the key as given, already
                     // padded.
-                    key = current.EquipParamCode.PadLeft(4,'0');
+                    key = storedParam.EquipParamCode.PadLeft(4,'0');
                     if (!dic.Keys.Contains(key))
                     {
-                        dic.Add(key, current);
+                        dic.Add(key, storedParam);
                     }
                 }
                 RepeaterParam repeaterParam = null;
-                foreach (KeyValuePair<string, string> current2 in resultForOIDParams)
+                foreach (KeyValuePair<string, string> oidParam in resultForOIDParams)
                 {
                     try
                     {
-                        key = current2.Key;
+                        key = oidParam.Key;
                         if (dic.Keys.Contains(key))
                         {
                             // Device strings can carry trailing padding and NUL characters, which

@@ -53,18 +53,18 @@ namespace BELTEDEX.DAL
                     // On duplicate item names only the first row is kept; later rows are ignored.
                     if (!dicResultDescription.Keys.Contains(itemName))
                     {
-                        ResultDescription Description = new ResultDescription();
+                        ResultDescription description = new ResultDescription();
                         //参考范围
-                        Description.ReferenceRange = dtitem.Rows[j][1].ToString();
+                        description.ReferenceRange = dtitem.Rows[j][1].ToString();
                         //结果说明
-                        Description.ResultDescriptionString = dtitem.Rows[j][3].ToString().Replace("<br>", Environment.NewLine);
+                        description.ResultDescriptionString = dtitem.Rows[j][3].ToString().Replace("<br>", Environment.NewLine);
                         //检测范围
-                        Description.DetectionRange = dtitem.Rows[j][2].ToString();
+                        description.DetectionRange = dtitem.Rows[j][2].ToString();
                         //诊断意见
-                        Description.DiagnosticOpinionString = dtitem.Rows[j][4].ToString();
+                        description.DiagnosticOpinionString = dtitem.Rows[j][4].ToString();
                         // Column order is fixed: 0 item, 1 reference range, 2 detection range, 3
                         // explanation with <br> as line breaks, 4 diagnostic opinion.
-                        dicResultDescription.Add(itemName, Description);
+                        dicResultDescription.Add(itemName, description);
                     }
                 }
             }

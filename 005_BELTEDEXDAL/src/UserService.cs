@@ -85,11 +85,11 @@ namespace BELTEDEX.DAL
         public string Delete(List<User> userLst)
         {
             string msg = string.Empty;
-            bool flag = false;
+            bool isAdministrator = false;
             //删权限
             foreach (User user in userLst)
             {
-                flag = false;
+                isAdministrator = false;
                 foreach (UserAndGroup ug in user.UserAndGroup)
                 {
                     // Administrators are skipped. Only the last skipped name is kept in msg, so
@@ -97,11 +97,11 @@ namespace BELTEDEX.DAL
                     if (ug.UserGroupCode.Equals("Administrators"))
                     {
                         msg = user.UserNameCH+ "为系统管理员，无法删除！";
-                        flag = true;
+                        isAdministrator = true;
                         break;
                     }
                 }
-                if (flag) continue;
+                if (isAdministrator) continue;
                 //删除权限设置
                 var info = Entitys.UserAndGroup.Where(p => p.UserCode == user.UserCode).SingleOrDefault();
                 if (info != null)
@@ -190,14 +190,14 @@ namespace BELTEDEX.DAL
         }
         public int GetUserAndGroupMaxLID()
         {
-            var maxL = Entitys.UserAndGroup.OrderByDescending(p => p.ID).FirstOrDefault();
-            int returnL = 0;
-            if (maxL != null)
+            var last = Entitys.UserAndGroup.OrderByDescending(p => p.ID).FirstOrDefault();
+            int maxId = 0;
+            if (last != null)
             {
-                returnL = (int)maxL.ID;
+                maxId = (int)last.ID;
             }
 
-            return returnL;
+            return maxId;
         }
 
         /// <summary>
