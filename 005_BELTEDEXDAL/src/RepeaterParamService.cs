@@ -207,7 +207,7 @@ namespace BELTEDEX.DAL
                             // Device strings can carry trailing padding and NUL characters, which
                             // are stripped before storing.
                             dic[key].CurrentValue = resultForOIDParams[key].Trim().Replace("\0", "");
-                            dic[key].UpdateTime = new DateTime?(DateTime.Now);
+                            dic[key].UpdateTime = DateTime.Now;
                             // Modify saves at once, so each parameter is committed on its own and
                             // a failure on one does not stop the rest.
                             Modify(dic[key]);
@@ -218,7 +218,7 @@ namespace BELTEDEX.DAL
                             repeaterParam.EquipParamCode = key;
                             repeaterParam.RepeaterCode = RepeaterCode;
                             repeaterParam.CurrentValue = resultForOIDParams[key].Trim().Replace("\0", "");
-                            repeaterParam.UpdateTime = new DateTime?(DateTime.Now);
+                            repeaterParam.UpdateTime = DateTime.Now;
                             Entitys.RepeaterParam.AddObject(repeaterParam);
                             Entitys.SaveChanges();
                         }

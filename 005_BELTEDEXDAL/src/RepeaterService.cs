@@ -26,7 +26,7 @@ namespace BELTEDEX.DAL
                 // Only IsBeyond and LinkStatus are copied; other changed fields on info are not
                 // saved.
                 r.IsBeyond = info.IsBeyond;
-                r.LinkStatus = info.LinkStatus; ;
+                r.LinkStatus = info.LinkStatus;
                 Entitys.SaveChanges();
             }
 
