@@ -19,9 +19,7 @@ namespace BELTEDEX.DAL
 
 		public List<City> SelectAll()
 		{
-			var v = Entitys.City;
-			var q = v.ToList();
-			return q;
+			return Entitys.City.ToList();
 		}
 
 		public void Delete(List<City> objlist)
@@ -41,9 +39,7 @@ namespace BELTEDEX.DAL
 			// A null code converts to 0, and text that is not a number, or is outside the short
 			// range, throws.
 			short id = Convert.ToInt16(code);
-			var v = this.Entitys.City.SingleOrDefault(p => p.CityCode.Equals(id));
-
-			return v;
+			return this.Entitys.City.SingleOrDefault(p => p.CityCode.Equals(id));
 		}
 
 		public void Add(City obj)

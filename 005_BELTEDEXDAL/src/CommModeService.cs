@@ -15,8 +15,7 @@ namespace BELTEDEX.DAL
         /// <returns></returns>
         public List<CommMode> GetAll()
         {
-            List<CommMode> results = this.Entitys.CommMode.ToList();
-            return results;
+            return this.Entitys.CommMode.ToList();
         }
     }
 }

@@ -11,15 +11,13 @@ namespace BELTEDEX.DAL
         // 根据城市编码查询其下的区县集合
         public List<County> GetCountyByCity(Int16 CityCode)
         {
-            List<County> ls = Entitys.County.Where(p => p.CityCode.Equals(CityCode)).ToList();
-            return ls;
+            return Entitys.County.Where(p => p.CityCode.Equals(CityCode)).ToList();
         }
 
         // 查询区县集合
         public List<County> SelectAll()
         {
-            List<County> ls = Entitys.County.ToList();
-            return ls;
+            return Entitys.County.ToList();
         }
 
         // 删除区县集合

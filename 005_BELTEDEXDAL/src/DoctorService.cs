@@ -60,8 +60,7 @@ namespace BELTEDEX.DAL
 
         public Doctor GetByDoctorID(int DoctorID)
         {
-            var result = Entitys.Doctor.Where(p => p.ID.Equals(DoctorID)).FirstOrDefault();
-            return result;
+            return Entitys.Doctor.Where(p => p.ID.Equals(DoctorID)).FirstOrDefault();
         }
 
         /// <summary>
@@ -70,14 +69,12 @@ namespace BELTEDEX.DAL
         /// </summary>
         public Doctor GetByName(string name)
         {
-            var result = Entitys.Doctor.Where(p => p.DoctorNameCN.Equals(name)).FirstOrDefault();
-            return result;
+            return Entitys.Doctor.Where(p => p.DoctorNameCN.Equals(name)).FirstOrDefault();
         }
 
         public List<Doctor> GetAll()
         {
-            var results = Entitys.Doctor.OrderBy(p => p.ID).ToList();
-            return results;
+            return Entitys.Doctor.OrderBy(p => p.ID).ToList();
         }
 
         /// <summary>

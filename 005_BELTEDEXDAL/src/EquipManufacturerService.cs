@@ -70,15 +70,13 @@ namespace BELTEDEX.DAL
         /// </summary>
         public EquipManufacturer GetByEquipManufacturerLID(short EquipManufacturerCode)
         {
-            EquipManufacturer result = Entitys.EquipManufacturer.Where(p => p.EquipManufacturerCode.Equals(EquipManufacturerCode)).FirstOrDefault();
-            return result;
+            return Entitys.EquipManufacturer.Where(p => p.EquipManufacturerCode.Equals(EquipManufacturerCode)).FirstOrDefault();
         }
 
         public List<EquipManufacturer> GetAll()
         {
             // Sorted by code in ascending order.
-            var results = Entitys.EquipManufacturer.OrderBy(p => p.EquipManufacturerCode).ToList();
-            return results;
+            return Entitys.EquipManufacturer.OrderBy(p => p.EquipManufacturerCode).ToList();
         }
     }
 }

@@ -65,14 +65,12 @@ namespace BELTEDEX.DAL
 
         public EquipSort GetByEquipSortLID(byte EquipSortCode)
         {
-            EquipSort info = Entitys.EquipSort.Where(p => p.EquipSortCode.Equals(EquipSortCode)).FirstOrDefault();
-            return info;
+            return Entitys.EquipSort.Where(p => p.EquipSortCode.Equals(EquipSortCode)).FirstOrDefault();
         }
 
         public List<EquipSort> GetAll()
         {
-            List<EquipSort> infos = Entitys.EquipSort.OrderBy(p => p.EquipSortCode).ToList();
-            return infos;
+            return Entitys.EquipSort.OrderBy(p => p.EquipSortCode).ToList();
         }
         #endregion    
     }

@@ -68,8 +68,7 @@ namespace BELTEDEX.DAL
                 a.InfoContent,
                 LogType = a.LogType == 0 ? "信息" : (a.LogType == 1) ? "告警" : "未定义",
             });
-            DataTable dt = LINQToDataTable(selectQuery);
-            return dt;
+            return LINQToDataTable(selectQuery);
         }
 
         // 清空消息日志表

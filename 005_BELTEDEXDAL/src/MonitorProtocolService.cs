@@ -14,8 +14,7 @@ namespace BELTEDEX.DAL
         public List<MonitorProtocol> GetAll()
         {
             // Returns every protocol with no ordering; an empty table gives an empty list.
-            List<MonitorProtocol> ls = Entitys.MonitorProtocol.ToList();
-            return ls;
+            return Entitys.MonitorProtocol.ToList();
         }
     }
 }

@@ -80,14 +80,12 @@ namespace BELTEDEX.DAL
         public OmcLog GetByOmcLogLID(string OmcLogLID)
         {
             long lid = Convert.ToInt64(OmcLogLID);
-            OmcLog info = Entitys.OmcLog.Where(p => p.LID.Equals(lid)).FirstOrDefault();
-            return info;
+            return Entitys.OmcLog.Where(p => p.LID.Equals(lid)).FirstOrDefault();
         }
 
         public List<OmcLog> GetAll()
         {
-            List<OmcLog> infos = Entitys.OmcLog.OrderBy(p => p.LogTime).ToList();
-            return infos;
+            return Entitys.OmcLog.OrderBy(p => p.LogTime).ToList();
         }
 
         /// <summary>

@@ -22,9 +22,7 @@ namespace BELTEDEX.DAL
 
 		public List<Province> SelectAll()
 		{
-			var v = Entitys.Province;
-			var q = v.ToList();
-			return q;
+			return Entitys.Province.ToList();
 		}
 
 		public void Delete(List<Province> objlist)
@@ -43,9 +41,7 @@ namespace BELTEDEX.DAL
 		{
 			// Text outside the short range, or that is not a number, throws.
 			Int16 id = Convert.ToInt16(code);
-			var v = this.Entitys.Province.SingleOrDefault(p => p.ProvinceCode.Equals(id));
-
-			return v;
+			return this.Entitys.Province.SingleOrDefault(p => p.ProvinceCode.Equals(id));
 		}
 
 		public void Add(Model.Province obj)

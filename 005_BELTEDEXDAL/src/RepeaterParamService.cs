@@ -132,8 +132,7 @@ namespace BELTEDEX.DAL
 
         public List<RepeaterParam> GetAll()
         {
-            List<RepeaterParam> infos = Entitys.RepeaterParam.Select(p => p).ToList();
-            return infos;
+            return Entitys.RepeaterParam.Select(p => p).ToList();
         }
 
         /// <summary>
@@ -142,14 +141,12 @@ namespace BELTEDEX.DAL
         /// <param name="RepeaterCode">中继台编号</param>
         public List<RepeaterParam> GetRepeaterParamByRepeaterCode(string RepeaterCode)
         {
-            List<RepeaterParam> infos = Entitys.RepeaterParam.Where(p => p.RepeaterCode == RepeaterCode).OrderBy(p => p.RepeaterCode).ToList();
-            return infos;
+            return Entitys.RepeaterParam.Where(p => p.RepeaterCode == RepeaterCode).OrderBy(p => p.RepeaterCode).ToList();
         }
 
         public RepeaterParam GetRepeaterParamByRepeaterCodeAndEquipParamCode(string RepeaterCode, string EquipParamCode)
         {
-            RepeaterParam info = Entitys.RepeaterParam.Where(p => p.RepeaterCode == RepeaterCode && p.EquipParamCode == EquipParamCode).OrderBy(p => p.RepeaterCode).FirstOrDefault();
-            return info;
+            return Entitys.RepeaterParam.Where(p => p.RepeaterCode == RepeaterCode && p.EquipParamCode == EquipParamCode).OrderBy(p => p.RepeaterCode).FirstOrDefault();
         }
 
         /// <summary>

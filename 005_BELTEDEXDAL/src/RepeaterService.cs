@@ -38,8 +38,7 @@ namespace BELTEDEX.DAL
         /// <returns></returns>
         public List<Repeater> GetAll()
         {
-            List<Repeater> results = Entitys.Repeater.Select(p => p).ToList();
-            return results;
+            return Entitys.Repeater.Select(p => p).ToList();
         }
 
         /// <summary>
@@ -51,9 +50,7 @@ namespace BELTEDEX.DAL
             // EquipNumber 0 marks a master station; the byte local keeps the Equals comparison on
             // matching types.
             byte equipNumber = 0;
-            List<Repeater> results = Entitys.Repeater.Where(p => p.EquipNumber.Equals(equipNumber)).ToList();
-
-            return results;
+            return Entitys.Repeater.Where(p => p.EquipNumber.Equals(equipNumber)).ToList();
         }
 
         /// <summary>
@@ -64,9 +61,7 @@ namespace BELTEDEX.DAL
         public Repeater GetByCode(string code)
         {
             // Throws if more than one record shares the code.
-            var result = Entitys.Repeater.SingleOrDefault(p => p.RepeaterCode.Equals(code));
-
-            return result;
+            return Entitys.Repeater.SingleOrDefault(p => p.RepeaterCode.Equals(code));
         }
 
 
@@ -136,8 +131,7 @@ namespace BELTEDEX.DAL
         public Repeater GetRepeater(string EquipModel,string  EquipIP)
         {
             // Throws if two records share the same model and IP.
-            var r = Entitys.Repeater.SingleOrDefault(t => t.EquipModel == EquipModel && t.EquipIP == EquipIP);
-            return r;
+            return Entitys.Repeater.SingleOrDefault(t => t.EquipModel == EquipModel && t.EquipIP == EquipIP);
         }
 
         /// <summary>
@@ -166,8 +160,7 @@ namespace BELTEDEX.DAL
             byte equipNumber = 0;
             // A null ProvinceCode takes part in the comparison, so whether rows with no province
             // match depends on how the provider translates the null comparison.
-            var list = Entitys.Repeater.Where(p => p.ProvinceCode == ProvinceCode && p.EquipNumber.Equals(equipNumber)).ToList();
-            return list;
+            return Entitys.Repeater.Where(p => p.ProvinceCode == ProvinceCode && p.EquipNumber.Equals(equipNumber)).ToList();
         }
 
         /// <summary>
@@ -179,8 +172,7 @@ namespace BELTEDEX.DAL
         {
             byte equipNumber = 0;
             // EquipNumber above 0 marks a slave station under a master.
-            var list = Entitys.Repeater.Where(p => p.ProvinceCode == ProvinceCode && p.EquipNumber > equipNumber).ToList();
-            return list;
+            return Entitys.Repeater.Where(p => p.ProvinceCode == ProvinceCode && p.EquipNumber > equipNumber).ToList();
         }
 
         /// <summary>
@@ -191,8 +183,7 @@ namespace BELTEDEX.DAL
         public List<Repeater> GetBloneRepeaterByIP(string EquipIP)
         {
             // Same IP but EquipNumber above 0, so the master itself is left out.
-            var list = Entitys.Repeater.Where(p => p.EquipIP.Equals(EquipIP) && p.EquipNumber > 0).ToList();
-            return list;
+            return Entitys.Repeater.Where(p => p.EquipIP.Equals(EquipIP) && p.EquipNumber > 0).ToList();
         }
 
         /// <summary>
@@ -202,8 +193,7 @@ namespace BELTEDEX.DAL
         /// <returns></returns>
         public List<Repeater> GetBloneSlaveRepeaterBySiteNumber(long SiteNumber)
         {
-            var list = Entitys.Repeater.Where(p => p.SiteNumber.Equals(SiteNumber) && p.EquipNumber > 0).ToList();
-            return list;
+            return Entitys.Repeater.Where(p => p.SiteNumber.Equals(SiteNumber) && p.EquipNumber > 0).ToList();
         }
 
         /// <summary>
@@ -215,8 +205,7 @@ namespace BELTEDEX.DAL
         public Repeater GetRepeaterBySiteNumberAndEquipNumber(int SiteNumber,byte EquipNumber)
         {
             // Where several records match, FirstOrDefault picks one in no set order.
-            Repeater repeater= Entitys.Repeater.Where(p => p.SiteNumber.Equals(SiteNumber) && p.EquipNumber.Equals(EquipNumber)).FirstOrDefault();
-            return repeater;
+            return Entitys.Repeater.Where(p => p.SiteNumber.Equals(SiteNumber) && p.EquipNumber.Equals(EquipNumber)).FirstOrDefault();
 
         }
 
@@ -228,8 +217,7 @@ namespace BELTEDEX.DAL
         /// <returns></returns>
         public Repeater GetRepeaterByIPAndEquipPort(string ip, int equipPort)
         {
-            Repeater repeater = Entitys.Repeater.Where(p => p.EquipIP.Equals(ip) && p.EquipPort == equipPort).FirstOrDefault();
-            return repeater;
+            return Entitys.Repeater.Where(p => p.EquipIP.Equals(ip) && p.EquipPort == equipPort).FirstOrDefault();
         }
 
         /// <summary>
@@ -240,10 +228,7 @@ namespace BELTEDEX.DAL
         public List<Repeater> GetRepeaterListBySiteNumber(int SiteNumber)
         {
             // Master first, since EquipNumber 0 sorts ahead of its slaves.
-            var query = (from p in Entitys.Repeater select p).Where(s => s.SiteNumber == SiteNumber).OrderBy(c => c.EquipNumber);
-
-            List<Repeater> list = query.ToList();
-            return list;
+            return (from p in Entitys.Repeater select p).Where(s => s.SiteNumber == SiteNumber).OrderBy(c => c.EquipNumber).ToList();
 
         }
 
@@ -255,10 +240,7 @@ namespace BELTEDEX.DAL
         public List<Repeater> GetORURepeaterListBySiteNumber(long SiteNumber)
         {
             // Excludes the master (EquipNumber 0); the rest are in EquipNumber order.
-            var query = (from p in Entitys.Repeater select p).Where(s => s.SiteNumber == SiteNumber && s.EquipNumber != 0).OrderBy(c => c.EquipNumber);
-
-            List<Repeater> list = query.ToList();
-            return list;
+            return (from p in Entitys.Repeater select p).Where(s => s.SiteNumber == SiteNumber && s.EquipNumber != 0).OrderBy(c => c.EquipNumber).ToList();
 
         }
     }

@@ -12,8 +12,7 @@ namespace BELTEDEX.DAL
         // 查询集合
         public List<SvrUdpCnfg> GetAll()
         {
-            List<SvrUdpCnfg> ls = Entitys.SvrUdpCnfg.ToList();
-            return ls;
+            return Entitys.SvrUdpCnfg.ToList();
         }
 
         // 删除
@@ -34,8 +33,7 @@ namespace BELTEDEX.DAL
         public SvrUdpCnfg SelectByCode(string code)
         {
             // Despite the name, the code is compared against IpAddr; returns null when absent.
-            SvrUdpCnfg rm = Entitys.SvrUdpCnfg.SingleOrDefault(p =>p.IpAddr == code);
-            return rm;
+            return Entitys.SvrUdpCnfg.SingleOrDefault(p =>p.IpAddr == code);
         }
 
         // 添加

@@ -12,8 +12,7 @@ namespace BELTEDEX.DAL
         // 查询集合
         public List<UserGroup> SelectAll()
         {
-            List<UserGroup> ls = Entitys.UserGroup.OrderBy(p => p.UserGroupDesc).ToList();
-            return ls;
+            return Entitys.UserGroup.OrderBy(p => p.UserGroupDesc).ToList();
         }
 
         // 根据名称查询条件查询

@@ -27,24 +27,21 @@ namespace BELTEDEX.DAL
 
         public IQueryable<User> SelectAll()
         {
-            var users = Entitys.User.OrderByDescending(p => p.UserCode);
-            return users;
+            return Entitys.User.OrderByDescending(p => p.UserCode);
         }
 
         public User SelectByUserCode(string UserCode)
         {
             // Single throws when no user or more than one user has this code, so callers must pass
             // an existing code.
-            var author = Entitys.User.Where(p => p.UserCode == UserCode).Single();
-            return author;
+            return Entitys.User.Where(p => p.UserCode == UserCode).Single();
         }
 
         public User SelectByName(string name)
         {
             // This returns null when no user has this Chinese name, and throws when two users
             // share it.
-            var author = Entitys.User.Where(p => p.UserNameCH == name).SingleOrDefault();
-            return author;
+            return Entitys.User.Where(p => p.UserNameCH == name).SingleOrDefault();
         }
 
         public void DeleteUser(string UserCode)
@@ -73,9 +70,7 @@ namespace BELTEDEX.DAL
         public List<Dept> GetUserDept()
         {
             // Only departments at level 3 are offered for users.
-            var q = Entitys.Dept.Where(p => p.DeptLevel == 3);
-            List<Dept> depts = q.ToList();
-            return depts;
+            return Entitys.Dept.Where(p => p.DeptLevel == 3).ToList();
         }
 
         /// <summary>
