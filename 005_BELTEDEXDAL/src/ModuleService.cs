@@ -26,7 +26,7 @@ namespace BELTEDEX.DAL
             return Entitys.SysFunc.Where(p => p.FormCode.Equals(FormCode)).ToList();
         }
 
-        public void InitModuleData(TreeView advTree1)
+        public void InitModuleData(TreeView treeView)
         {
             // Module codes come from a separate ModuleService instance, so they use a different
             // context from the form and function lookups below.
@@ -42,7 +42,7 @@ namespace BELTEDEX.DAL
                 // Children are filled before the node is added, so each module arrives in the tree
                 // with its whole subtree. A module with no forms becomes a leaf.
                 BindChildFormCode(mod, node);
-                advTree1.Nodes.Add(node); 
+                treeView.Nodes.Add(node); 
             }
         }
 

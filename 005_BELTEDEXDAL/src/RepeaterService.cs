@@ -20,13 +20,13 @@ namespace BELTEDEX.DAL
             // A null argument or an unknown RepeaterCode is ignored without error.
             if (info == null)
                 return;
-            var r = Entitys.Repeater.SingleOrDefault(t => t.RepeaterCode == info.RepeaterCode);
-            if (r != null)
+            var stored = Entitys.Repeater.SingleOrDefault(t => t.RepeaterCode == info.RepeaterCode);
+            if (stored != null)
             {
                 // Only IsBeyond and LinkStatus are copied; other changed fields on info are not
                 // saved.
-                r.IsBeyond = info.IsBeyond;
-                r.LinkStatus = info.LinkStatus;
+                stored.IsBeyond = info.IsBeyond;
+                stored.LinkStatus = info.LinkStatus;
                 Entitys.SaveChanges();
             }
 
@@ -111,14 +111,14 @@ namespace BELTEDEX.DAL
             repeater.IsBeyond = false;
             // Model plus IP is the uniqueness test; port and serial port are not compared, so
             // "COM2" on the same IP returns the existing record unchanged.
-            var r = Entitys.Repeater.SingleOrDefault(t => t.EquipModel == repeater.EquipModel && t.EquipIP== repeater.EquipIP);
-            if (r == null)
+            var existing = Entitys.Repeater.SingleOrDefault(t => t.EquipModel == repeater.EquipModel && t.EquipIP== repeater.EquipIP);
+            if (existing == null)
             {
                 Entitys.Repeater.AddObject(repeater);
                 Commit();
             }
             else
-                repeater = r;
+                repeater = existing;
             return repeater; 
         }
 
