@@ -95,12 +95,12 @@ namespace BELTEDEX.DAL
             repeater.RepeaterNameCH = "荧光分析仪";
             repeater.RepeaterNameEN = "";
             repeater.EquipManufacturerCode = 0;
-            repeater.EquipSortCode = 0;
+            repeater.EquipSortCode = (short)EnumEquipSort.分析仪;
             repeater.EquipModel = EquipModel;
             repeater.SiteNumber = 0;
             repeater.EquipNumber = 0;
             repeater.MonitorProtocolCode = 1;
-            repeater.CommModeCode = 1;
+            repeater.CommModeCode = (short)EnumCommModeCode.以太网;
             repeater.TimeoutSeconds = 5;
             repeater.TimeoutTimes = 5;
             repeater.SerialPortName = comName;
