@@ -35,32 +35,32 @@ namespace BELTEDEX.Model {
             // The factory sets every non-nullable property and leaves each nullable one at null.
             // Repeater's own setters validate nothing beyond null for the key and the two names,
             // so other arguments are stored as given.
-            Repeater repeater1 = new Repeater();
+            Repeater repeater = new Repeater();
             // The key is assigned on a fresh, unattached object, so the key-change rule of the
             // change tracker does not apply yet.
-            repeater1.RepeaterCode = repeaterCode;
+            repeater.RepeaterCode = repeaterCode;
             // A null name throws ConstraintException here, so the factory never returns a
             // half-built object for a null name. It still accepts an empty string.
-            repeater1.RepeaterNameCH = repeaterNameCH;
-            repeater1.RepeaterNameEN = repeaterNameEN;
+            repeater.RepeaterNameCH = repeaterNameCH;
+            repeater.RepeaterNameEN = repeaterNameEN;
             // Value-type arguments cannot be null, which matches their non-nullable columns; an
             // unset one would otherwise default to zero or false.
-            repeater1.MonitorProtocolCode = monitorProtocolCode;
-            repeater1.SiteNumber = siteNumber;
-            repeater1.EquipNumber = equipNumber;
-            repeater1.LinkStatus = linkStatus;
-            repeater1.ContinuousDisconnectNum = continuousDisconnectNum;
+            repeater.MonitorProtocolCode = monitorProtocolCode;
+            repeater.SiteNumber = siteNumber;
+            repeater.EquipNumber = equipNumber;
+            repeater.LinkStatus = linkStatus;
+            repeater.ContinuousDisconnectNum = continuousDisconnectNum;
             // Longitude and latitude get no range check here. The factory keeps any decimal the
             // caller passes, including zero.
-            repeater1.Longitude = longitude;
-            repeater1.Latitude = latitude;
-            repeater1.IsForwardTransmit = isForwardTransmit;
-            repeater1.IsSmsForwardTransmit = isSmsForwardTransmit;
-            repeater1.IsEmailForwardTransmit = isEmailForwardTransmit;
-            repeater1.IsBeyond = isBeyond;
+            repeater.Longitude = longitude;
+            repeater.Latitude = latitude;
+            repeater.IsForwardTransmit = isForwardTransmit;
+            repeater.IsSmsForwardTransmit = isSmsForwardTransmit;
+            repeater.IsEmailForwardTransmit = isEmailForwardTransmit;
+            repeater.IsBeyond = isBeyond;
             // Nullable properties such as the timeouts, port, address and admin contacts stay null
             // until set separately.
-            return repeater1;
+            return repeater;
         }
         #endregion
         #region Primitive Properties
