@@ -128,27 +128,27 @@ namespace BELTEDEX.BatchData
        /// <returns></returns>
         private List<double> GetPeakValue(List<double> lstData)
         {
-            int num = 5;//一侧的包含的点数
+            int sideCount = 5;//一侧的包含的点数
             List<double> ret = new List<double>();
            
-            for (int i = num + 1; i < lstData.Count - num - 1; i++)
+            for (int i = sideCount + 1; i < lstData.Count - sideCount - 1; i++)
             {
-                bool flag = true;
-                for (int j = 0; j <= num; j++)
+                bool isPeak = true;
+                for (int j = 0; j <= sideCount; j++)
                 {
                     if ((lstData[i - j] <= lstData[i - j - 1]))
                     {
-                        flag = false;
+                        isPeak = false;
                         break;
                     }
                     if ((lstData[i + j] <= lstData[i + j + 1]))
                     {
-                        flag = false;
+                        isPeak = false;
                         break;
                     }
                 }
 
-                if (flag)
+                if (isPeak)
                 {
                     ret.Add(i + 1);
                 }
