@@ -50,9 +50,8 @@ namespace BELTEDEX
             double value_a = a[0];
             double value_b = a[1];
             
-            foreach (double X in lstX)
+            foreach (double x in lstX)
             {
-                double x=(double)X;
                 DataPoint point = new DataPoint(x, value_a + value_b * x);
                 ListCalculatePoints.Add(point);
             }

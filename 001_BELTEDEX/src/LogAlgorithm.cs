@@ -56,9 +56,8 @@ namespace BELTEDEX
             }
             double m = linePara[1];
             double b = linePara[0];
-            foreach (var item in listX)
+            foreach (double x in listX)
             {
-                double x = (double)item;
                 // log10 of zero or a negative X gives an invalid or infinite Y, so X values must
                 // stay above zero.
                 var value = new DataPoint(x, m * Math.Log10(x) + b);

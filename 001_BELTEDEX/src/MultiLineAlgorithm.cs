@@ -52,9 +52,8 @@ namespace BELTEDEX
             // caller passed it.
             if (listNum == null || listNum.Length < 2) return ListCalculatePoints;
             int listNumCount = listNum.Length;
-            foreach (double X in lstX)
+            foreach (double x in lstX)
             {
-                double x = (double)X;
                 double Y = 0;
                 for (int i = 0; i < listNumCount; i++)
                 {
