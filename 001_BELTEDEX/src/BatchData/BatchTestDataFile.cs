@@ -45,9 +45,8 @@ namespace BELTEDEX.BatchData
                       
             XmlElement BCNDData = doc.CreateElement("BCNDData");
             string datas = string.Empty;
-            foreach (double item in lstBCNDData)    // 获取所有的横纵坐标点数据
+            foreach (double data in lstBCNDData)    // 获取所有的横纵坐标点数据
             {
-                double data = (double)item;
                 // Uses the current culture; a file saved where the decimal separator is a comma
                 // reads back correctly only under a culture using the same separator.
                 datas += data.ToString() + " ";

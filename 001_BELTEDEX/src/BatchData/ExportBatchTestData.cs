@@ -261,8 +261,7 @@ namespace BELTEDEX.BatchData
             int testcount = lstGroupBatchTestData[0].Count;
             foreach (List<BatchTestData> lsttestdata in lstGroupBatchTestData)
             {
-                var l = lsttestdata;
-                if (l.Count > testcount) testcount = l.Count;
+                if (lsttestdata.Count > testcount) testcount = lsttestdata.Count;
             }
 
             var columncount = 8 + testcount;
@@ -355,9 +354,9 @@ namespace BELTEDEX.BatchData
                 }
                 excelMergeInfoTipInfo = new ExcelMergeInfo(" ", rowIndex + 1 + i * signalpeakheight, 2, rowIndex + (i + 1) * signalpeakheight - 1, 2);
                 lstExcelMergeInfo.Add(excelMergeInfoTipInfo);
-                var l = lstGroupBatchTestData[i];
+                var groupData = lstGroupBatchTestData[i];
                 //统计项目
-                List<BatchTestStatistics> lstBatchTestStatistics = GetPeakXIndexStatistics(l);
+                List<BatchTestStatistics> lstBatchTestStatistics = GetPeakXIndexStatistics(groupData);
                 for (int j = 0; j < lstBatchTestStatistics.Count; j++)
                 {
                     // The position statistics go on the third sub-block, which is the
@@ -368,27 +367,27 @@ namespace BELTEDEX.BatchData
 
                 for (int j = 0; j < testcount; j++)
                 {
-                    if (l.Count > j)
+                    if (groupData.Count > j)
                     {
                         for (int k = 0; k < defpeakcount; k++)
                         {
-                            dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + k + 1][8 + j] = l[j].LstPData[k].ToString("f0");
+                            dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + k + 1][8 + j] = groupData[j].LstPData[k].ToString("f0");
                         }
                         // One ratio row per formula, at most defpeakcount - 1 rows; a formula
                         // without P1 or P2 (-1) leaves its cell empty.
-                        for (int k = 0; k < defpeakcount - 1 && k < l[j].LstTCPostion.Count; k++)
+                        for (int k = 0; k < defpeakcount - 1 && k < groupData[j].LstTCPostion.Count; k++)
                         {
-                            int p1 = l[j].LstTCPostion[k].P1;
-                            int p2 = l[j].LstTCPostion[k].P2;
+                            int p1 = groupData[j].LstTCPostion[k].P1;
+                            int p2 = groupData[j].LstTCPostion[k].P2;
                             if (p1 != -1 && p2 != -1)
-                                dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount + k + 1][8 + j] = (l[j].LstPData[p1] / l[j].LstPData[p2]).ToString("f5");
+                                dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount + k + 1][8 + j] = (groupData[j].LstPData[p1] / groupData[j].LstPData[p2]).ToString("f5");
 
                         }
                         for (int k = 0; k < defpeakcount; k++)
                         {
                             // Positions are written raw, without the formatting used for the rows
                             // above.
-                            dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount * 2 + k][8 + j] = l[j].LstPeakDataInfo[k].PeakXIndex;
+                            dtTemp.Rows[rowIndex - 1 + i * signalpeakheight + defpeakcount * 2 + k][8 + j] = groupData[j].LstPeakDataInfo[k].PeakXIndex;
 
                         }
 
@@ -437,8 +436,7 @@ namespace BELTEDEX.BatchData
             int columncount = 0;
             foreach (List<BatchTestData> lst in lstGroupBatchTestData)
             {
-                var l = lst;
-                columncount += l.Count;
+                columncount += lst.Count;
             }
             for (int i = 0; i < columncount; i++)
             {
@@ -455,8 +453,7 @@ namespace BELTEDEX.BatchData
                 DataRow row = dt.NewRow();
                 foreach (List<BatchTestData> lst in lstGroupBatchTestData)
                 {
-                    var l = lst;
-                    foreach (BatchTestData batchData in l)
+                    foreach (BatchTestData batchData in lst)
                     {
                         if (batchData.LstData.Count > i)
                         {
@@ -524,13 +521,12 @@ namespace BELTEDEX.BatchData
             Avage = lstData.Average();
             Max = lstData.Max();
             Min = lstData.Min();
-            double temp = 0;
-            foreach (double a in lstData)
+            double sumOfSquares = 0;
+            foreach (double value in lstData)
             {
-                double b = (double)a;
-                temp += b * b;
+                sumOfSquares += value * value;
             }
-            double Eavage = temp / lstData.Count();
+            double Eavage = sumOfSquares / lstData.Count();
             // This is the population deviation, sqrt(E[x²] − mean²). For {2,4}: mean is 3, E[x²]
             // is 10, variance is 1, deviation is 1. Rounding can make the difference slightly
             // negative for equal values; that counts as 0.

@@ -82,7 +82,7 @@ namespace BELTEDEX.BatchData
                 }
             }
             // Stored 1-based to match StartIndex and EndIndex.
-            PeakXIndex = (int)(peakXIndex + 1);       //索引加1
+            PeakXIndex = peakXIndex + 1;       //索引加1
 
             int startIndex=peakXIndex;
             int endIndex =  peakXIndex;
@@ -126,11 +126,11 @@ namespace BELTEDEX.BatchData
         {
             List<PeakDataInfo> newPeakDataInfos = new List<PeakDataInfo>();
 
-            foreach (PeakDataInfo allData in lstPeakDataInfos)
+            foreach (PeakDataInfo source in lstPeakDataInfos)
             {
                 // Only the window settings are copied, so each copy has no data, Index 1 and
                 // PeakXIndex -1 until data is assigned.
-                PeakDataInfo peakDataInfo = new PeakDataInfo(allData.IndexStr, allData.StartIndex, allData.EndIndex, allData.Count);
+                PeakDataInfo peakDataInfo = new PeakDataInfo(source.IndexStr, source.StartIndex, source.EndIndex, source.Count);
                 newPeakDataInfos.Add(peakDataInfo);
             }
 
