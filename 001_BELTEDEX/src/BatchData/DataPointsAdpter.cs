@@ -32,7 +32,7 @@ namespace BELTEDEX.BatchData
         {
             // Keys are curve positions in the card list, so the dictionary index matches the combo
             // box items filled by GetIDCard_CurveIndex.
-            var dataPointsAdpter = new Dictionary<int, List<DataPoint>>();
+            var curvePoints = new Dictionary<int, List<DataPoint>>();
             try
             {
                 if (IDCardContent.IDCard_CurveDatas != null)
@@ -62,7 +62,7 @@ namespace BELTEDEX.BatchData
                             listDataPoint.Add(pt);
                         }
 
-                        dataPointsAdpter.Add(idx_IDCard_CurveDatas, listDataPoint);
+                        curvePoints.Add(idx_IDCard_CurveDatas, listDataPoint);
                     }
                 }
 
@@ -73,7 +73,7 @@ namespace BELTEDEX.BatchData
                 // callers may get a partial dictionary.
                 MsgBox.Error(ex.Message);
             }
-            return dataPointsAdpter;
+            return curvePoints;
         }
 
         /// <summary>
@@ -123,20 +123,20 @@ namespace BELTEDEX.BatchData
                         break;
                     }
                     var IDCard_CurveData = IDCardContent.IDCard_CurveDatas[idx_IDCard_CurveDatas];
-                    var tempDataPoint = new List<DataPoint>();
+                    var concentrationPoints = new List<DataPoint>();
                     for (int i = 0; i < IDCard_CurveData.IDCard_Curve_Concentrations.Count; i++)
                     {
-                        tempDataPoint.Add(new DataPoint(i, IDCard_CurveData.IDCard_Curve_Concentrations[i].Coefficient));
+                        concentrationPoints.Add(new DataPoint(i, IDCard_CurveData.IDCard_Curve_Concentrations[i].Coefficient));
                     }
-                    DicIDCard_Curve_Concentrations.Add(idx_IDCard_CurveDatas, tempDataPoint);
+                    DicIDCard_Curve_Concentrations.Add(idx_IDCard_CurveDatas, concentrationPoints);
 
 
-                    var tempDataPoint2 = new List<DataPoint>();
+                    var reactionPoints = new List<DataPoint>();
                     for (int i = 0; i < IDCard_CurveData.IDCard_Curve_Reactions.Count; i++)
                     {
-                        tempDataPoint2.Add(new DataPoint(i, IDCard_CurveData.IDCard_Curve_Reactions[i].Coefficient));
+                        reactionPoints.Add(new DataPoint(i, IDCard_CurveData.IDCard_Curve_Reactions[i].Coefficient));
                     }
-                    DicIIDCard_Curve_Reactions.Add(idx_IDCard_CurveDatas, tempDataPoint2);
+                    DicIIDCard_Curve_Reactions.Add(idx_IDCard_CurveDatas, reactionPoints);
 
                 }
 
