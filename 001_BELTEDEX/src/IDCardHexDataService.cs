@@ -96,16 +96,16 @@ namespace BELTEDEX
 
                         // The code is the first part and the timestamp the last; a name that
                         // itself contains '_' keeps all the parts between them.
-                        string[] ss = finfo.Name.Split(IDCardHexDataService.SplitChar);
+                        string[] nameParts = finfo.Name.Split(IDCardHexDataService.SplitChar);
 
-                        if (ss.Length < 3)
+                        if (nameParts.Length < 3)
                         {
                             continue;
                         }
 
-                        string code = ss[0];
-                        string name = string.Join(SplitChar.ToString(), ss, 1, ss.Length - 2);
-                        string createTime = ss[ss.Length - 1];
+                        string code = nameParts[0];
+                        string name = string.Join(SplitChar.ToString(), nameParts, 1, nameParts.Length - 2);
+                        string createTime = nameParts[nameParts.Length - 1];
 
 
                         // Strips everything but digits, which also removes the ".hex" extension
@@ -113,12 +113,12 @@ namespace BELTEDEX
                         // "20200101083000".
                         createTime = Regex.Replace(createTime, "[^0-9]+", "");
 
-                        DateTime? CreateTime = GetDateTime(createTime);
+                        DateTime? createDateTime = GetDateTime(createTime);
 
 
                         // When GetDateTime returns null, .Value throws InvalidOperationException,
                         // which the per-file catch turns into a skip.
-                        IDCardHexData idch = new IDCardHexData(code, name, CreateTime.Value, finfo.FullName, finfo.Name);
+                        IDCardHexData idch = new IDCardHexData(code, name, createDateTime.Value, finfo.FullName, finfo.Name);
 
                         // Keyed by full file name. File names in one folder are unique, so this
                         // check only guards the dictionary's Add.
@@ -149,9 +149,9 @@ namespace BELTEDEX
                 // The base path already ends with a backslash, so the name is joined with a
                 // doubled one, which Windows path handling accepts. The name is
                 // code_name_yyyyMMddHHmmss.hex, the layout GetIDCardHexData parses back.
-                string t = BasePathForIDCardData + @"\" + code + IDCardHexDataService.SplitChar + name + IDCardHexDataService.SplitChar + createTime.ToString("yyyyMMddHHmmss") + IDCardHexDataExtension;
+                string filePath = BasePathForIDCardData + @"\" + code + IDCardHexDataService.SplitChar + name + IDCardHexDataService.SplitChar + createTime.ToString("yyyyMMddHHmmss") + IDCardHexDataExtension;
 
-                string tempFileDir = t.Substring(0, t.LastIndexOf(@"\"));
+                string tempFileDir = filePath.Substring(0, filePath.LastIndexOf(@"\"));
 
                 if (!Directory.Exists(tempFileDir))
                 {
@@ -160,13 +160,12 @@ namespace BELTEDEX
 
                 // Deleting first matters because OpenOrCreate does not truncate. A shorter write
                 // over an existing file would otherwise keep stale trailing bytes.
-                if (File.Exists(t))
+                if (File.Exists(filePath))
                 {
-                    File.Delete(t);
+                    File.Delete(filePath);
                 }
 
-                FileMode mode = FileMode.OpenOrCreate;
-                using (var fs = new FileStream(t, mode))
+                using (var fs = new FileStream(filePath, FileMode.OpenOrCreate))
                 {
                     using (var writer = new BinaryWriter(fs))
                     {
@@ -195,23 +194,20 @@ namespace BELTEDEX
         /// </summary>
         protected virtual DateTime? GetDateTime(string datetimeStr)
         {
-            DateTime t;
-            List<int> llt = new List<int>();
+            List<int> parts = new List<int>();
             //封装日期时间值
             if (datetimeStr.Length != 14)
                 return null;
 
-            llt.Add(Convert.ToInt32(datetimeStr.Substring(0, 4)));
+            parts.Add(Convert.ToInt32(datetimeStr.Substring(0, 4)));
 
             // Five 2-digit groups follow the 4-digit year at offsets 4, 6, 8, 10 and 12.
             for (int i = 0; i < 5; i++)
             {
-                llt.Add(Convert.ToInt32(datetimeStr.Substring(i * 2 + 4, 2)));
+                parts.Add(Convert.ToInt32(datetimeStr.Substring(i * 2 + 4, 2)));
             }
 
-            t = new DateTime(llt[0], llt[1], llt[2], llt[3], llt[4], llt[5]);
-
-            return t;
+            return new DateTime(parts[0], parts[1], parts[2], parts[3], parts[4], parts[5]);
         }
 
         /// <summary>
@@ -223,7 +219,7 @@ namespace BELTEDEX
         {
             //验证文件内容是否正确，
             //判断文件是否存在
-            bool t = false;
+            bool isValid = false;
 
             FileInfo fileinfo = new FileInfo(fileName);
             // Zero-length files and other extensions are rejected before the name is checked.
@@ -231,19 +227,19 @@ namespace BELTEDEX
             {
                 if (fileinfo.Name.ToUpper().Contains(SplitChar.ToString()))
                 {
-                    t = true;
+                    isValid = true;
                 }
                 else
                 {
-                    t = false;
+                    isValid = false;
                 }
             }
             else
             {
-                t = false;
+                isValid = false;
             }
 
-            return t;
+            return isValid;
         }
 
     }
