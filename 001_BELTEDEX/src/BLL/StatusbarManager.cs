@@ -20,7 +20,7 @@ namespace BELTEDEX.BLL
         public string GetCommModeInfo(Repeater currRepeater)
         {
             // Stays empty when no repeater is given, so the status bar is blank.
-            string showTetxt = string.Empty;
+            string showText = string.Empty;
             if (currRepeater != null)
             {
                 //显示的信息
@@ -32,9 +32,9 @@ namespace BELTEDEX.BLL
                     status = NetIOStatusTester.GetLocalConnectionStatus();     //状态
 
                     if (status)
-                        showTetxt = string.Format("网络正常|通信方式：UDP|IP地址：{0}|端口号：{1}|", currRepeater.EquipIP, currRepeater.EquipPort);
+                        showText = string.Format("网络正常|通信方式：UDP|IP地址：{0}|端口号：{1}|", currRepeater.EquipIP, currRepeater.EquipPort);
                     else
-                        showTetxt = string.Format("网络异常|通信方式：UDP|IP地址：{0}|端口号：{1}|", currRepeater.EquipIP, currRepeater.EquipPort);
+                        showText = string.Format("网络异常|通信方式：UDP|IP地址：{0}|端口号：{1}|", currRepeater.EquipIP, currRepeater.EquipPort);
                 }
                 else //串口通讯方式
                 {
@@ -44,12 +44,12 @@ namespace BELTEDEX.BLL
                     status = sp.CheckComStatus(currRepeater.SerialPortName);     //状态
 
                     if (status)
-                        showTetxt = string.Format("串口打开成功|通信方式：UART|端口号：{0}|波特率：115200|", currRepeater.SerialPortName);
+                        showText = string.Format("串口打开成功|通信方式：UART|端口号：{0}|波特率：115200|", currRepeater.SerialPortName);
                     else
-                        showTetxt = string.Format("串口打开失败|通信方式：UART|端口号：{0}|波特率：115200|", currRepeater.SerialPortName);
+                        showText = string.Format("串口打开失败|通信方式：UART|端口号：{0}|波特率：115200|", currRepeater.SerialPortName);
                 }
             }
-            return showTetxt;
+            return showText;
 
         }
 
@@ -61,11 +61,8 @@ namespace BELTEDEX.BLL
         /// <returns></returns>
         public string GetSoftWareVersion(Repeater currRepeater)
         {
-            string showTetxt = string.Empty;//显示的信息
-
             //.Net方式
-            showTetxt = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            return showTetxt;
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
     }
 }
