@@ -13,13 +13,13 @@ namespace BELTEDEX
         {
             try
             {
-                bool Ret;
-                // The mutex is named after the product name and owned on creation; Ret is false
-                // when another process already holds it, which is how a second instance is
+                bool createdNew;
+                // The mutex is named after the product name and owned on creation; createdNew is
+                // false when another process already holds it, which is how a second instance is
                 // detected.
-                using (System.Threading.Mutex mutex = new System.Threading.Mutex(true, Application.ProductName, out Ret))
+                using (System.Threading.Mutex mutex = new System.Threading.Mutex(true, Application.ProductName, out createdNew))
                 {
-                    if (Ret)
+                    if (createdNew)
                     {
                         // The database path is set before any form is created, so the main window
                         // already reads from the file under the startup folder.
