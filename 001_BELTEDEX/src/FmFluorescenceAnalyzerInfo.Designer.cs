@@ -466,7 +466,7 @@ namespace BELTEDEX
             this.Name = "FmFluorescenceAnalyzerInfo";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "分析仪信息";
-            this.Load += new System.EventHandler(this.FmRepeaterInfo_Load);
+            this.Load += new System.EventHandler(this.FmFluorescenceAnalyzerInfo_Load);
             ((System.ComponentModel.ISupportInitialize)(this.numTimeoutTimes)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numTimeoutSeconds)).EndInit();
             this.groupBox1.ResumeLayout(false);

@@ -35,7 +35,7 @@ namespace BELTEDEX
             }
         }
 
-        private void FmRepeaterInfo_Load(object sender, EventArgs e)
+        private void FmFluorescenceAnalyzerInfo_Load(object sender, EventArgs e)
         {
             Init();
             if (!_isAdd)

@@ -56,7 +56,7 @@ namespace BELTEDEX
         /// Binds with the title box's designer default text. Unlike the title button, no empty
         /// check is made here.
         /// </summary>
-        private void FmImageReport_Load(object sender, EventArgs e)
+        private void FmReport_Load(object sender, EventArgs e)
         {
             BindReport(txtTitle.Text);
         }
@@ -203,7 +203,7 @@ namespace BELTEDEX
             this.Controls.Add(this.panel1);
             this.Name = "FmReport";
             this.Text = "报表打印";
-            this.Load += new System.EventHandler(this.FmImageReport_Load);
+            this.Load += new System.EventHandler(this.FmReport_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.ResumeLayout(false);
