@@ -1,9 +1,4 @@
 using System;
-using BELTEDEX.Common;
-using System.Net.Sockets;
-using BELTEDEX.Protocol.Encode;
-using BELTEDEX.Protocol.NetworkProtocol;
-using System.IO.Ports;
 
 namespace BELTEDEX
 {
