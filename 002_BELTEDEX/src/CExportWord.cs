@@ -63,9 +63,9 @@ namespace BELTEDEX
 
             try
             {
-                foreach (var pair in dictSource.Keys)
+                foreach (var key in dictSource.Keys)
                 {
-                    SetValues(helper, dictSource[pair], pair);
+                    SetValues(helper, dictSource[key], key);
                 }
 
                 // The two images must already exist at these paths before export.
