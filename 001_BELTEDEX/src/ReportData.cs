@@ -41,8 +41,7 @@ namespace BELTEDEX
         /// </summary>
         public static List<ReportData> Get()
         {
-            List<ReportData> dt = new List<ReportData>();
-            return dt;
+            return new List<ReportData>();
         }
 
         /// <summary>

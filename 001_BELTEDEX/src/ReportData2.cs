@@ -38,9 +38,7 @@ namespace BELTEDEX
         /// </summary>
         public static List<ReportData2> Get()
         {
-            var list = new List<ReportData2>();
-
-            return list;
+            return new List<ReportData2>();
         }
 
         public string data1

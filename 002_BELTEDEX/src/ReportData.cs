@@ -15,9 +15,7 @@ namespace BELTEDEX
         public static List<ReportData> Get()
         {
             // Always returns a new empty list; callers get no preset rows and must add their own.
-            List<ReportData> list = new List<ReportData>();
-
-            return list;
+            return new List<ReportData>();
         }
 
         /// <summary>
