@@ -104,9 +104,9 @@ namespace BELTEDEX
             string[] serialPortNames = SerialPort.GetPortNames();
             // Only ports present on this machine at load time are listed. The combo stays
             // editable, so a name can still be typed.
-            foreach (string str in serialPortNames)
+            foreach (string portName in serialPortNames)
             {
-                cbSerialPortName.Items.Add(str);
+                cbSerialPortName.Items.Add(portName);
             }
             if (cbSerialPortName.Items.Count > 0) cbSerialPortName.SelectedIndex = 0;
 
@@ -236,7 +236,7 @@ namespace BELTEDEX
                 repeater.TimeoutSeconds = Convert.ToByte(numTimeoutSeconds.Value);
                 repeater.TimeoutTimes = Convert.ToByte(numTimeoutTimes.Value);
 
-                repeater.SerialPortName = cbSerialPortName.Text.ToString();
+                repeater.SerialPortName = cbSerialPortName.Text;
                 repeater.EquipIP = cbEquipIP.Text;
                 if (!string.IsNullOrEmpty(cbEquipPort.Text))
                 {

@@ -79,12 +79,12 @@ namespace BELTEDEX
             {
                 try
                 {
-                    string str = "COM" + (i + 1).ToString();
-                    System.IO.Ports.SerialPort sp = new System.IO.Ports.SerialPort(str);
+                    string portName = "COM" + (i + 1).ToString();
+                    System.IO.Ports.SerialPort sp = new System.IO.Ports.SerialPort(portName);
                     sp.Open();
                     sp.Close();
                     result = true;
-                    return str;
+                    return portName;
                 }
                 catch (Exception)
                 {
@@ -127,14 +127,14 @@ namespace BELTEDEX
             // Only ports known to the system are tried, in the order GetPortNames returns them;
             // the result is null when none open.
             string[] sPortNames = System.IO.Ports.SerialPort.GetPortNames();
-            foreach (string str in sPortNames)
+            foreach (string portName in sPortNames)
             {
                 try
                 {
-                    System.IO.Ports.SerialPort sp = new System.IO.Ports.SerialPort(str);
+                    System.IO.Ports.SerialPort sp = new System.IO.Ports.SerialPort(portName);
                     sp.Open();
                     sp.Close();
-                    result = str;
+                    result = portName;
                     break;
                 }
                 catch (Exception)
