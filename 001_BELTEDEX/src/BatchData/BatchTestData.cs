@@ -80,9 +80,6 @@ namespace BELTEDEX.BatchData
 
         private void Init()
         {
-
-            List<List<DataPoint>> lstt = DefaultXPostion.lstDefaultXPostions;
-
             // Without YGAlgorithm the P values stay zero and LstTCCalcValue is not computed. After
             // the constructor it is null, which GetCalcDataTable cannot format.
             if (this.YGAlgorithm != null)
