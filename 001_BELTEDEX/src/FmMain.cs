@@ -176,14 +176,14 @@ namespace BELTEDEX
             if (currRepeater == null) return;
             try
             {
-                if (currRepeater.CommModeCode == 0)
+                if (currRepeater.CommModeCode == (short)EnumCommModeCode.串口)
                 {
                     SerialPortProvider serialPort = new SerialPortProvider(currRepeater.SerialPortName, (NetworkProtocolType)currRepeater.MonitorProtocolCode);
                     serialPort._onGetFrameData += new OnGetFrameData(Link_OnGetFrameData);
                     serialPort._OnDataSendCompleted += new OnDataSendCompleted(Link_OnDataSendCompleted);
                     _Link = serialPort;
                 }
-                else if (currRepeater.CommModeCode == 1)
+                else if (currRepeater.CommModeCode == (short)EnumCommModeCode.以太网)
                 {
                     UdpProvider udp = new UdpProvider(currRepeater.EquipIP, Convert.ToInt32(currRepeater.EquipPort));
                     udp._OnDataRecvCompleted += new OnDataRecvCompleted(Link_OnGetFrameData);

@@ -27,7 +27,7 @@ namespace BELTEDEX.BLL
                 bool status = false;  //状态
 
                 // Code 1 means UDP; every other code is treated as a serial port.
-                if (currRepeater.CommModeCode == 1)//UDP通讯方式
+                if (currRepeater.CommModeCode == (short)DAL.EnumCommModeCode.以太网)//UDP通讯方式
                 {
                     status = NetIOStatusTester.GetLocalConnectionStatus();     //状态
 
