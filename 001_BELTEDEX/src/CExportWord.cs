@@ -22,7 +22,7 @@ namespace BELTEDEX
         /// <summary>
         /// 单子名称
         /// </summary>
-        public string card = "荧光免疫检测报告单";
+        public string reportBookName = "荧光免疫检测报告单";
         #region 设置表格的默认值
         /// <summary>
         /// When flag is set, ShowType 1 writes 正常 and any other ShowType writes √; when flag is
@@ -88,9 +88,9 @@ namespace BELTEDEX
                 {
                     Directory.CreateDirectory(saveDirectoryPath);
                 }
-                // The name is card plus a yyyyMMddHHmmss stamp, so two exports within the same second
-                // map to one path and the later replaces the earlier.
-                string filePath = saveDirectoryPath + "\\" + card + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
+                // The name is reportBookName plus a yyyyMMddHHmmss stamp, so two exports within the
+                // same second map to one path and the later replaces the earlier.
+                string filePath = saveDirectoryPath + "\\" + reportBookName + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
                 if (File.Exists(filePath))
                 {
                     File.Delete(filePath);
