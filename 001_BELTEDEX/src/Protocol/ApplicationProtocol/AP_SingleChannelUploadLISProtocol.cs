@@ -147,14 +147,14 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         {
             get
             {
-                string serialNember = string.Empty;
+                string barcodeNember = string.Empty;
                 try
                 {
                 }
                 catch
                 {
                 }
-                return serialNember;
+                return barcodeNember;
             }
         }
         #endregion
@@ -213,7 +213,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             //解析上传结果
             foreach (string item in ReportStrList)
             {
-                AP_SingleChannelUploadLISResult PackT410analyzeReport = new AP_SingleChannelUploadLISResult(NetworkProtocol.NetworkProtocolType.AP_SingleChannelUploadLISProtocol);
+                AP_SingleChannelUploadLISResult aLISResult = new AP_SingleChannelUploadLISResult(NetworkProtocol.NetworkProtocolType.AP_SingleChannelUploadLISProtocol);
                 string[] reportArray = item.Split(SplitString);
 
                 //&FF&3&53&2012-08-24-18:01:18&AST~Cr&HE&FF&3&53&2012-08-24-18:01:18&AST~Cr&HE&FF&3&53&2012-08-24-18:01:18
@@ -236,18 +236,18 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
 
                     //第二组
                     tempIndex = 0;
-                    PackT410analyzeReport.LBH = reportArray[tempIndex++];
-                    PackT410analyzeReport.NO= reportArray[tempIndex++];
-                    PackT410analyzeReport.RESULT = reportArray[tempIndex++];
-                    System.DateTime.TryParse(reportArray[tempIndex++], out PackT410analyzeReport.TIME);
-                    PackT410analyzeReport.RPNAME = reportArray[tempIndex++];
-                    PackT410analyzeReport.ITEMNAME = reportArray[tempIndex++];
-                    PackT410analyzeReport.NAME = reportArray[tempIndex++];
-                    PackT410analyzeReport.AGE = reportArray[tempIndex++];
-                    PackT410analyzeReport.GENDER = reportArray[tempIndex++];
+                    aLISResult.LBH = reportArray[tempIndex++];
+                    aLISResult.NO= reportArray[tempIndex++];
+                    aLISResult.RESULT = reportArray[tempIndex++];
+                    System.DateTime.TryParse(reportArray[tempIndex++], out aLISResult.TIME);
+                    aLISResult.RPNAME = reportArray[tempIndex++];
+                    aLISResult.ITEMNAME = reportArray[tempIndex++];
+                    aLISResult.NAME = reportArray[tempIndex++];
+                    aLISResult.AGE = reportArray[tempIndex++];
+                    aLISResult.GENDER = reportArray[tempIndex++];
                 }
 
-                AP_SingleChannelUploadLISResults.Add(PackT410analyzeReport);
+                AP_SingleChannelUploadLISResults.Add(aLISResult);
             }
             return true;
         }

@@ -219,36 +219,36 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
 
         public override bool PacketVerify()
         {
-            bool _bool = true;
+            bool result = true;
             try
             {
-                bool r1 = PacketVerifySyncNum();
-                bool r2 = r1 && PacketVerifyLenth();
+                bool syncNumResult = PacketVerifySyncNum();
+                bool lenthResult = syncNumResult && PacketVerifyLenth();
 
-                _bool = r1 ? r2 : false;
-                return _bool;
+                result = syncNumResult ? lenthResult : false;
+                return result;
             }
             catch (Exception ex)
             {
                 this._VerifyMsg.AppendLine(string.Format("{0}校验异常：{1}", this.Name, ex.Message));
-                _bool = false;
+                result = false;
             }
-            return _bool;
+            return result;
         }
 
         public bool PacketVerifySyncNum()
         {
-            bool r1 = true;
+            bool result = true;
 
-            return r1;
+            return result;
         }
 
         public override bool PacketVerifyLenth()
         {
-            int lenth = this.GetActualLength();
+            int actualLength = this.GetActualLength();
             // Any payload longer than two bytes passes; no sync number or checksum is checked.
-            bool r2 = lenth > 2 ? true : false;
-            return r2;
+            bool result = actualLength > 2 ? true : false;
+            return result;
         }
 
         public override object GetVerifyExpectedCode()
