@@ -274,8 +274,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         #region 校验同步数
         public bool PacketVerifySyncNum()
         {
-            bool result = true;
-            return result;
+            return true;
         }
         #endregion
         #region 校验报文长度
@@ -283,8 +282,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         {
             int actualLength = GetActualLength();
             // A payload must exceed two bytes to pass, the length of an end marker alone.
-            bool result = actualLength > 2;
-            return result;
+            return actualLength > 2;
         }
         #endregion
         public override object GetVerifyExpectedCode()

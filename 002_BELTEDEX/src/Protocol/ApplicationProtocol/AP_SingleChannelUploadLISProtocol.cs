@@ -238,17 +238,14 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
 
         public bool PacketVerifySyncNum()
         {
-            bool result = true;
-
-            return result;
+            return true;
         }
 
         public override bool PacketVerifyLenth()
         {
             int actualLength = this.GetActualLength();
             // Any payload longer than two bytes passes; no sync number or checksum is checked.
-            bool result = actualLength > 2 ? true : false;
-            return result;
+            return actualLength > 2;
         }
 
         public override object GetVerifyExpectedCode()
