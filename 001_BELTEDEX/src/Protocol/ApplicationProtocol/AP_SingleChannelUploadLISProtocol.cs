@@ -67,7 +67,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <summary>
         /// 检测条码
         /// </summary>
-        public string NO = string.Empty.PadLeft(8, ' ');
+        public string NO = string.Empty.PadLeft(BarcodeNemberLength, ' ');
         /// <summary>
         /// 检测结果
         /// </summary>
@@ -310,7 +310,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 // reads it, and the '&' separator is one byte after every field, including the last.
                 list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
                 // NO is left-padded to 8 characters before encoding, matching BarcodeNemberLength.
-                list.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(NO, 8, ' '), false, EncodingFormat));
+                list.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(NO, BarcodeNemberLength, ' '), false, EncodingFormat));
                 list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
                 list.AddRange(BitConverterHL.GetBytes(RESULT, false, EncodingFormat));
                 list.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));

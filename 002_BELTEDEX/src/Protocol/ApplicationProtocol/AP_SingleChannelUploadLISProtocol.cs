@@ -274,7 +274,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
                 // NO is padded on the left to eight characters with spaces before it is written.
-                source.AddRange(BitConverterHL.GetBytes( BitConverterHL.GetPadleftString( NO,8,' '), false, EncodingFormat));
+                source.AddRange(BitConverterHL.GetBytes( BitConverterHL.GetPadleftString( NO,BarcodeNemberLength,' '), false, EncodingFormat));
                 source.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));
 
                 source.AddRange(BitConverterHL.GetBytes(RESULT, false, EncodingFormat));
