@@ -267,9 +267,9 @@ namespace BELTEDEX
             this.Name = "FmInstrumentSearch";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "自动添加仪器";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FmRepeaterParam_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FmInstrumentSearch_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FmInstrumentSearch_FormClosed);
-            this.Load += new System.EventHandler(this.FmBatchTest_Load);
+            this.Load += new System.EventHandler(this.FmInstrumentSearch_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel1.PerformLayout();
             this.splitContainer1.Panel2.ResumeLayout(false);
@@ -500,7 +500,7 @@ namespace BELTEDEX
         /// Each transport is closed in its own try block so that a failure closing one does not
         /// stop the other from closing.
         /// </summary>
-        public void FmRepeaterParam_FormClosing(object sender, FormClosingEventArgs e)
+        public void FmInstrumentSearch_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -614,7 +614,7 @@ namespace BELTEDEX
         #region 页面显示相关的方法
 
 
-        private void FmBatchTest_Load(object sender, EventArgs e)
+        private void FmInstrumentSearch_Load(object sender, EventArgs e)
         {
             System.Threading.ThreadPool.QueueUserWorkItem(Initialize);
         }
