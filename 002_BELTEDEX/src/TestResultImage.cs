@@ -56,18 +56,18 @@ namespace BELTEDEX
                 // marker goes to the middle box's left edge instead of dividing by zero.
                 if (tr.x1 == tr.x2 && tr.x3 == tr.x4)
                 {
-                    double diff = tr.x3 - tr.x2;
-                    double diff2 = tr.TestResultValue - tr.x2;
-                    double n3 = diff == 0 ? 0 : diff2 / diff;
+                    double range = tr.x3 - tr.x2;
+                    double valueOffset = tr.TestResultValue - tr.x2;
+                    double ratio = range == 0 ? 0 : valueOffset / range;
 
                     // Offset by one box width, then shifted left by half the marker so it is
                     // centred; e.g. x2=0, x3=10, value 5 gives 90+45-3=132.
-                    int n4 = PerWidth + (int)(PerWidth * n3) - ValueWidth / 2;
+                    int markerX = PerWidth + (int)(PerWidth * ratio) - ValueWidth / 2;
 
-                    Rectangle rect4 = new Rectangle { X = n4, Y = i * (PerHeight + DiffHeight), Width = ValueWidth, Height = PerHeight };
-                    g.DrawRectangle(pen, rect4);
+                    Rectangle markerRect = new Rectangle { X = markerX, Y = i * (PerHeight + DiffHeight), Width = ValueWidth, Height = PerHeight };
+                    g.DrawRectangle(pen, markerRect);
 
-                    using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Black)) g.FillRectangle(brush, rect4);
+                    using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Black)) g.FillRectangle(brush, markerRect);
                 }
                 else
                 {
@@ -82,44 +82,44 @@ namespace BELTEDEX
                         tr.TestResultValue = tr.x4;
                     }
 
-                    int n1 = 0;
-                    double constValue1 = 0;
-                    double constValue2 = 0;
+                    int boxLeft = 0;
+                    double lowerBound = 0;
+                    double upperBound = 0;
                     // The ranges are half-open except the last, so a value equal to x2 or x3 lands
                     // at the left edge of the next box and x4 lands at the right edge of the
                     // third.
                     if (tr.TestResultValue >= tr.x1 && tr.TestResultValue < tr.x2)
                     {
-                        n1 = 0;
-                        constValue1 = tr.x1;
-                        constValue2 = tr.x2;
+                        boxLeft = 0;
+                        lowerBound = tr.x1;
+                        upperBound = tr.x2;
                     }
                     else if (tr.TestResultValue >= tr.x2 && tr.TestResultValue < tr.x3)
                     {
-                        n1 = PerWidth;
-                        constValue1 = tr.x2;
-                        constValue2 = tr.x3;
+                        boxLeft = PerWidth;
+                        lowerBound = tr.x2;
+                        upperBound = tr.x3;
                     }
                     else if (tr.TestResultValue >= tr.x3 && tr.TestResultValue <= tr.x4)
                     {
-                        n1 = PerWidth + PerWidth;
-                        constValue1 = tr.x3;
-                        constValue2 = tr.x4;
+                        boxLeft = PerWidth + PerWidth;
+                        lowerBound = tr.x3;
+                        upperBound = tr.x4;
                     }
 
                     // A box whose two bounds are equal (x3 equal to x4) holds only its lower bound,
                     // so the marker goes to its left edge instead of dividing by zero.
-                    double diff = constValue2 - constValue1;
-                    double diff2 = tr.TestResultValue - constValue1;
-                    double n3 = diff == 0 ? 0 : diff2 / diff;
+                    double range = upperBound - lowerBound;
+                    double valueOffset = tr.TestResultValue - lowerBound;
+                    double ratio = range == 0 ? 0 : valueOffset / range;
 
                     // E.g. x3=20, x4=40, value 30 gives 180+45-3=222.
-                    int n4 = n1 + (int)(PerWidth * n3) - ValueWidth / 2;
+                    int markerX = boxLeft + (int)(PerWidth * ratio) - ValueWidth / 2;
 
-                    Rectangle rect4 = new Rectangle { X = n4, Y = i * (PerHeight + DiffHeight), Width = ValueWidth, Height = PerHeight };
-                    g.DrawRectangle(pen, rect4);
+                    Rectangle markerRect = new Rectangle { X = markerX, Y = i * (PerHeight + DiffHeight), Width = ValueWidth, Height = PerHeight };
+                    g.DrawRectangle(pen, markerRect);
 
-                    using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Black)) g.FillRectangle(brush, rect4);
+                    using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Black)) g.FillRectangle(brush, markerRect);
 
                 }
 
