@@ -28,11 +28,10 @@ namespace BELTEDEX.TransportProtocol
         /// <returns></returns>
         public static string GetUdpIpConfig()
         {
-            string strResult = string.Format("服务器IP：{0} \tPort：{1}; \t本机IP：{2}",
+            return string.Format("服务器IP：{0} \tPort：{1}; \t本机IP：{2}",
                 ServerIPAddress,
                 UDPPORT,
                 LOCALIP);
-            return strResult;
         }
 
         /// <summary>
