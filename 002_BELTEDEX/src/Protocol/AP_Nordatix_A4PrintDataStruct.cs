@@ -88,7 +88,7 @@ namespace BELTEDEX.Protocol
         {
             get
             {
-                return EnumOperate.GetDescriptionFromEnumValue(_EnumPetSexType); ;
+                return EnumOperate.GetDescriptionFromEnumValue(_EnumPetSexType);
             }
         }
         /// <summary>
@@ -111,13 +111,13 @@ namespace BELTEDEX.Protocol
             {
                 // E.g. 14 months reads as 1岁2月; 0 months gives "0岁" because the year-only form is
                 // applied last.
-                int n = this.AgeByMonth / 12;
-                int m = this.AgeByMonth % 12;
+                int years = this.AgeByMonth / 12;
+                int months = this.AgeByMonth % 12;
 
-                string str = n + "岁" + m + "月";
-                if (n == 0) str = m + "月";
-                if (m == 0) str = n + "岁";
-                return str;
+                string ageString = years + "岁" + months + "月";
+                if (years == 0) ageString = months + "月";
+                if (months == 0) ageString = years + "岁";
+                return ageString;
             }
         }
         /// <summary>
