@@ -313,7 +313,7 @@ namespace BELTEDEX.TransportProtocol
                 // One round: send NUM_MAX_RETRY copies, pause about DIFF_TIME_SECOND, then check
                 // isReceive.
                 isReceive = false;
-                DateTime dt = DateTime.Now;
+                DateTime timeStart = DateTime.Now;
                 int iSend = 0;
                 while (iSend < NUM_MAX_RETRY)
                 {
@@ -330,18 +330,18 @@ namespace BELTEDEX.TransportProtocol
                     {
                     }
                     // The pause below is timed from the last send.
-                    dt = DateTime.Now;
+                    timeStart = DateTime.Now;
                     iSend++;
                 }
                 
                 numSend++;
            
-                // Sleeps in 100 ms steps until one second has passed since dt, giving about one
+                // Sleeps in 100 ms steps until one second has passed since timeStart, giving about one
                 // round per second.
                 while (true)
                 {
                     Thread.Sleep(100);
-                    if ((DateTime.Now - dt).TotalSeconds >= DIFF_TIME_SECOND)
+                    if ((DateTime.Now - timeStart).TotalSeconds >= DIFF_TIME_SECOND)
                     {
                         break;
                     }
