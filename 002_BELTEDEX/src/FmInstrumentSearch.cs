@@ -413,15 +413,15 @@ namespace BELTEDEX
                             // argument 0; the 100 ms pause comes before that broadcast.
                             if (decoder.EnumInstrumentSearchCommandResultType == EnumInstrumentSearchCommandResultType.搜索仪器)
                             {
-                                AP_Nordatix_Encoder e = AP_Nordatix_EncoderFactory.CreateEncoder(EnumFunctionProtocolType.搜索仪器);
+                                AP_Nordatix_Encoder encoder = AP_Nordatix_EncoderFactory.CreateEncoder(EnumFunctionProtocolType.搜索仪器);
                                 System.Threading.Thread.Sleep(100);
                                 // This runs inside an Invoke, and GetImmediately calls Invoke
                                 // again; on the UI thread that nested call runs inline, so it does
                                 // not deadlock.
-                                GetImmediately(e.Encode(1));
+                                GetImmediately(encoder.Encode(1));
                                 //添加到列表控件中
                                 Add(remoteEP, decoder);
-                                e = null;
+                                encoder = null;
                             }
                             else if (decoder.EnumInstrumentSearchCommandResultType == EnumInstrumentSearchCommandResultType.连接成功)
                             {
