@@ -65,8 +65,7 @@ namespace BELTEDEX.Protocol.Decode
         {
             // Built from the three separate parts, e.g. parts "1", "2", "3" give "V1.2.3"; this
             // can differ from VersionString.
-            string sw_version = "V" + VersionCodeFirst + "." + VersionCodeSecond + "." + VersionCodeThird;
-            return sw_version;
+            return "V" + VersionCodeFirst + "." + VersionCodeSecond + "." + VersionCodeThird;
         }
     }
 }

@@ -33,8 +33,7 @@ namespace BELTEDEX.Protocol.Decode
 
         public override string ToString()
         {
-            string softwareVersioneString = "V" + VersionCodeFirst + "." + VersionCodeSecond + "." + VersionCodeThird;
-            return softwareVersioneString;
+            return "V" + VersionCodeFirst + "." + VersionCodeSecond + "." + VersionCodeThird;
         }
 
     }
