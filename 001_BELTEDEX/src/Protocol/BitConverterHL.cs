@@ -31,9 +31,7 @@ namespace BELTEDEX.Protocol
         /// </summary>
         public static Byte ToByte(Byte[] _Data, int startIndex, bool HeighToLow = false)
         {
-            byte vlaue = 0;
-            vlaue = _Data[startIndex];
-            return vlaue;
+            return _Data[startIndex];
         }
         public static Int16 ToInt16(Byte[] _Data, int startIndex, bool HeighToLow = false)
         {
@@ -207,7 +205,7 @@ namespace BELTEDEX.Protocol
         /// <summary>
         /// 将字节数组按指定编码转换为字符串,去除\0及首尾空白
         /// </summary>
-        public static string GetString(Byte[] srcCode, int startIndex = 0, bool HeighToLow = false, string encodingFormat = "GBK")
+        public static string GetString(Byte[] srcCode, int startIndex = 0, bool HeighToLow = false, string encodingFormat = BitConverterHL.EncodingFormat)
         {
             // Decodes from startIndex to the end. When HeighToLow is true, those bytes are
             // reversed before decoding, not each character.
@@ -241,7 +239,7 @@ namespace BELTEDEX.Protocol
                 string strValue = string.Empty;
                 // A null or empty input encodes to an empty array.
                 if(!string.IsNullOrEmpty(setUpValue))
-                    strValue = setUpValue.ToString();
+                    strValue = setUpValue;
                 var bitSetter = Encoding.GetEncoding(encodingFormat);
                 var realData = bitSetter.GetBytes(strValue);
                 if (HeighToLow)
@@ -384,8 +382,7 @@ namespace BELTEDEX.Protocol
         {
             // Returns the string unchanged if it is already totalWidth long or longer. A null data
             // argument throws.
-            var data_new = data.PadLeft(totalWidth, paddingChar);
-            return data_new;
+            return data.PadLeft(totalWidth, paddingChar);
         }
 
 

@@ -20,8 +20,7 @@ namespace BELTEDEX.Protocol
             {
                 checkSum += pData[startIdx++];
             }
-            UInt16 checkSumComplement = (UInt16)(~checkSum + 1);
-            return checkSumComplement;
+            return (UInt16)(~checkSum + 1);
         }
     }
 }
