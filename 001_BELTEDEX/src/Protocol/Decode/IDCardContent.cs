@@ -252,9 +252,9 @@ namespace BELTEDEX.Protocol.Decode
                 {
                     // Six fixed 4-byte slots, occupying offsets 17 to 40 whatever PeakNumber
                     // holds.
-                    IDCard_PeakPositionData t = new IDCard_PeakPositionData(_Data.Skip(index).Take(4).ToArray(), NetworkProtocolType.AP_Nordatix);
-                    t.ID = i;
-                    IDCard_PeakPositionDatas.Add(t);
+                    IDCard_PeakPositionData peakPositionData = new IDCard_PeakPositionData(_Data.Skip(index).Take(4).ToArray(), NetworkProtocolType.AP_Nordatix);
+                    peakPositionData.ID = i;
+                    IDCard_PeakPositionDatas.Add(peakPositionData);
                     index += 4;
                 }
 
@@ -373,9 +373,9 @@ namespace BELTEDEX.Protocol.Decode
                 {
                     // Ten 1-byte species slots at offsets 152 to 161. ID records the slot position
                     // for ordering on serialize.
-                    IDCard_SpeciesClass t = new IDCard_SpeciesClass(_Data.Skip(index).Take(1).ToArray(), NetworkProtocolType.AP_Nordatix);
-                    t.ID = i;
-                    IDCard_SpeciesClasses.Add(t);
+                    IDCard_SpeciesClass speciesClass = new IDCard_SpeciesClass(_Data.Skip(index).Take(1).ToArray(), NetworkProtocolType.AP_Nordatix);
+                    speciesClass.ID = i;
+                    IDCard_SpeciesClasses.Add(speciesClass);
                     index += 1;
                 }
                 #endregion
@@ -407,11 +407,11 @@ namespace BELTEDEX.Protocol.Decode
                 {
                     // Each curve entry gets the whole remainder of the buffer and reports how many
                     // bytes it used through Length. The entry size is not fixed, so the next
-                    // offset comes from t.Length.
-                    IDCard_CurveData t = new IDCard_CurveData(_Data.Skip(index).ToArray(), NetworkProtocolType.AP_Nordatix);
-                    t.ID = i;
-                    IDCard_CurveDatas.Add(t);
-                    index += t.Length;
+                    // offset comes from curveData.Length.
+                    IDCard_CurveData curveData = new IDCard_CurveData(_Data.Skip(index).ToArray(), NetworkProtocolType.AP_Nordatix);
+                    curveData.ID = i;
+                    IDCard_CurveDatas.Add(curveData);
+                    index += curveData.Length;
                 }
                 #endregion
 
@@ -427,10 +427,10 @@ namespace BELTEDEX.Protocol.Decode
                 // entry also sizes itself through Length.
                 for (int i = 0; i < 10; i++)
                 {
-                    IDCard_ResultData t = new IDCard_ResultData(_Data.Skip(index).ToArray(), NetworkProtocolType.AP_Nordatix);
-                    t.ID = i;
-                    IDCard_ResultDatas.Add(t);
-                    index += t.Length;
+                    IDCard_ResultData resultData = new IDCard_ResultData(_Data.Skip(index).ToArray(), NetworkProtocolType.AP_Nordatix);
+                    resultData.ID = i;
+                    IDCard_ResultDatas.Add(resultData);
+                    index += resultData.Length;
                 }
                 #endregion
 
