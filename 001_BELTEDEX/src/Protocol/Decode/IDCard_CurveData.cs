@@ -142,16 +142,14 @@ namespace BELTEDEX.Protocol.Decode
                 btList.Add(NumberOfStandardPoints);
                 foreach (var v in (from rc in IDCard_Curve_Concentrations select rc).OrderBy(x => x.ID))
                 {
-                    var iDCard_Coefficient = v;
-                    if (iDCard_Coefficient != null)
-                        btList.AddRange(iDCard_Coefficient.Serialize());
+                    if (v != null)
+                        btList.AddRange(v.Serialize());
                 }
 
                 foreach (var v in (from rc in IDCard_Curve_Reactions select rc).OrderBy(x => x.ID))
                 {
-                    var iDCard_Coefficient = v;
-                    if (iDCard_Coefficient != null)
-                        btList.AddRange(iDCard_Coefficient.Serialize());
+                    if (v != null)
+                        btList.AddRange(v.Serialize());
                 }
             }
             catch (Exception)
@@ -159,8 +157,7 @@ namespace BELTEDEX.Protocol.Decode
 
             }
             // If an exception is thrown part way, the bytes gathered so far are still returned.
-            byte[] btArray = btList.ToArray();
-            return btArray;
+            return btList.ToArray();
         }
     }
 }
