@@ -42,12 +42,12 @@ namespace BELTEDEX.Protocol.Decode.IDCard
                 }
  
                 byte[] contentBytes = new byte[totalSize];
-                int rw = 0;
+                int bytesRead = 0;
                 if (fileStream.CanRead)
                 {
                     // A single Read call may return fewer bytes than asked for. The count is not
                     // rechecked, so any bytes not read stay zero in the buffer.
-                    rw = fileStream.Read(contentBytes, 0, (int)totalSize);
+                    bytesRead = fileStream.Read(contentBytes, 0, (int)totalSize);
                 }
 
                 decodeResult = new IDCardContent(contentBytes, NetworkProtocol.NetworkProtocolType.AP_Nordatix);
