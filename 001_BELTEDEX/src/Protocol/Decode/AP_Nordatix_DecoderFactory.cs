@@ -95,7 +95,7 @@ namespace BELTEDEX.Protocol.Decode
                 {
                     // Command 0x01 raises the fluorescence-test event with the decoder object, not
                     // the parameter-update event.
-                    case 0x01:
+                    case (byte)EnumFunctionProtocolType.荧光测试:
                         #region 获取探测板硬件信息
                         {
                             AP_Nordatix_DecoderForCommand01 aP_A_Decoder01 = new AP_Nordatix_DecoderForCommand01();
@@ -109,7 +109,7 @@ namespace BELTEDEX.Protocol.Decode
                         }
                         #endregion
                         break;
-                    case 0x06:
+                    case (byte)EnumFunctionProtocolType.条码扫描:
                         #region 荧光计数结果数据
                         {
                             AP_Nordatix_DecoderForCommand06 aP_A_Decoder06 = new AP_Nordatix_DecoderForCommand06();
@@ -124,7 +124,7 @@ namespace BELTEDEX.Protocol.Decode
                         break;
                     // No result list is copied for card data; subscribers get the card content
                     // through the decoder object.
-                    case 0x08:
+                    case (byte)EnumFunctionProtocolType.读取ID卡数据:
                         #region 读卡片数据（新卡片）
                         {
                             AP_Nordatix_DecoderForCommand08 aP_A_Decoder08 = new AP_Nordatix_DecoderForCommand08();
@@ -137,7 +137,7 @@ namespace BELTEDEX.Protocol.Decode
                         #endregion
                         break;
 
-                    case 0x09:
+                    case (byte)EnumFunctionProtocolType.检测ID卡:
                         #region 新卡片自定义峰
                         {
                             AP_Nordatix_DecoderForCommand09 aP_A_Decoder09 = new AP_Nordatix_DecoderForCommand09();
@@ -150,7 +150,7 @@ namespace BELTEDEX.Protocol.Decode
                         }
                         #endregion
                         break;
-                    case 0x0A:
+                    case (byte)EnumFunctionProtocolType.数据打印:
                         #region 卡测试命令
                         {
                             AP_Nordatix_DecoderForCommand0A aP_A_Decoder0A = new AP_Nordatix_DecoderForCommand0A();
@@ -164,7 +164,7 @@ namespace BELTEDEX.Protocol.Decode
                         #endregion
                         break;
 
-                    case 0x0F:
+                    case (byte)EnumFunctionProtocolType.写入ID卡:
                         #region  定量测试结果（将此包代替结果上传包）
                         {
                             AP_Nordatix_DecoderForCommand0F aP_A_Decoder0F = new AP_Nordatix_DecoderForCommand0F();
@@ -178,7 +178,7 @@ namespace BELTEDEX.Protocol.Decode
                         #endregion
                         break;
 
-                    case 0x10:
+                    case (byte)EnumFunctionProtocolType.搜索仪器:
                         #region 搜索仪器
                         {
                             AP_Nordatix_DecoderForCommand10 aP_A_Decoder10 = new AP_Nordatix_DecoderForCommand10();
@@ -194,7 +194,7 @@ namespace BELTEDEX.Protocol.Decode
 
                     // The parameter event here gets the empty list cleared at the start of Decode,
                     // because this decoder's result is never copied.
-                    case 0x03:
+                    case (byte)EnumFunctionProtocolType.软件版本:
                         #region 单通道数据包
                         {
                             AP_Nordatix_DecoderForCommand03 aP_A_Decoder03 = new AP_Nordatix_DecoderForCommand03();
@@ -206,7 +206,7 @@ namespace BELTEDEX.Protocol.Decode
                         }
                         #endregion
                         break;
-                    case 0x0D:
+                    case (byte)EnumFunctionProtocolType.A4打印数据上传:
                         #region 打印数据指令
                         {
                             AP_Nordatix_DecoderForCommand0D aP_A_Decoder0D = new AP_Nordatix_DecoderForCommand0D();

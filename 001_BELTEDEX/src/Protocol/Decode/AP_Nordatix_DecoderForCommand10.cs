@@ -69,11 +69,11 @@ namespace BELTEDEX.Protocol.Decode
                 // callers always get an empty list back.
                 decodeResult = new List<float>();
 
-                if ((dataIn.Length >= 1))
+                if (dataIn.Length >= 1)
                 {
                     // A first byte of 0x01 means the connection succeeded; any other value is
                     // taken as the length of the instrument number that follows.
-                    if (0x01 == dataIn[0])
+                    if ((byte)EnumInstrumentSearchCommandResultType.连接成功 == dataIn[0])
                     {
                         enumInstrumentSearchCommandResultType = EnumInstrumentSearchCommandResultType.连接成功;
                     }
@@ -88,7 +88,7 @@ namespace BELTEDEX.Protocol.Decode
 
                         // The string is only decoded when the whole declared length is present;
                         // otherwise it is cleared, so no number from an earlier call is kept.
-                        if ((dataIn.Length >= instrumentNumberDatalength + 1))
+                        if (dataIn.Length >= instrumentNumberDatalength + 1)
                         {
                             instrumentNumberString = BitConverterHL.GetString(dataIn.Skip(1).Take(instrumentNumberDatalength).ToArray(), 0, false, "GBK");
                         }
