@@ -66,7 +66,7 @@ namespace BELTEDEX.Protocol.Encode
             _MAP_CDU = CreateMAP_CDU();
             _MAP_A.MAP_CDU = _MAP_CDU;
             BELTEDEX.Protocol.NetworkProtocol.NP_A _NP_Data = new Protocol.NetworkProtocol.NP_A() { NP_PDU = _MAP_A };
-            _AP_Nordatix = new BELTEDEX.Protocol.AccessProtocol.AP_Nordatix(BELTEDEX.Protocol.NetworkProtocol.NetworkProtocolType.AP_Nordatix);;
+            _AP_Nordatix = new BELTEDEX.Protocol.AccessProtocol.AP_Nordatix(BELTEDEX.Protocol.NetworkProtocol.NetworkProtocolType.AP_Nordatix);
             // The function type is cast to byte, so enum values above 255 would be truncated.
             _AP_Nordatix.FunctionProtocolType = (byte)_EnumFunctionProtocolType;
             _AP_Nordatix.AP_PDU = _NP_Data;
@@ -90,7 +90,7 @@ namespace BELTEDEX.Protocol.Encode
             _MAP_CDU = CreateMAP_CDU(commandType);
             _MAP_A.MAP_CDU = _MAP_CDU;
             BELTEDEX.Protocol.NetworkProtocol.NP_A _NP_Data = new Protocol.NetworkProtocol.NP_A() { NP_PDU = _MAP_A };
-            _AP_Nordatix = new BELTEDEX.Protocol.AccessProtocol.AP_Nordatix(BELTEDEX.Protocol.NetworkProtocol.NetworkProtocolType.AP_Nordatix); ;
+            _AP_Nordatix = new BELTEDEX.Protocol.AccessProtocol.AP_Nordatix(BELTEDEX.Protocol.NetworkProtocol.NetworkProtocolType.AP_Nordatix);
             _AP_Nordatix.FunctionProtocolType = (byte)_EnumFunctionProtocolType;
             _AP_Nordatix.AP_PDU = _NP_Data;
 

@@ -88,10 +88,8 @@ namespace BELTEDEX.Protocol.Encode
         
         public virtual byte[] Encode(EnumFunctionProtocolType enumFunctionProtocolType)
         {
-            byte[] packetByte = null;
             AP_Nordatix_Encoder encoder = CreateEncoder(enumFunctionProtocolType);
-            packetByte = encoder.Encode();
-            return packetByte;
+            return encoder.Encode();
         }
 
         /// <summary>
@@ -99,10 +97,8 @@ namespace BELTEDEX.Protocol.Encode
         /// </summary>
         public virtual byte[] Encode(EnumFunctionProtocolType enumFunctionProtocolType, MAP_CDU inPutMAP_CDU)
         {
-            byte[] packetByte = null;
             AP_Nordatix_Encoder encoder = CreateEncoder(enumFunctionProtocolType);
-            packetByte = encoder.Encode(inPutMAP_CDU);
-            return packetByte;
+            return encoder.Encode(inPutMAP_CDU);
         }
 
     }

@@ -50,7 +50,7 @@ namespace BELTEDEX.Protocol.Encode
 
             BELTEDEX.Protocol.NetworkProtocol.NP_A _NP_Data = new Protocol.NetworkProtocol.NP_A() { NP_PDU = _MAP_A };
 
-            _AP_Nordatix = new BELTEDEX.Protocol.AccessProtocol.AP_Nordatix(BELTEDEX.Protocol.NetworkProtocol.NetworkProtocolType.AP_Nordatix);;
+            _AP_Nordatix = new BELTEDEX.Protocol.AccessProtocol.AP_Nordatix(BELTEDEX.Protocol.NetworkProtocol.NetworkProtocolType.AP_Nordatix);
             _AP_Nordatix.FunctionProtocolType = (byte)_EnumFunctionProtocolType;
             _AP_Nordatix.AP_PDU = _NP_Data;
             // Escaping is applied last, after FunctionProtocolType and AP_PDU are set.
