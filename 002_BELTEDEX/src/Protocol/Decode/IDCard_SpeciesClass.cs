@@ -68,15 +68,15 @@ namespace BELTEDEX.Protocol.Decode
 
         public override byte[] Serialize()
         {
-            List<byte> source = new List<byte>();
+            List<byte> Resultbytes = new List<byte>();
             try
             {
-                source.Add((Byte)IDCard_SpeciesClassType);
+                Resultbytes.Add((Byte)IDCard_SpeciesClassType);
             }
             catch
             {
             }
-            return source.ToArray();
+            return Resultbytes.ToArray();
         }
     }
 }
