@@ -131,7 +131,7 @@ namespace BELTEDEX.Protocol.Decode
             {
                 btList.Add(NumberOfSegmentations);
 
-                foreach (var v in (from rc in IDCard_Curve_SegmentationDatas select rc).OrderBy(x => x.ID))
+                foreach (var v in IDCard_Curve_SegmentationDatas.OrderBy(x => x.ID))
                 {
                     // A null entry is skipped, which shortens the output and shifts every later
                     // field.
@@ -140,13 +140,13 @@ namespace BELTEDEX.Protocol.Decode
                 }
 
                 btList.Add(NumberOfStandardPoints);
-                foreach (var v in (from rc in IDCard_Curve_Concentrations select rc).OrderBy(x => x.ID))
+                foreach (var v in IDCard_Curve_Concentrations.OrderBy(x => x.ID))
                 {
                     if (v != null)
                         btList.AddRange(v.Serialize());
                 }
 
-                foreach (var v in (from rc in IDCard_Curve_Reactions select rc).OrderBy(x => x.ID))
+                foreach (var v in IDCard_Curve_Reactions.OrderBy(x => x.ID))
                 {
                     if (v != null)
                         btList.AddRange(v.Serialize());
