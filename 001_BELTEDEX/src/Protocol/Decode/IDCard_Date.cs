@@ -52,20 +52,20 @@ namespace BELTEDEX.Protocol.Decode
 
         public override byte[] Serialize()
         {
-            List<byte> array = new List<byte>();
+            List<byte> result = new List<byte>();
             try
             {
                 // Writes the raw year offset, not the full year, so Serialize mirrors the three
                 // bytes read.
-                array.Add(Year);
-                array.Add(Month);
-                array.Add(Day);
+                result.Add(Year);
+                result.Add(Month);
+                result.Add(Day);
             }
             catch
             {
 
             }
-            return array.ToArray();
+            return result.ToArray();
         }
     }
 }
