@@ -1,5 +1,5 @@
 // Stand-in for OxyPlot.WindowsForms.PlotView (NuGet package OxyPlot.WindowsForms, not served).
-// Written from what ParamsGraphControl (004) uses: Model, Refresh, ContextMenuStrip, the designer
+// Written from what ParamsGraphControl (CurveGraph/) uses: Model, Refresh, ContextMenuStrip, the designer
 // properties (BackColor, Dock, Location, Name, Size, TabIndex, Text from Control) and the four
 // cursors. It draws the model plainly with GDI+ (OxyPlot.Core lays out and renders axes, series and
 // annotations through the small render context below) and hands mouse down/move/up to

@@ -1,6 +1,6 @@
 // Stand-in for: the state and answers of one analyzer device (荧光免疫定量分析仪); see Program.cs.
 // Each reply payload is what the program's decoder for that command reads from MAP_CDU.Data
-// (001_BELTEDEX/src/Protocol/Decode/AP_Nordatix_DecoderForCommandNN.cs, IDCardContent, AP_Nordatix_A4PrintDataStruct).
+// (Protocol/Decode/AP_Nordatix_DecoderForCommandNN.cs, IDCardContent, AP_Nordatix_A4PrintDataStruct).
 using System;
 using System.Collections.Generic;
 using System.Linq;
