@@ -93,8 +93,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <returns></returns>
         public bool PacketVerifySyncNum()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         /// <summary>
@@ -105,8 +104,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         {
             int protocolDataLenth = GetActualLength();
             // Needs more than two bytes of payload.
-            bool result = (protocolDataLenth > 2);
-            return result;
+            return protocolDataLenth > 2;
         }
 
         /// <summary>

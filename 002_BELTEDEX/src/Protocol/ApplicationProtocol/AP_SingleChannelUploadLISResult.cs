@@ -254,9 +254,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <returns></returns>
         public bool PacketVerifySyncNum()
         {
-            bool result = true;
-
-            return result;
+            return true;
         }
 
         /// <summary>
@@ -268,9 +266,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             int actLen = this.GetActualLength();
 
             // Any packet longer than 2 bytes passes; the content is not checked here.
-            bool isVerifyOk = actLen > 2;
-
-            return isVerifyOk;
+            return actLen > 2;
         }
 
         /// <summary>
