@@ -226,9 +226,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             get
             {
                 // Always empty; the barcode part of NO is never taken out.
-                string result = string.Empty;
-
-                return result;
+                return string.Empty;
             }
         }
 

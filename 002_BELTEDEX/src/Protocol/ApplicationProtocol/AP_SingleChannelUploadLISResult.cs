@@ -143,8 +143,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
             get
             {
                 // Always empty; nothing is taken from NO.
-                string result = string.Empty;
-                return result;
+                return string.Empty;
             }
         }
 
