@@ -156,7 +156,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
                 listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
                 // The number is left-padded to eight characters, so a short number keeps fixed
                 // field positions.
-                listData.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(this.NO, 8, ' '), false, EncodingFormat));	//编号
+                listData.AddRange(BitConverterHL.GetBytes(BitConverterHL.GetPadleftString(this.NO, BarcodeNemberLength, ' '), false, EncodingFormat));	//编号
                 listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
                 listData.AddRange(BitConverterHL.GetBytes(this.RESULT, false, EncodingFormat));	//结果数 
                 listData.AddRange(BitConverterHL.GetBytes(SplitString.ToString(), false, EncodingFormat));    //添加&符号
@@ -240,7 +240,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <summary>
         /// Eight spaces by default, to match the fixed-width number field.
         /// </summary>
-        public string NO = (string.Empty).PadLeft(8, ' ');	//编号
+        public string NO = (string.Empty).PadLeft(BarcodeNemberLength, ' ');	//编号
         public string RPNAME;	//试剂名称
         public string ITEMNAME;	//项目名称
         public string NAME;	//病人姓名

@@ -50,7 +50,7 @@ namespace BELTEDEX.Protocol.ApplicationProtocol
         /// <summary>
         /// 样本号
         /// </summary>
-        public string NO = string.Empty.PadLeft(8, ' ');
+        public string NO = string.Empty.PadLeft(BarcodeNemberLength, ' ');
 
         /// <summary>
         /// 分析时间
